@@ -1,0 +1,165 @@
+using System;
+using CocosSharp;
+using Jeepers.Model;
+using Jeepers.Control;
+using Jeepers.GameEffects;
+
+namespace Jeepers.Classes
+{
+   class DifficultySelectionMenuLayer: CCLayer
+    {
+        public CCSprite m_background;
+        public CCMenu m_Menu;
+        public int m_iCurrentLevel;
+        public string m_sCurrentGamePack;
+
+        Jeepers.Control.SoundControllerAdvanced soundBoard = new SoundControllerAdvanced ();
+        public DifficultySelectionMenuLayer(int iCallerLevel, string sCurrentGamePack)
+        { 
+            m_sCurrentGamePack = sCurrentGamePack;
+            base.OnEnter(); 
+
+            var screenSize = Jeepers.Model.GameVars.gameBoardSize;
+            m_Menu = new CCMenu();
+
+            //Setup background
+            m_background = new CCSprite (Jeepers.Model.GameVars.emptyMenuWithGraphicsGrahic);
+            this.AddChild(m_background, 5);
+            m_background.Position = new CCPoint(screenSize.Width / 2, screenSize.Height / 2);
+
+            if (Jeepers.Model.GameVars.gamePack == "JeepersChristmas") 
+            {
+                var spr_river_top = new CCSprite("snow_top_for_menu");
+                this.AddChild(spr_river_top, 1000);
+                CCPoint posController = new CCPoint(screenSize.Width / 2, screenSize.Height / 2);
+                spr_river_top.Position = posController;
+
+                Effects EF = new Effects();
+                EF.Snow(this);
+
+                
+
+            }
+
+            AddMenuItem (Jeepers.Model.GameVars.buttonEasyNormal, Jeepers.Model.GameVars.buttonEasySelected, ActionGameEasy, 1);
+            AddMenuItem (Jeepers.Model.GameVars.buttonMediumNormal, Jeepers.Model.GameVars.buttonMediumSelected,ActionGameMedium, 2);
+            AddMenuItem (Jeepers.Model.GameVars.buttonHardNormal, Jeepers.Model.GameVars.buttonHardSelected, ActionGameHard, 3);
+
+            m_Menu.AlignItemsVertically(5.0f);
+            CCPoint posMenu = new CCPoint(screenSize.Width / 2, screenSize.Height / 2.2f);
+            this.AddChild (m_Menu, 100);
+            m_Menu.Position = posMenu;
+           
+
+            var Difficulty = new CCLabel("Difficulty", GameVars.standardLabelFontB, 60, CCLabelFormat.SystemFont);
+            Difficulty.Color = new CCColor3B(255, 255, 255);
+            AddChild(Difficulty, 1000);
+            Difficulty.Position = new CCPoint(screenSize.Width / 2, screenSize.Height / 2 + 140);
+            //Setup Home Menu Button
+            var homeMenu = new CCSprite(Jeepers.Model.GameVars.homeMenuIcon);
+            var homeMenuSelected = new CCSprite(Jeepers.Model.GameVars.homeMenuIcon);
+            // Select
+            homeMenuSelected.Color = new CCColor3B(128, 128, 128);
+            var IconHome = new CCMenuItemImage(homeMenu, homeMenuSelected, ActionGameHome);
+
+            var _MenuHome = new CCMenu();
+
+            _MenuHome.AddChild(IconHome, 10, 0);
+
+            _MenuHome.Position = new CCPoint(screenSize.Width - 44, screenSize.Height - 44);
+            _MenuHome.Tag = 310;
+
+            this.AddChild(_MenuHome, 1000);
+           
+
+
+            md_AnimateMenuItems(1);
+            md_AnimateMenuItems(2);
+            md_AnimateMenuItems(3);
+
+            m_iCurrentLevel = iCallerLevel;
+              
+        }
+        public void AddMenuItem(string sButtonName, string sButtonSelectName, Action<object> MenuAction, int iIndex)
+        {
+            CCSprite spriteButton = new CCSprite(sButtonName);
+            CCSprite spriteButtonSelected = new CCSprite(sButtonSelectName);
+            CCMenuItemImage buttonImage = new CCMenuItemImage(spriteButton, spriteButtonSelected, MenuAction);
+            
+            CCLabel labelButton = new CCLabel(sButtonName, "Chicken Butt", 10, CCLabelFormat.SystemFont);
+          
+            CCMenuItem newMenuItem = new CCMenuItemImage(spriteButton, spriteButtonSelected, MenuAction);
+            newMenuItem.Tag = iIndex;
+            m_Menu.AddChild(newMenuItem,100,iIndex);
+
+        }
+         public void md_AnimateMenuItems(int iIndex)
+        {
+            try
+            {
+                var ease0 = new CCEaseInOut(new CCScaleTo(1f, 1f, 1f), 2);
+                var ease1 = new CCEaseInOut(new CCScaleTo(.5f, .95f, .95f), 2);
+
+                var action = new CCRepeatForever(new CCSequence(ease0, ease1));
+
+                m_Menu.GetChildByTag(iIndex).AnchorPoint = new CCPoint(.5f, .5f);
+                m_Menu.GetChildByTag(iIndex).RunAction(action);
+            }
+            catch (Exception ex) 
+            {
+                ex.GetBaseException().ToString();
+            }
+        }
+
+        public void GoLevelSelection()
+        {
+            soundBoard.PlaySoundEffect (GameVars.startGameMenuSound);
+
+            GameController.GoToSceneUsingLayer(new LevelSelectionLayer(1, Jeepers.Model.GameVars.gamePack));
+        }
+        public void ActionGameHome(object pSender)
+        {
+            soundBoard.PlaySoundEffect (GameVars.standardMenuSound);
+            if (!soundBoard.isMusicPlaying()) 
+            {
+                soundBoard.PlayMusic (GameVars.homeScreenMusic, GameVars.inGameMusicVolume, true);
+            }
+
+            GameController.GoToSceneUsingLayer(new MainMenuLayer());
+        }
+        public void ActionGameEasy(object pSender)
+        {
+            Jeepers.Model.GameVars.levelHardnessIncrementor = 0.03125f;
+            Jeepers.Model.GameVars.levelHardnessStart = 0.75f;
+               
+            GoLevelSelection();
+
+        }
+        public void ActionGameMedium(object pSender)
+        {
+            Jeepers.Model.GameVars.levelHardnessIncrementor = 0.046875f;
+            Jeepers.Model.GameVars.levelHardnessStart = 1.5f;
+       
+            GoLevelSelection();
+        }
+        public void ActionGameHard(object pSender)
+        {
+            
+            Jeepers.Model.GameVars.levelHardnessIncrementor = 0.0625f;
+            Jeepers.Model.GameVars.levelHardnessStart = 2.25f;
+       
+            GoLevelSelection();
+        }
+
+        public override void OnEnter()
+        {
+            base.OnEnter();
+         
+        }
+        public void schedUpdate(float dt)
+        {
+        }
+       
+
+    }
+}

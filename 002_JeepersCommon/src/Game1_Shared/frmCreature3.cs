@@ -1,0 +1,231 @@
+using System.Collections.Generic;
+using CocosSharp;
+using CocosDenshion;
+using Microsoft.Xna.Framework;
+using Jeepers.Processes;
+using Jeepers.Entities;
+using Jeepers.Utils;
+
+namespace Jeepers.Model
+{
+    public class Creature
+    {
+        public float m_fStrength;
+        public float m_fSpeed;
+        public CCSprite creature;     
+        public bool m_bDestroyed;
+        public bool m_bGlued;
+        public bool m_bFrozen;      
+        public bool m_bIsElectrifying;
+        public bool m_bIsFloater;
+        public string m_sCreatureSound;
+
+        public string m_sCreatureSpawnSound;
+        public List<int> m_lstPtToPtActionTags;
+        public bool m_bIsRoadBlockType;
+        public int m_iStationaryGameBoardIndex;
+        public int m_iGlueCounter;
+        public bool m_bIsBoss;
+        public bool m_bIsShooter;
+        public string m_sBulletToShoot;
+        public float m_fStrengthOfBullet;
+        public string m_sBulletSound;
+        public bool m_bIsBullet;
+        public bool m_bIsChest;
+        public CCPoint m_bLastPosition;
+        public float m_fElectrifyingIntensity;
+        public string creatureName;                        
+
+        public Creature( string m_sCreatureSpriteFileName, float fStregth, string sCreatureSound,int iStationaryGameBoardIndex, bool bIsBoss,bool bIsChest )
+        {
+            creatureName = m_sCreatureSpriteFileName;
+            m_bLastPosition = new CCPoint(-1,1);
+            m_bIsElectrifying = false;
+            m_fElectrifyingIntensity = 0;
+            m_bIsChest = bIsChest;
+            m_bIsBoss = bIsBoss;
+            m_bIsBullet = false;                                                 
+            m_fStrength = fStregth;
+            m_sCreatureSound = sCreatureSound;
+            creature = new CCSprite(m_sCreatureSpriteFileName);
+            CCPoint pt;
+
+            //////////////////////////////////////////////////////
+            // for health bar
+            float fContentHeightOfHealthBarBackgroundParent = 0;
+            CCSprite sprHealthBar = new CCSprite(GameVars.healthBar);
+
+            CCSprite sprHealthBarBackground = new CCSprite(GameVars.healthBarBackground);
+            
+            sprHealthBarBackground.ScaleY = .5f;
+            sprHealthBarBackground.Tag = 99;
+
+            creature.AddChild(sprHealthBarBackground, 99 );
+
+            sprHealthBar.Tag = 100;
+
+            creature.GetChildByTag(99).AddChild(sprHealthBar, 100);
+    
+            pt = new CCPoint (creature.BoundingBox.Size.Width/2, creature.BoundingBox.Size.Height+15);
+
+            sprHealthBarBackground.Position = pt;
+            fContentHeightOfHealthBarBackgroundParent = sprHealthBarBackground.ContentSize.Height/2;
+            pt = new CCPoint(sprHealthBar.ContentSize.Width / 2, sprHealthBar.Position.Y + fContentHeightOfHealthBarBackgroundParent);
+            sprHealthBar.Position = pt;
+
+            /////////////////////////////////////////////                        
+
+            m_bIsRoadBlockType = true;
+            creature.GetChildByTag(99).Visible = false;
+            m_iStationaryGameBoardIndex = iStationaryGameBoardIndex;            
+            m_iGlueCounter = 0;                                   
+        }
+       
+        public Creature(string sCreatureSpriteFileName, float fStregth, string sCreatureSound)
+        {
+            creatureName = sCreatureSpriteFileName;
+            m_bIsElectrifying = false;
+            m_fElectrifyingIntensity = 0;
+            m_bLastPosition = new CCPoint (-1,1);
+            m_bIsChest = false;
+            m_fStrength = fStregth;
+            m_sCreatureSound = sCreatureSound;
+            creature = new CCSprite(sCreatureSpriteFileName);
+            CCPoint pt;
+
+            //////////////////////////////////////////////////////
+            // for health bar
+            float fContentHeightOfHealthBarBackgroundParent = 0;
+            CCSprite sprHealthBar = new CCSprite(GameVars.healthBar);
+
+            CCSprite sprHealthBarBackground = new CCSprite(GameVars.healthBarBackground);
+
+            sprHealthBarBackground.ScaleY = .5f;
+            sprHealthBarBackground.Tag = 99;
+
+            creature.AddChild(sprHealthBarBackground, 99);
+
+            sprHealthBar.Tag = 100;
+
+            creature.GetChildByTag(99).AddChild(sprHealthBar, 100);           
+
+            pt = new CCPoint(creature.BoundingBox.Size.Width / 2, creature.BoundingBox.Size.Height + 15);
+
+            sprHealthBarBackground.Position = pt;
+            fContentHeightOfHealthBarBackgroundParent = sprHealthBarBackground.ContentSize.Height / 2;
+            pt = new CCPoint(sprHealthBar.ContentSize.Width / 2, sprHealthBar.Position.Y + fContentHeightOfHealthBarBackgroundParent);
+            sprHealthBar.Position = pt;
+
+            m_bIsRoadBlockType = true;
+            creature.GetChildByTag(99).Visible = false;          
+            m_iGlueCounter = 0;
+                      
+            m_bIsShooter = false;
+            m_bIsBullet = true;
+
+        }
+        public Creature(bool bIsFloater, string m_sCreaturePListFileName, int iFrameCount, float fStregth, string sCreatureSound, int iIndexToParent, float fDuration, bool bIsBoss, CCSize szBoard)
+        {
+            creatureName = m_sCreaturePListFileName;
+            m_bIsElectrifying = false;
+            m_fElectrifyingIntensity = 0;
+            m_bIsChest = false;
+            m_bIsBoss = bIsBoss;
+            m_bIsBullet = false;
+            m_bFrozen = false;
+
+            Animator animator = new Animator();
+            CCPoint starPosition;
+
+            m_lstPtToPtActionTags = new List<int>();
+
+            m_bIsFloater = bIsFloater;
+
+            if (!m_bIsFloater)
+                md_AddAnimatedObject(m_sCreaturePListFileName, fDuration, m_bIsBoss);
+            else
+            {
+                creature = new CCSprite(m_sCreaturePListFileName + ".plist");
+
+                CCEaseBackIn ease = new CCEaseBackIn(new CCMoveTo(1.5f, new CCPoint(0, 25)));
+
+                CCEaseBackIn ease1 = new CCEaseBackIn(new CCMoveTo(1.5f, new CCPoint(0, 0)));
+
+                CCAction moveBy = new CCRepeatForever( new CCSequence(ease, ease1  ));
+                creature.RunAction(moveBy);
+
+            }
+
+            m_fSpeed = 50;
+            m_fStrength = fStregth;
+            m_sCreatureSound = sCreatureSound;
+
+            //////////////////////////////////////////////////////
+            // for health bar
+            float fContentHeightOfHealthBarBackgroundParent = 0;
+            CCSprite sprHealthBar = new CCSprite(GameVars.healthBar);
+
+            CCSprite sprHealthBarBackground = new CCSprite(GameVars.healthBarBackground);
+
+            sprHealthBarBackground.ScaleY = .5f;
+            sprHealthBarBackground.Tag = 99;
+
+            creature.AddChild(sprHealthBarBackground, 99);
+
+            sprHealthBar.Tag = 100;
+
+            creature.GetChildByTag(99).AddChild(sprHealthBar, 100);
+
+            starPosition = new CCPoint (creature.BoundingBox.Size.Width/2, creature.BoundingBox.Size.Height+15);
+
+            sprHealthBarBackground.Position = starPosition;
+            fContentHeightOfHealthBarBackgroundParent = sprHealthBarBackground.ContentSize.Height/2;
+            starPosition = new CCPoint(sprHealthBar.ContentSize.Width / 2, sprHealthBar.Position.Y + fContentHeightOfHealthBarBackgroundParent);
+            sprHealthBar.Position = starPosition;
+
+            /////////////////////////////////////////////
+
+            m_sCreatureSpawnSound = GameVars.jeeperSpawnSoundOne;
+          
+            m_bGlued = false;
+            m_bIsRoadBlockType = false;
+
+        }
+
+        public Creature(string m_sCreaturePListFileName, int iFrameCount, string sCreatureSound, float fDuration)
+        {
+            creatureName = m_sCreaturePListFileName;
+            m_bIsElectrifying = false;
+            m_fElectrifyingIntensity = 0;
+            m_bLastPosition = new CCPoint(-1, 1);
+            m_bIsChest = false;
+            m_bIsBoss = false;
+            m_bIsBullet = false;
+            m_bGlued = false;
+            m_bFrozen = false;
+            m_bIsRoadBlockType = false;
+
+            md_AddAnimatedObject(m_sCreaturePListFileName, fDuration, m_bIsBoss);
+
+            m_fSpeed = 50;
+            m_fStrength = 0;
+            m_sCreatureSound = sCreatureSound;
+        }
+
+        public void md_AddAnimatedObject(string plist, float fDuration, bool bIsBoss)
+        {
+          
+            CCSpriteSheet spr = SpriteUtils.GetSpriteSheet(plist);
+
+            creature = new CCSprite(spr.Frames[0]);
+
+            creature.Position = new CCPoint(GameVars.gameBoardSize.Width, GameVars.gameBoardSize.Height);
+
+            CCAnimation animtaion = new CCAnimation(spr, fDuration);
+
+            creature.RunAction(new CCRepeatForever(new CCRepeatForever(new CCAnimate( animtaion ))));
+            
+        }
+
+    }
+}

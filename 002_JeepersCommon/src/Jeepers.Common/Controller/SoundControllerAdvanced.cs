@@ -1,0 +1,124 @@
+using System;
+using System.Collections.Generic;
+using CocosSharp;
+using Jeepers.Model;
+namespace Jeepers.Control
+{
+	internal class SoundControllerAdvanced
+	{
+		public IDictionary<string, int> gameSounds = new Dictionary<string, int>();
+		public IDictionary<string, string> gameMusic = new Dictionary<string, string>();
+
+		private CCAudioEngine audioEngine;
+
+		private int playCounter;
+
+		private int playCounterTotals;
+
+		public SoundControllerAdvanced()
+		{
+			playCounter = 0;
+			playCounterTotals = 0;
+			audioEngine = new CCAudioEngine();
+		}
+
+		public void PlaySoundEffect(string soundFile)
+		{
+			if (!Jeepers.Control.GameStateManager.isSoundOn || GameVars.soundLock)
+			{
+				return;
+			}
+			try
+			{
+				if (!gameSounds.ContainsKey(soundFile))
+				{
+					audioEngine.PlayEffect(soundFile, false);
+				}
+				else
+				{
+					audioEngine.PlayEffect(soundFile, false);
+				}
+				playCounter++;
+				playCounterTotals++;
+				if (playCounterTotals % 100 == 0 && playCounterTotals % 1000 == 0)
+				{
+					playCounter = 0;
+					GameVars.soundLock = true;
+					audioEngine.StopAllEffects();
+					audioEngine.End();
+					audioEngine.Dispose();
+					GC.Collect();
+					audioEngine = new CCAudioEngine();
+					GameVars.soundLock = false;
+				}
+			}
+			catch (Exception ex)
+			{
+				GameVars.LogError("PlaySoundEffect", ex.Message);
+			}
+		}
+
+		public void PlayMusic(string song, float volume, bool loop)
+		{
+			if (!Jeepers.Control.GameStateManager.isMusicOn)
+			{
+				return;
+			}
+			try
+			{
+				StopMusic();
+				audioEngine.BackgroundMusicVolume = volume;
+				if (!gameMusic.ContainsKey(song))
+				{
+					gameMusic.Add(song, song);
+					audioEngine.PreloadBackgroundMusic(song);
+				}
+				audioEngine.PlayBackgroundMusic(song, loop);
+			}
+			catch (Exception ex)
+			{
+				GameVars.LogError("PlayMusic", ex.Message);
+			}
+		}
+
+		public void SetMusicVolume(float volume)
+		{
+			try
+			{
+				audioEngine.BackgroundMusicVolume = volume;
+			}
+			catch (Exception ex)
+			{
+				GameVars.LogError("SetMusicVolume", ex.Message);
+			}
+		}
+
+		public void SetSoundEffectsVolume(float volume)
+		{
+			try
+			{
+				audioEngine.EffectsVolume = volume;
+			}
+			catch (Exception ex)
+			{
+				GameVars.LogError("SetSoundEffectsVolume", ex.Message);
+			}
+		}
+
+		public void StopMusic()
+		{
+			audioEngine.StopBackgroundMusic(false);
+		}
+
+		public void StopAllSoundEffects()
+		{
+			audioEngine.StopAllEffects();
+			audioEngine.StopAllLoopingEffects();
+		}
+
+		public bool isMusicPlaying()
+		{
+			return audioEngine.BackgroundMusicPlaying;
+		}
+	}
+}

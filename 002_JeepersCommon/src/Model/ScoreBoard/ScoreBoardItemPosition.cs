@@ -1,0 +1,25 @@
+using CocosSharp;
+
+namespace Jeepers.Model.ScoreBoard
+{
+    class ScoreBoardItemPosition
+    {
+        public CCPoint labelPosition;
+        public CCPoint valuePosition;
+
+        public ScoreBoardItemPosition(CCPoint l, CCPoint v)
+        {
+            labelPosition = l;
+            valuePosition = v;
+        }
+
+        public ScoreBoardItemPosition(int index)
+        {
+            int offsetIndex = 32;
+            CCPoint gameBoardCenter = new CCPoint(GameVars.gameBoardSize.Width/2 - 40, GameVars.gameBoardSize.Height / 2 + 80);
+
+            this.labelPosition = new CCPoint(gameBoardCenter.X - 75, gameBoardCenter.Y - offsetIndex*index);
+            this.valuePosition = new CCPoint(gameBoardCenter.X + 75, gameBoardCenter.Y - offsetIndex* index);
+        }
+    }
+}

@@ -1,0 +1,603 @@
+using Jeepers.Control;
+using Jeepers.GameEffects;
+using Jeepers.Model;
+using Jeepers.Utils;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using CocosSharp;
+
+namespace Jeepers.Classes
+{
+	internal partial class GameLayer : CCLayer
+	{
+		private SoundControllerAdvanced soundBoard;
+
+		public int GLUE_BLOTCH_INDEX;
+
+		public int GLUE_BOTTOM_INDEX;
+
+		public int ICE_CUBE_INDEX;
+
+		public List<int> creatureFocusIndicies;
+
+		public CCSprite gameBackground;
+
+		public List<Tower> gameTowers;
+
+        public List<Bullet> gameBullets;
+
+		public List<Creature> gameCreatures;
+
+		public int spawnIndex;
+
+		public int bulletIndex;
+
+		public int towerIndex;
+
+		public int totalCreatures;
+
+		public string currentGamePack;
+
+		public bool isAutoUpgradePulsing;
+
+		private CCLabel scoreLabel;
+
+		private CCLabel moneyLabel;
+
+		private CCLabel hitsAllowedLabel;
+
+        private CCLabel waveInfoLabel;
+
+		private CCSprite hitsAllowedBadgeBackground;
+
+		private CCPoint homeBaseAnchorPoint;
+
+		private int poofIndex;
+
+		private int score;
+
+		private int money;
+
+		private CCRect homeBaseRectangle;
+
+		private CCSprite homeBaseSprite;
+
+		public bool bulletLock;
+
+		public bool creatureLock;
+
+		public bool secretRoadblockDestroyed;
+
+		public bool cheated;
+
+		public float spawnFrequency;
+
+		public Level level;
+
+        public int waveDelay;
+
+		public int numberOfCreatureKills;
+
+		public int creatureCount;
+
+        public int waveNumber;
+
+        public int numberOfWaves;
+
+        private bool setWaveWait;
+
+		private bool perfect;
+
+		public int allowableHitsForPerfect;
+
+		public bool placingTower;
+
+		public int towerMenuLatency;
+
+		public bool wasPerfomingTower;
+
+		public bool towerCheck;
+
+		public int processedCreatures;
+
+		private bool creatureFocus;
+
+		private int creatureFocusIndex;
+
+		private int creatureFocusTimeout;
+
+		public CCMenu menuGameOptions;
+
+		public CCMenu menuAutoUpgrade;
+
+		public CCMenu menuPowerUpTapper;
+
+		public CCMenu towerMenu;
+
+		public CCMenu menuUpgradeSellTower;
+
+		public CCSprite towerMenuCrosshairs;
+
+		public CCSprite towerMenuCrosshairsUpgradeSell;
+
+		public CCMenu menuRewardedVideo;
+
+		public CCMenu menuGamePowerUps;
+
+		public int boomPowerUps;
+
+		public int stickyPowerUps;
+
+		public int freezePowerUps;
+
+		public CCLabel bombsPowerUpsLabel;
+
+		public CCLabel stickyPowerUpsLabel;
+
+		public CCLabel freezePowerUpsLabel;
+
+		private int moneyIndex;
+
+		private int safeTagIndex;
+
+        public GameLayer(Level level, string sCurrentGamePack)
+		{
+			try
+			{
+				this.level = level;
+				GameVars.currentLevel = level.levelNumber;
+				this.soundBoard = new SoundControllerAdvanced();
+				this.soundBoard.SetMusicVolume(GameVars.inGameMusicVolume);
+				CCSize cCSize = GameVars.gameBoardSize;
+				this.gameTowers = new List<Tower>();
+				this.gameBullets = new List<Bullet>();
+				this.gameCreatures = new List<Creature>();
+				this.creatureFocusIndicies = new List<int>();
+				this.safeTagIndex = 0;
+				this.waveDelay = 0;
+				this.spawnIndex = 0;
+				this.GLUE_BLOTCH_INDEX = 250000;
+				this.GLUE_BOTTOM_INDEX = 260000;
+				this.ICE_CUBE_INDEX = 270000;
+				this.CreateTouchListener();
+				if (GameVars.snowing)
+				{
+					Effects effects = new Effects();
+					effects.Snow(this);
+				}
+				this.DrawGameBoard();
+				this.DrawPathway();
+				this.AddPauseAndHintMenu();
+				this.AddGameAutoUpgradeButton();
+				this.AddGamePowerUpTapperButton();
+				this.AddPowerUpMenu();
+				this.DrawTowerPositionGlowSquares();
+				this.AddRewardedVideoMenu();
+				this.ShowLeftFlyInOut(GameVars.flyoutOpeningMessage, 2f, false);
+				this.ScheduleAllGameplayThreads();
+				this.PrepareTowerSelectionMenu();
+                this.cheated = GameVars.cheating;
+                GameVars.cheating = false;
+				this.perfect = true;
+				this.bulletIndex = 0;
+				this.towerIndex = 0;
+				this.totalCreatures = 0;
+				this.money = this.level.initialMoney;
+				this.score = 0;
+				this.bulletLock = false;
+				this.creatureLock = false;
+				this.currentGamePack = sCurrentGamePack;
+				this.secretRoadblockDestroyed = false;
+				this.isAutoUpgradePulsing = false;
+				this.poofIndex = 50000;
+				this.moneyIndex = 3500;
+				new CCMenu(new CCMenuItem[0]);
+				this.boomPowerUps = 0;
+				this.stickyPowerUps = 0;
+				this.freezePowerUps = 0;
+				this.towerMenuLatency = 0;
+				this.processedCreatures = 0;
+				this.homeBaseAnchorPoint = new CCPoint(0f, 0f);
+				this.numberOfCreatureKills = 0;
+				this.creatureCount = 0;
+                this.waveNumber = 0;
+                this.numberOfWaves = this.level.waves.Count();
+				this.waveInfoLabel = new CCLabel("Wave " + (this.waveNumber + 1).ToString() + "/" + this.numberOfWaves.ToString(), GameVars.standardLabelFontA, 20f, CCLabelFormat.SystemFont);
+				this.waveInfoLabel.Color = new CCColor3B(255, 255, 0);
+                this.setWaveWait = false;
+				this.waveInfoLabel.Tag = this.getSafeTag();
+				base.AddChild(this.waveInfoLabel, 6100);
+				this.waveInfoLabel.HorizontalAlignment = CCTextAlignment.Center;
+				this.towerCheck = false;
+				this.placingTower = false;
+				this.wasPerfomingTower = false;
+				for (int i = 0; i < this.level.waves.Count<Wave>(); i++)
+				{
+					for (int j = 0; j < this.level.waves[i].creatureCount; j++)
+					{
+						this.creatureCount++;
+					}
+				}
+				this.creatureFocus = false;
+				this.creatureFocusIndex = 0;
+				this.creatureFocusTimeout = 0;
+				this.allowableHitsForPerfect = this.level.hitsAllowed;
+				this.hitsAllowedLabel = new CCLabel(this.level.hitsAllowed.ToString(), GameVars.standardLabelFontA, 50f, CCLabelFormat.SystemFont);
+				this.hitsAllowedLabel.Color = new CCColor3B(255, 255, 0);
+				this.hitsAllowedBadgeBackground = new CCSprite(GameVars.hitsRemainingBadgeBackgroundGraphic, null);
+				CCPoint pos = this.level.gameBoard.gameBoardObjects[this.level.gameBoard.pathwayTileIndices[0].m_iPwGB_Index].pos;
+				this.AddPortal(pos);
+				CCSprite cCSprite = new CCSprite(GameVars.moneyUpCoinGraphic, null);
+				this.AnimateHomeBase(GameVars.homeBasePlist, GameVars.m_iHombebaseFrameCount, 0.75f, new CCPoint(this.level.homeBaseLocation.X + GameVars.m_iHomebase_X_Offset, this.level.homeBaseLocation.Y + 32f + GameVars.m_iHomebase_Y_Offset), 4999, true);
+				CCSprite cCSprite2 = new CCSprite(GameVars.homeBaseExtra, null);
+				cCSprite2.Position = new CCPoint(60f, 0f);
+				this.homeBaseSprite.AddChild(cCSprite2, 0);
+				this.homeBaseRectangle = GameUtils.scaleRect(this.homeBaseSprite.BoundingBox);
+				this.hitsAllowedLabel.Position = this.level.homeBaseLocation;
+				this.hitsAllowedBadgeBackground.Position = this.level.homeBaseLocation;
+				this.hitsAllowedLabel.Position = new CCPoint(this.hitsAllowedLabel.Position.X + GameVars.m_iHomebase_X_Offset, this.hitsAllowedLabel.Position.Y + GameVars.m_iHomebase_Y_Offset);
+				this.moneyLabel = new CCLabel(this.money.ToString(), GameVars.standardLabelFontA, 30f, CCLabelFormat.SystemFont);
+				this.moneyLabel.HorizontalAlignment = CCTextAlignment.Center;
+				this.scoreLabel = new CCLabel(this.score.ToString(), GameVars.standardLabelFontA, 25f, CCLabelFormat.SystemFont);
+				this.scoreLabel.HorizontalAlignment = CCTextAlignment.Center;
+				this.moneyLabel.Color = new CCColor3B(255, 255, 0);
+				this.scoreLabel.Color = new CCColor3B(255, 255, 0);
+				this.hitsAllowedBadgeBackground.Tag = this.getSafeTag();
+				base.AddChild(this.hitsAllowedBadgeBackground, 6000);
+				this.hitsAllowedLabel.Tag = this.getSafeTag();
+				base.AddChild(this.hitsAllowedLabel, 6001);
+				this.moneyLabel.Tag = this.getSafeTag();
+				base.AddChild(this.moneyLabel, 6000);
+				cCSprite.Tag = this.getSafeTag();
+				base.AddChild(cCSprite, 6000);
+				this.scoreLabel.Tag = this.getSafeTag();
+				base.AddChild(this.scoreLabel, 6000);
+				cCSprite.Position = new CCPoint(25f, cCSize.Height - 20f);
+				this.moneyLabel.Position = new CCPoint(75f, cCSize.Height - 20f);
+				this.scoreLabel.Position = new CCPoint(cCSize.Width / 2f - 20f, cCSize.Height - 15f);
+                this.waveInfoLabel.Position = new CCPoint(cCSize.Width / 2f - 20f, cCSize.Height - 40f);
+				this.gameBackground = new CCSprite(this.level.stageBackgroundGraphic, null);
+				base.AddChild(this.gameBackground, 5);
+				this.gameBackground.Position = new CCPoint(cCSize.Width / 2f, cCSize.Height / 2f);
+			}
+			catch (Exception ex)
+			{
+				GameVars.LogError("GameLayer", ex.Message);
+			}
+		}
+
+		private void PrepareTowerSelectionMenu()
+		{
+			try
+			{
+				foreach (List<TowerUpgrade> current in this.level.towersStack)
+				{
+					if (current.Count > 0)
+					{
+						CCSprite cCSprite = new CCSprite(GameVars.towerMenuPallet, null);
+						CCSprite cCSprite2 = new CCSprite(GameVars.towerMenuPallet, null);
+						new CCSprite(current[0].towerFileName, null);
+					}
+				}
+			}
+			catch (Exception ex)
+			{
+				GameVars.LogError("PrepareTowerSelectionMenu", ex.Message);
+			}
+		}
+
+		private int SafeTag(int tag)
+		{
+			int result;
+			try
+			{
+				if (base.GetChildByTag(tag) == null)
+				{
+					result = tag;
+				}
+				else
+				{
+					result = this.getSafeTag();
+				}
+			}
+			catch (Exception ex)
+			{
+				GameVars.LogError("SafeTag", ex.Message);
+				result = tag;
+			}
+			return result;
+		}
+
+		private int getSafeTag()
+		{
+			List<int> list = new List<int>();
+			foreach (CCNode current in base.Children)
+			{
+				list.Add(current.Tag);
+			}
+			int result;
+			int tag = this.safeTagIndex += 1;
+			int num = 1000000000 + tag;
+			int num2 = 2000000000 + tag;
+			if (!list.Contains(num))
+			{
+				result = num;
+			}
+			else
+			{
+				result = num2;
+			}
+			return result;
+		}
+
+		private int SafeIndex(object o, int tag)
+		{
+			int result;
+			try
+			{
+				result = 0;
+			}
+			catch (Exception ex)
+			{
+				GameVars.LogError("SafeIndex", ex.Message);
+				result = tag;
+			}
+			return result;
+		}
+
+		private void AddPortal(CCPoint portalPosition)
+		{
+			CCSprite cCSprite = new CCSprite(GameVars.portalGraphic, null);
+			CCSprite cCSprite2 = new CCSprite(GameVars.portalBackgroundGraphic, null);
+			CCAction action = new CCRepeatForever(new CCRotateBy(0.1f, 10f));
+			cCSprite.RunAction(action);
+			base.AddChild(cCSprite2, 99);
+			base.AddChild(cCSprite, 100);
+			cCSprite2.Position = portalPosition;
+			cCSprite.Position = portalPosition;
+		}
+
+		private void DrawPathway()
+		{
+			int num = 0;
+			foreach (Pathway current in this.level.gameBoard.pathwayTileIndices)
+			{
+				if (num < this.level.gameBoard.pathwayTileIndices.Count)
+				{
+					bool flag = this.IsCornerStone(num, current.m_iPwGB_Index);
+					if (!flag)
+					{
+						CCSprite cCSprite = new CCSprite();
+						cCSprite = new CCSprite(this.level.stagePathwayTileGraphic, null);
+						cCSprite.Position = this.level.gameBoard.gameBoardObjects[current.m_iPwGB_Index].pos;
+						base.AddChild(cCSprite, 10);
+						if (current.m_bRotate)
+						{
+							cCSprite.Rotation = 90f;
+						}
+					}
+					num++;
+				}
+			}
+		}
+
+		private void DrawGameBoard()
+		{
+			int num = 0;
+			int num2 = 0;
+			foreach (GameBoardOjbect current in this.level.gameBoard.gameBoardObjects)
+			{
+				if (num == 0)
+				{
+					num++;
+				}
+				else if (!current.m_bIsPathwayTile)
+				{
+					if (current.m_bIsRoadBlock)
+					{
+						string fileName = "";
+						float health;
+						if (this.level.gameBoard.m_lstHardRoadblockIndices.Contains(current.m_iIndexToGameBoard))
+						{
+							fileName = this.level.stageHardRoadBlockGraphic;
+							health = this.level.hardRoadblockStrength;
+						}
+						else if (this.level.gameBoard.m_lstLargeRoadblockIndices.Contains(current.m_iIndexToGameBoard))
+						{
+							fileName = this.level.stageLargeRoadBlockGraphic;
+							health = this.level.largeRoadblockStrength;
+						}
+						else
+						{
+							fileName = this.level.stageRoadBlockGraphic;
+							health = this.level.roadBlockStrength;
+						}
+						string exploding = GameVars.roadBlockExplosionNormalSound;
+						if (fileName.Contains("bulb"))
+						{
+							exploding = "bulb_bust_01";
+						}
+						else
+						{
+							exploding = GameVars.roadBlockExplosionNormalSound;
+						}
+						if (this.level.gameBoard.m_lstSpecialYellowRoadblockIndices.Contains(current.m_iIndexToGameBoard) || this.level.gameBoard.m_lstSpecialIceBlueRoadblockIndices.Contains(current.m_iIndexToGameBoard) || this.level.gameBoard.m_lstSpecialWhiteRoadblockIndices.Contains(current.m_iIndexToGameBoard) || this.level.gameBoard.m_lstSpecialSecretRoadblockIndices.Contains(current.m_iIndexToGameBoard) || this.level.gameBoard.m_lstSpecialRedRoadblockIndices.Contains(current.m_iIndexToGameBoard) || this.level.gameBoard.m_lstSpecialBlueRoadblockIndices.Contains(current.m_iIndexToGameBoard) || this.level.gameBoard.m_lstSpecialKeyRoadblockIndices.Contains(current.m_iIndexToGameBoard) || this.level.gameBoard.m_lstSpecialChestRoadblockIndices.Contains(current.m_iIndexToGameBoard) || this.level.gameBoard.m_lstSpecialHeartLifeUpRoadblockIndices.Contains(current.m_iIndexToGameBoard))
+						{
+							if (this.level.gameBoard.m_lstSpecialIceBlueRoadblockIndices.Contains(current.m_iIndexToGameBoard))
+							{
+								Creature creature = new Creature(GameVars.blueStripedPowerUpRoadBlock, health, exploding, current.m_iIndexToGameBoard, false, false);
+								creature.creature.RunAction(new Animator().glowBlockAction(1f));
+								this.gameCreatures.Add(creature);
+							}
+							if (this.level.gameBoard.m_lstSpecialWhiteRoadblockIndices.Contains(current.m_iIndexToGameBoard))
+							{
+								Creature creature = new Creature(GameVars.whiteStripedPowerUpRoadBlock, health, exploding, current.m_iIndexToGameBoard, false, false);
+								creature.creature.RunAction(new Animator().glowBlockAction(1f));
+								this.gameCreatures.Add(creature);
+							}
+							if (this.level.gameBoard.m_lstSpecialKeyRoadblockIndices.Contains(current.m_iIndexToGameBoard))
+							{
+								Creature creature = new Creature(GameVars.keyRoadBlock, this.level.hardRoadblockStrength, exploding, current.m_iIndexToGameBoard, false, false);
+								creature.creature.RunAction(new Animator().glowBlockAction(1f));
+								this.gameCreatures.Add(creature);
+							}
+							if (this.level.gameBoard.m_lstSpecialChestRoadblockIndices.Contains(current.m_iIndexToGameBoard))
+							{
+								Creature creature = new Creature(GameVars.chestRoadBlock, 1f, exploding, current.m_iIndexToGameBoard, false, true);
+								creature.creature.RunAction(new Animator().glowBlockAction(1f));
+								this.gameCreatures.Add(creature);
+							}
+							if (this.level.gameBoard.m_lstSpecialYellowRoadblockIndices.Contains(current.m_iIndexToGameBoard))
+							{
+								Creature creature = new Creature(GameVars.yellowPowerUpRoadBlock, health, exploding, current.m_iIndexToGameBoard, false, false);
+								creature.creature.RunAction(new Animator().glowBlockAction(1f));
+								this.gameCreatures.Add(creature);
+							}
+							if (this.level.gameBoard.m_lstSpecialRedRoadblockIndices.Contains(current.m_iIndexToGameBoard))
+							{
+								Creature creature = new Creature(GameVars.redStripedPowerUpRoadBlock, health, exploding, current.m_iIndexToGameBoard, false, false);
+								creature.creature.RunAction(new Animator().glowBlockAction(1f));
+								this.gameCreatures.Add(creature);
+							}
+							if (this.level.gameBoard.m_lstSpecialSecretRoadblockIndices.Contains(current.m_iIndexToGameBoard))
+							{
+								CCFiniteTimeAction action = new CCTintTo(1f, 200, 200, 200);
+								Creature creature = new Creature(this.level.stageFillerTwoGraphic, health, exploding, current.m_iIndexToGameBoard, false, false);
+								creature.creature.RunAction(action);
+								this.gameCreatures.Add(creature);
+							}
+							if (this.level.gameBoard.m_lstSpecialBlueRoadblockIndices.Contains(current.m_iIndexToGameBoard))
+							{
+								Creature creature = new Creature(GameVars.bluePowerUpRoadBlock, health, exploding, current.m_iIndexToGameBoard, false, false);
+								creature.creature.RunAction(new Animator().glowBlockAction(1f));
+								this.gameCreatures.Add(creature);
+							}
+							if (this.level.gameBoard.m_lstSpecialHeartLifeUpRoadblockIndices.Contains(current.m_iIndexToGameBoard))
+							{
+								CCScaleTo action2 = new CCScaleTo(1f, 1.25f);
+								CCFiniteTimeAction action3 = new CCScaleTo(1f, 1f);
+								CCAction action4 = new CCRepeatForever(new CCSequence(action2, action3));
+								Creature creature = new Creature(GameVars.heartPowerUpBlock, health, exploding, current.m_iIndexToGameBoard, false, false);
+								creature.creature.RunAction(action4);
+								this.gameCreatures.Add(creature);
+							}
+						}
+						else
+						{
+							Creature creature = new Creature(fileName, health, exploding, current.m_iIndexToGameBoard, false, false);
+							if (this.level.stageRoadBlockGraphic.Contains("torch"))
+							{
+								this.AddSpriteAnimEffect("torch_roadblock_anim", 6, 0.5f, creature.creature.ZOrder + 5, creature.creature, -1);
+							}
+							this.gameCreatures.Add(creature);
+						}
+						this.gameCreatures[this.spawnIndex].creature.Tag = this.SafeTag(this.spawnIndex + 400);
+						base.AddChild(this.gameCreatures[this.spawnIndex].creature, 5002);
+						this.gameCreatures[this.spawnIndex].creature.Position = current.pos; 
+						this.spawnIndex++;
+					}
+					if (!current.towerAllowed && !current.m_bIsRoadBlock && !current.m_bIsPathwayTile)
+					{
+						CCSprite cCSprite;
+						if (num2 % 5 == 0)
+						{
+							cCSprite = new CCSprite(this.level.stageFillerOneGraphic, null);
+						}
+						else if (num2 % 4 == 0)
+						{
+							cCSprite = new CCSprite(this.level.stageFillerTwoGraphic, null);
+						}
+						else
+						{
+							cCSprite = new CCSprite(this.level.stageFillerThreeGraphic, null);
+						}
+						cCSprite.Position = current.pos;
+						base.AddChild(cCSprite, 20);
+					}
+					num2++;
+				}
+			}
+		}
+
+		private void CreateTouchListener()
+		{
+			CCEventListenerTouchAllAtOnce cCEventListenerTouchAllAtOnce = new CCEventListenerTouchAllAtOnce();
+			cCEventListenerTouchAllAtOnce.OnTouchesEnded = new Action<List<CCTouch>, CCEvent>(this.HandleTouchesEnded);
+			base.AddEventListener(cCEventListenerTouchAllAtOnce, null);
+		}
+
+		public void AddGameMenuItem(string sButtonSprite, Action<object> callbackFunction, int iIndex)
+		{
+			CCSprite normalImage = new CCSprite(sButtonSprite, null);
+			CCSprite selectedImage = new CCSprite(sButtonSprite, null);
+			new CCTintTo(1f, 128, 128, 128);
+			CCMenuItem cCMenuItem = new CCMenuItemImage(normalImage, selectedImage, normalImage, callbackFunction);
+			cCMenuItem.Tag = iIndex;
+			this.menuGameOptions.AddChild(cCMenuItem, 100, 0);
+		}
+
+		public void AddGamePowerUpMenuItem(string sButtonSprite, Action<object> callbackFunction, int iIndex)
+		{
+			CCSprite normalImage = new CCSprite(sButtonSprite, null);
+			CCSprite selectedImage = new CCSprite(sButtonSprite, null);
+			CCMenuItem cCMenuItem = new CCMenuItemImage(normalImage, selectedImage, normalImage, callbackFunction);
+			cCMenuItem.Tag = iIndex;
+			this.menuGamePowerUps.AddChild(cCMenuItem, 100, 0);
+		}
+
+		public void AddGameAutoUpgradeButton()
+		{
+			this.menuAutoUpgrade = new CCMenu(new CCMenuItem[0]);
+			CCSprite cCSprite = new CCSprite(GameVars.powerUpBarGraphic, null);
+			cCSprite.Tag = 110;
+			CCSprite cCSprite2 = new CCSprite(GameVars.powerUpBarBackgroundGraphic, null);
+			cCSprite2.Tag = 109;
+			CCSprite cCSprite3 = new CCSprite(GameVars.powerUpTapperFastImage, null);
+			CCSprite cCSprite4 = new CCSprite(GameVars.powerUpTapperSlowImage, null);
+			cCSprite3.Scale = 0.5f;
+			cCSprite4.Scale = 0.5f;
+			base.AddChild(cCSprite3, 9502);
+			base.AddChild(cCSprite4, 9502);
+			base.AddChild(cCSprite, 9501);
+			base.AddChild(cCSprite2, 9500);
+			cCSprite.ScaleX = 3f;
+			cCSprite.ScaleY = 2f;
+			cCSprite2.ScaleX = 3f;
+			cCSprite2.ScaleY = 2f;
+			cCSprite.Rotation = 90f;
+			cCSprite2.Rotation = 90f;
+			cCSprite.Position = new CCPoint(GameVars.gameBoardSize.Width - 20f, 255f);
+			cCSprite2.Position = new CCPoint(GameVars.gameBoardSize.Width - 20f, 255f);
+			cCSprite4.Position = new CCPoint(cCSprite.Position.X - 5f, cCSprite.Position.Y + 25f - cCSprite.ScaledContentSize.Width / 2f);
+			cCSprite3.Position = new CCPoint(cCSprite.Position.X + 15f, cCSprite.Position.Y + cCSprite.ScaledContentSize.Width / 2f);
+			CCSprite normalImage = new CCSprite(GameVars.buttonAutoUpgradeGraphic, null);
+			CCSprite cCSprite5 = new CCSprite(GameVars.buttonAutoUpgradePressedGraphic, null);
+			cCSprite5.AnchorPoint = new CCPoint(0.5f, 0.5f);
+			cCSprite5.Scale = 1.0625f;
+			CCMenuItem item = new CCMenuItemImage(normalImage, cCSprite5, normalImage, new Action<object>(this.menuCallbackAutoUpgrade));
+			this.menuAutoUpgrade.AddChild(item);
+			this.menuAutoUpgrade.Enabled = true;
+			this.menuAutoUpgrade.AlignItemsHorizontally(20f);
+			CCPoint position = new CCPoint(0f, 0f);
+			base.AddChild(this.menuAutoUpgrade, 9500);
+			this.menuAutoUpgrade.Position = position;
+		}
+
+		public void AddGamePowerUpTapperButton()
+		{
+			this.menuPowerUpTapper = new CCMenu(new CCMenuItem[0]);
+			CCSprite normalImage = new CCSprite(GameVars.buttonPowerUpTapperGraphic, null);
+			CCSprite cCSprite = new CCSprite(GameVars.buttonPowerUpTapperPressedGraphic, null);
+			cCSprite.AnchorPoint = new CCPoint(0.5f, 0.5f);
+			cCSprite.Scale = 1.0625f;
+			CCMenuItem item = new CCMenuItemImage(normalImage, cCSprite, normalImage, new Action<object>(this.menuCallbackPowerUpTapper));
+			this.menuPowerUpTapper.AddChild(item);
+			this.menuPowerUpTapper.Enabled = true;
+			this.menuPowerUpTapper.AlignItemsHorizontally(20f);
+			CCPoint position = new CCPoint(GameVars.gameBoardSize.Width, 0f);
+			base.AddChild(this.menuPowerUpTapper, 9500);
+			this.menuPowerUpTapper.Position = position;
+		}
+	}
+}
