@@ -13,7 +13,7 @@ namespace Jeepers.Model
 		public List<CCSprite> lightningBolt;
 		
 		public int m_iGen;
-		public CCAction currentAction;
+		public CCFiniteTimeAction currentAction;
 		public CCSprite towerSprite;
 		public CCSprite turretBaseSprite;
 		public int initialPrice;

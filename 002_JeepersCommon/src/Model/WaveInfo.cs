@@ -66,7 +66,7 @@ namespace Jeepers.Model
 			}
 		}	
 
-		public WaveInfo(string sCreatureType, int iNumberOfCreatures, float fStrengthMultiplier, float fSpeedMultiplier, float fSpawnFrequencyMultiplier, bool bIsShooter, string sBulletSpriteFileName,float fStrengthOfBullet,string sBulletSound)
+		public WaveInfo(string sCreatureType, int iNumberOfCreatures, float fStrengthMultiplier, float fSpeedMultiplier, float fSpawnFrequencyMultiplier, bool bIsShooter, string sBulletSpriteFileName,float fStrengthOfBullet,string sBulletSound = "")
 		{
 			if (fSpawnFrequencyMultiplier > 0)
 			{

@@ -128,7 +128,7 @@ namespace Jeepers.Classes
 
 		private void GameStart (float dt)
 		{
-			int levelIndex = new LevelEngine ().GenerateLevel (this.gotoLevel, GameVars.moneyDefault);
+			Level levelIndex = new LevelEngine ().GenerateLevel (this.gotoLevel, GameVars.moneyDefault);
 			GameController.GoToSceneUsingLayer (new GameLayer (levelIndex, this.gamePack));
 		}
 

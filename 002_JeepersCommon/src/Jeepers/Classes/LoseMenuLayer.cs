@@ -129,7 +129,7 @@ namespace Jeepers.Classes
 				int levelNumber = currentLevel;
 				int moneyCarryOver =  GameVars.moneyDefault;
 
-				int generatedLevelNumber = levelEngine.GenerateLevel(levelNumber, moneyCarryOver);
+				Level generatedLevelNumber = levelEngine.GenerateLevel(levelNumber, moneyCarryOver);
 				GameController.GoToSceneUsingLayer(new GameLayer(generatedLevelNumber, GameVars.gamePack));
 			}
 			this.adTimeOut--;

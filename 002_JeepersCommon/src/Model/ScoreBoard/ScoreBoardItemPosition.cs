@@ -7,6 +7,12 @@ namespace Jeepers.Model.ScoreBoard
         public CCPoint labelPosition;
         public CCPoint valuePosition;
 
+        public enum ScoreBoardItemTypes { ITEM_1 = 1, ITEM_2, ITEM_3, ITEM_4, ITEM_5, ITEM_6 }
+
+        public ScoreBoardItemPosition(ScoreBoardItemTypes type) : this((int)type)
+        {
+        }
+
         public ScoreBoardItemPosition(CCPoint l, CCPoint v)
         {
             labelPosition = l;
