@@ -8,6 +8,10 @@ namespace Jeepers.Classes
 {
 	internal class StandardMenuLayer : CCLayer
 	{
+		protected const int topLayer = 1000;
+
+		public enum MenuButtonIDs { OK = 1, none1 = 2, none2 = 3, none3 = 4 }
+
 		public string backgroundFile;
 
 		public CCMenu menu;

@@ -1,0 +1,9 @@
+namespace Jeepers.Processes
+{
+	/// <summary>
+	/// Holds the namespace Jeepers.Processes, which the creature code imports.
+	/// </summary>
+	internal static class ProcessesNamespace
+	{
+	}
+}

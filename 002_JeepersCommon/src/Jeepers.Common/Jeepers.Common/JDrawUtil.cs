@@ -1,0 +1,17 @@
+using CocosSharp;
+
+namespace Jeepers.utils
+{
+	/// <summary>
+	/// Drawing helper bound to a node.
+	/// </summary>
+	public class JDrawUtil
+	{
+		private CCNode m_owner;
+
+		public JDrawUtil(CCNode owner)
+		{
+			m_owner = owner;
+		}
+	}
+}

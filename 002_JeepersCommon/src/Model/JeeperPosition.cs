@@ -1,0 +1,6 @@
+namespace Jeepers.Model
+{
+	public class JeeperPosition
+	{
+	}
+}
