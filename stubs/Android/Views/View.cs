@@ -1,4 +1,4 @@
-// Stand-in for Android.Views.View (Android host): a view with an id that the host lays out.
+// Stand-in for Android.Views.View and ViewGroup (Android host): views with an id that the host lays out.
 namespace Android.Views
 {
     public class View
@@ -38,8 +38,24 @@ namespace Android.Views
 
     public class ViewGroup : View
     {
+        readonly System.Collections.Generic.List<View> children = new System.Collections.Generic.List<View>();
+
         public ViewGroup(Android.Content.Context context) : base(context)
         {
+        }
+
+        internal System.Collections.Generic.IReadOnlyList<View> Children => children;
+
+        internal void AddChild(View child)
+        {
+            children.Add(child);
+        }
+
+        // Each child fills its parent, as in a frame layout.
+        protected override void OnLayout(bool changed, int left, int top, int right, int bottom)
+        {
+            foreach (View child in children)
+                child.Layout(0, 0, right - left, bottom - top);
         }
 
         public class LayoutParams
