@@ -1,5 +1,5 @@
-// Stand-in for XNA GamerServices' Guide, which MonoGame 3.8 lacks (the CocosSharp stand-in holds it so the game's
-// unqualified calls bind): no message box is ever shown, so there is never a chosen button.
+// Stand-in for XNA GamerServices' Guide, which MonoGame 3.8 lacks (kept in namespace CocosSharp, which every caller
+// imports). EndShowMessageBox returns null: no message box is ever shown, so no button is ever chosen.
 using System;
 
 namespace CocosSharp
