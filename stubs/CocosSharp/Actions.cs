@@ -1,5 +1,4 @@
-// Stand-in for the CocosSharp engine (nothing is drawn): actions are templates; each run keeps its own state and is
-// advanced by the view's ticks, interpolating the node's properties over the action's duration.
+// Stand-in for the CocosSharp engine (nothing is drawn): actions are templates whose runs keep their own state and advance with the view's ticks.
 using System;
 using System.Threading.Tasks;
 

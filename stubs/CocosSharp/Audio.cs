@@ -1,5 +1,4 @@
-// Stand-in for the CocosSharp engine (nothing is played): the audio engine. There is one device, so its state is
-// shared by every instance: which music plays, which effects were played, the volumes.
+// Stand-in for the CocosSharp engine (nothing is played): one shared audio device that remembers the music playing and the effects played.
 using System;
 using System.Collections.Generic;
 

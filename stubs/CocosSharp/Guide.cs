@@ -1,5 +1,4 @@
-// Stand-in for XNA GamerServices' Guide, which MonoGame 3.8 lacks (kept in namespace CocosSharp, which every caller
-// imports). EndShowMessageBox returns null: no message box is ever shown, so no button is ever chosen.
+// Stand-in for XNA GamerServices' Guide, which MonoGame 3.8 lacks: EndShowMessageBox returns null, as no message box is ever shown.
 using System;
 
 namespace CocosSharp

@@ -1,5 +1,4 @@
-// Stand-in for the CocosSharp engine (nothing is drawn): the game view, its director, scenes and layers.
-// Time moves only when the host ticks the view; taps come in through the view too.
+// Stand-in for the CocosSharp engine (nothing is drawn): the game view (ticked and tapped by the host), its director, scenes and layers.
 using System;
 using System.Collections.Generic;
 

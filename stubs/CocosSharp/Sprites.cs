@@ -1,5 +1,4 @@
-// Stand-in for the CocosSharp engine (nothing is drawn): sprites, sprite sheets, animations and labels.
-// No art ships, so every texture and sheet frame is a blank placeholder of one fixed size.
+// Stand-in for the CocosSharp engine (nothing is drawn): sprites, sheets, animations and labels; no art ships, so textures are 64 x 64 placeholders.
 using System;
 using System.Collections.Generic;
 
