@@ -47,7 +47,8 @@ namespace CocosSharp
                 child.Parent.RemoveChild(child, false);
 
             child.ZOrder = zOrder;
-            child.Tag = tag;
+            if (tag != 0) // 0 is "no tag": the game tags its menu items first, then adds them with 0
+                child.Tag = tag;
             child.Parent = this;
             int index = children.Count;
             while (index > 0 && children[index - 1].ZOrder > zOrder)

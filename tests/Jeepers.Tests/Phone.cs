@@ -26,8 +26,9 @@ namespace Jeepers.Tests
             typeof(GameStateManager).TypeInitializer.Invoke(null, null);
             typeof(GameVars).TypeInitializer.Invoke(null, null);
             Plugin.Connectivity.CrossConnectivity.SetConnectedForTests(true);
-            Plugin.InAppBilling.CrossInAppBilling.AnswerPaidForTests(false);
-            Android.Gms.Ads.MobileAds.LoadFailureForTests = null;
+            Plugin.InAppBilling.CrossInAppBilling.ResetForTests();
+            Plugin.StoreReview.CrossStoreReview.ResetForTests();
+            Android.Gms.Ads.MobileAds.ResetForTests();
         }
 
         public static void DeleteSave()
