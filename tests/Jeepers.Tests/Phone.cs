@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO.IsolatedStorage;
 using System.Linq;
 using CocosSharp;
+using Jeepers.Classes;
 using Jeepers.Control;
 using Jeepers.Droid;
 using Jeepers.Model;
@@ -48,6 +50,33 @@ namespace Jeepers.Tests
             return phone;
         }
 
+        // A new player's way in: the first sound choice ("Sound/Music On"), then a tap on each splash screen.
+        public static Phone ToMainMenu()
+        {
+            var phone = Start();
+            phone.Tap(phone.LayerAs<SoundCheckMenuLayer>().menu.Children.First());
+            phone.Tap(400, 240);
+            phone.Tap(400, 240);
+            phone.LayerAs<MainMenuLayer>();
+            return phone;
+        }
+
+        // From the main menu: Play, Easy, the level's stage page, its tile, then a tap on the cut-scene.
+        public GameLayer StartLevel(int level)
+        {
+            TapItem(100);
+            LayerAs<DifficultySelectionMenuLayer>();
+            TapItem(1);
+            LayerAs<LevelSelectionLayer>();
+            for (int page = 1; page < (level - 1) / 4 + 1; page++)
+                TapItem(120);
+            TapItem(level);
+            LayerAs<StageStartWithEndingBoss>();
+            Tap(400, 240);
+            Wait(0.1f);
+            return LayerAs<GameLayer>();
+        }
+
         public void Quit()
         {
             Activity.PerformPause();
@@ -58,6 +87,31 @@ namespace Jeepers.Tests
         public CCNode Layer => View.Director.RunningScene?.Children.FirstOrDefault();
 
         public T LayerAs<T>() where T : CCNode => Assert.IsAssignableFrom<T>(Layer);
+
+        // Every node of the running scene.
+        public IEnumerable<T> All<T>() where T : CCNode => Walk(View.Director.RunningScene).OfType<T>();
+
+        static IEnumerable<CCNode> Walk(CCNode node)
+        {
+            if (node == null)
+                yield break;
+            yield return node;
+            foreach (var child in node.Children)
+                foreach (var below in Walk(child))
+                    yield return below;
+        }
+
+        // True when the node and everything above it are visible.
+        public static bool Shown(CCNode node)
+        {
+            for (; node != null; node = node.Parent)
+                if (!node.Visible)
+                    return false;
+            return true;
+        }
+
+        // Taps the shown menu item with this tag.
+        public void TapItem(int tag) => Tap(All<CCMenuItem>().First(item => item.Tag == tag && Shown(item)));
 
         public void Wait(float seconds)
         {

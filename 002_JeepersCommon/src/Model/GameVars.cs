@@ -496,11 +496,11 @@ namespace Jeepers.Model
 		{
 			try
 			{
+				// Every RatingModulous-th play asks for a rating until the app is rated.
+				bool askForRating = !GameStateManager.isAppRated && GameStateManager.rateCheckCounter % GameStateManager.RatingModulous == 0;
 				GameStateManager.rateCheckCounter++;
 
-				if (!GameStateManager.isAppRated
-					&& GameStateManager.RatingModulous > 0
-					&& GameStateManager.rateCheckCounter % GameStateManager.RatingModulous == 0)
+				if (askForRating)
 				{
 					GameController.PushSceneUsingLayer(new RateAppLayer());
 					return false;
