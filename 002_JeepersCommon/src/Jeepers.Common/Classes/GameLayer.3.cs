@@ -468,6 +468,7 @@ namespace Jeepers.Classes
 
 				for (int j = 0; j < towerIndex; j++)
 				{
+					closestCreatureIndex = 0; closestDistanceToCreature = 0.0f;
 					for (int i = 0; i < spawnIndex; i++)
 					{
 						//find closest creature to this tower
@@ -520,7 +521,7 @@ namespace Jeepers.Classes
 					{
 						if (gameCreatures.Count() > 0)
 						{
-							if (closestDistanceToCreature < 300 || (closestCreatureIndex == creatureFocusIndex))
+							if ((closestDistanceToCreature < 300 && !gameCreatures[closestCreatureIndex].m_bIsRoadBlockType) || (creatureFocus && closestCreatureIndex == creatureFocusIndex))
 							{
 								if (gameCreatures[closestCreatureIndex].creature.Visible)
 								{
