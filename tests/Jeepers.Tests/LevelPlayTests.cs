@@ -12,7 +12,7 @@ namespace Jeepers.Tests
 {
     // Playing a level (Worlds pack, Easy): the start, waves, towers, shooting; roadblocks and power-ups
     // are in LevelPlayBlocks.cs and LevelPlayPowerUps.cs.
-    public partial class LevelPlayTests
+    public partial class LevelPlayTests : IDisposable
     {
         // Where the GameLayer puts its labels (SuperJeepers/Classes/GameLayer.cs:256-259).
         static readonly CCPoint MoneyAt = new CCPoint(75, 460), ScoreAt = new CCPoint(380, 465), WaveAt = new CCPoint(380, 440);
@@ -30,6 +30,9 @@ namespace Jeepers.Tests
             RerunStaticInitializers();
             SeenTheTraining();
         }
+
+        // Leaves the game's statics as a new install has them for the tests that follow.
+        public void Dispose() => RerunStaticInitializers();
 
         // Job 1: a tap on an unlocked level shows the stage cut-scene, then the level.
 
@@ -125,7 +128,7 @@ namespace Jeepers.Tests
 
             TapTile(17);
             phone.Wait(0.3f);
-            Assert.Equal(new[] { "-500", "-800", "-300" }, TowerMenu().Select(PriceOn));
+            Assert.Equal(new[] { "-500", "-800", "-300" }, TowerMenu().Select(TextOn));
             Assert.All(TowerMenu(), item => Assert.True(item.Enabled));
             phone.Tap(TowerMenu()[0]);
             Assert.Equal("500", LabelAt(MoneyAt));
@@ -149,14 +152,14 @@ namespace Jeepers.Tests
             Assert.Equal("2520", LabelAt(MoneyAt));
 
             TapTile(18);
-            Assert.Equal("-1520", PriceOn(Upgrade()));
-            Assert.Equal("+500", PriceOn(Sell()));
+            Assert.Equal("-1520", TextOn(Upgrade()));
+            Assert.Equal("+500", TextOn(Sell()));
             phone.Tap(Upgrade());
             Assert.Equal("1000", LabelAt(MoneyAt));
             Assert.Equal(1, game.gameTowers.Single().upgradeIndex);
 
             TapTile(18);
-            Assert.Equal("-2100", PriceOn(Upgrade()));
+            Assert.Equal("-2100", TextOn(Upgrade()));
             phone.Tap(Upgrade());  // not enough money: nothing happens
             Assert.Equal("1000", LabelAt(MoneyAt));
             phone.Tap(Sell());
@@ -257,7 +260,7 @@ namespace Jeepers.Tests
 
         CCMenuItem Sell() => (CCMenuItem)game.menuUpgradeSellTower.GetChildByTag(201);
 
-        static string PriceOn(CCNode item) => Below(item).OfType<CCLabel>().Single().Text;
+        static string TextOn(CCNode item) => Below(item).OfType<CCLabel>().Single().Text;
 
         static IEnumerable<CCNode> Below(CCNode node) => node.Children.SelectMany(child => Below(child).Prepend(child));
 
