@@ -67,6 +67,7 @@ namespace Jeepers.Control
 		public GameStateManagerSerializable()
 		{
 			isAppRated = GameStateManager.isAppRated;
+			playCount = GameStateManager.rateCheckCounter;
 			highestLevelAllowed = GameStateManager.highestLevelAllowed;
 			highestLevelAchieved = GameStateManager.highestLevelAchieved;
 			cheatCodeIndex = GameStateManager.cheatCodeIndex;
