@@ -34,7 +34,7 @@ namespace Jeepers.Launcher
             activity.ContentView.Layout(0, 0, 800, 480);
             var view = (CCGameView)activity.FindViewById(Resource.Id.GameView);
 
-            CCScene shown = null;
+            CCScene shown = Report(view, null);
             var clock = Stopwatch.StartNew();
             double nextFrame = 0, waitUntil = 0;
             bool quit = false;
