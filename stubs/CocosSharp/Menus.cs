@@ -15,8 +15,10 @@ namespace CocosSharp
         Alignment alignment;
         float padding;
 
+        // As in CocosSharp, a menu starts at the centre of the board; its items are placed around that point.
         public CCMenu(params CCMenuItem[] items)
         {
+            Position = new CCPoint(CCScene.DefaultDesignSize.Width / 2f, CCScene.DefaultDesignSize.Height / 2f);
             if (items == null)
                 return;
             foreach (var item in items)
