@@ -119,7 +119,7 @@ namespace Jeepers.Classes
 		/// <param name="pSender">P sender.</param>
 		void menuCallbackLeftArrow( object pSender )
 		{
-			normalSelectionMenu.back();
+			normalSelectionMenu?.back();
 			soundBoard.PlaySoundEffect( GameVars.standardMenuSound );
 		}//menuCallback_Left
 
@@ -130,7 +130,7 @@ namespace Jeepers.Classes
 		/// <param name="pSender">P sender.</param>
 		void menuCallbackRightArrow( object pSender )
 		{
-			normalSelectionMenu.forward();
+			normalSelectionMenu?.forward();
 			soundBoard.PlaySoundEffect( GameVars.standardMenuSound );
 		}//menuCallback_Right
 
