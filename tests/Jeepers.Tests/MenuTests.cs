@@ -36,20 +36,8 @@ namespace Jeepers.Tests
             phone.LayerAs<DifficultySelectionMenuLayer>();
         }
 
-        [Theory]
-        [InlineData(true, typeof(NoAdsAvailableMenuLayer))]
-        [InlineData(false, typeof(DifficultySelectionMenuLayer))]
-        public void PlayOfflineNeedsTheInternetOnlyWithAds(bool adsOn, System.Type shown)
-        {
-            GameVars.adsOn = adsOn;
-            Plugin.Connectivity.CrossConnectivity.SetConnectedForTests(false);
-            var phone = Phone.ToMainMenu();
-            phone.TapItem(PlayItem);
-            Assert.IsType(shown, phone.Layer);
-        }
-
         [Fact]
-        public void NoInternetScreenOkReturnsToTheMainMenu()
+        public void PlayOfflineShowsNoInternetWhoseOkReturnsToTheMainMenu()
         {
             Plugin.Connectivity.CrossConnectivity.SetConnectedForTests(false);
             var phone = Phone.ToMainMenu();
@@ -57,6 +45,16 @@ namespace Jeepers.Tests
             phone.LayerAs<NoAdsAvailableMenuLayer>();
             phone.TapItem((int)StandardMenuLayer.MenuButtonIDs.OK);
             phone.LayerAs<MainMenuLayer>();
+        }
+
+        [Fact]
+        public void PlayWithAdsOffOpensTheDifficultyMenuEvenOffline()
+        {
+            GameVars.adsOn = false;
+            Plugin.Connectivity.CrossConnectivity.SetConnectedForTests(false);
+            var phone = Phone.ToMainMenu();
+            phone.TapItem(PlayItem);
+            phone.LayerAs<DifficultySelectionMenuLayer>();
         }
 
         // Job 2: difficulty
