@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection.Emit;
 using CocosSharp;
 using Jeepers.Classes;
 using Jeepers.Control;
@@ -21,9 +20,7 @@ namespace Jeepers.Tests
         public MenuTests()
         {
             Phone.FreshInstall();
-            ResetStatics();
             GameStateManager.isAppRated = true;  // no rating prompt on Play
-            CCAudioEngine.SharedEngine.StopBackgroundMusic();  // a phone just switched on plays nothing
         }
 
         // Job 1: Play
@@ -309,18 +306,6 @@ namespace Jeepers.Tests
         // Helpers
 
         // Runs the game's static initializers again (invoking a type initializer through reflection does not on this runtime).
-        static void ResetStatics()
-        {
-            foreach (var type in new[] { typeof(GameStateManager), typeof(GameVars) })
-            {
-                var rerun = new DynamicMethod("Rerun", null, System.Type.EmptyTypes, typeof(MenuTests).Module, true);
-                var il = rerun.GetILGenerator();
-                il.Emit(OpCodes.Call, type.TypeInitializer);
-                il.Emit(OpCodes.Ret);
-                ((System.Action)rerun.CreateDelegate(typeof(System.Action)))();
-            }
-        }
-
         // A new player's way in, with one of the four start-up sound choices.
         static Phone ToMainMenu(int soundChoice)
         {

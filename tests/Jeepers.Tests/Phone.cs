@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO.IsolatedStorage;
 using System.Linq;
+using System.Reflection.Emit;
 using CocosSharp;
 using Jeepers.Classes;
 using Jeepers.Control;
@@ -25,12 +26,23 @@ namespace Jeepers.Tests
         public static void FreshInstall()
         {
             DeleteSave();
-            typeof(GameStateManager).TypeInitializer.Invoke(null, null);
-            typeof(GameVars).TypeInitializer.Invoke(null, null);
+            RerunStaticInitializer(typeof(GameStateManager));
+            RerunStaticInitializer(typeof(GameVars));
+            CCAudioEngine.SharedEngine.StopBackgroundMusic();
             Plugin.Connectivity.CrossConnectivity.SetConnectedForTests(true);
             Plugin.InAppBilling.CrossInAppBilling.ResetForTests();
             Plugin.StoreReview.CrossStoreReview.ResetForTests();
             Android.Gms.Ads.MobileAds.ResetForTests();
+        }
+
+        // Puts a static class's fields back to their initial values.
+        static void RerunStaticInitializer(Type type)
+        {
+            var rerun = new DynamicMethod("Rerun", null, Type.EmptyTypes, typeof(Phone).Module, true);
+            var il = rerun.GetILGenerator();
+            il.Emit(OpCodes.Call, type.TypeInitializer);
+            il.Emit(OpCodes.Ret);
+            ((Action)rerun.CreateDelegate(typeof(Action)))();
         }
 
         public static void DeleteSave()
