@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.IO.IsolatedStorage;
 using System.Linq;
-using System.Reflection;
 using System.Reflection.Emit;
 using Android.Gms.Ads;
 using Jeepers.Classes;
@@ -18,11 +17,7 @@ namespace Jeepers.Tests
     // Saved games, the rating prompt, the purchase and the ads, through MainActivity and the stand-ins.
     public class ServiceTests
     {
-        public ServiceTests()
-        {
-            Phone.FreshInstall();
-            ResetStatics();
-        }
+        public ServiceTests() => Phone.FreshInstall();
 
         // Saved game
 
@@ -282,24 +277,15 @@ namespace Jeepers.Tests
         // A new start of the program: the game's statics as at start, the saved file kept.
         static Phone Restart()
         {
-            ResetStatics();
-            return Phone.Start();
-        }
-
-        // Runs the static initialisers of GameStateManager and GameVars again (invoking a type
-        // initialiser through reflection runs it only the first time).
-        static void ResetStatics()
-        {
             foreach (var type in new[] { typeof(GameStateManager), typeof(GameVars) })
             {
                 var rerun = new DynamicMethod("Rerun", null, Type.EmptyTypes, typeof(ServiceTests).Module, true);
                 var il = rerun.GetILGenerator();
-                il.Emit(OpCodes.Ldc_I8, (long)type.TypeInitializer.MethodHandle.GetFunctionPointer());
-                il.Emit(OpCodes.Conv_I);
-                il.EmitCalli(OpCodes.Calli, CallingConventions.Standard, null, Type.EmptyTypes, null);
+                il.Emit(OpCodes.Call, type.TypeInitializer);
                 il.Emit(OpCodes.Ret);
                 ((Action)rerun.CreateDelegate(typeof(Action)))();
             }
+            return Phone.Start();
         }
 
         static void WriteSave(string text)
