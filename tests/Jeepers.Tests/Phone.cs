@@ -26,23 +26,32 @@ namespace Jeepers.Tests
         public static void FreshInstall()
         {
             DeleteSave();
-            RerunStaticInitializer(typeof(GameStateManager));
-            RerunStaticInitializer(typeof(GameVars));
-            CCAudioEngine.SharedEngine.StopBackgroundMusic();
+            ForgetGameState();
             Plugin.Connectivity.CrossConnectivity.SetConnectedForTests(true);
             Plugin.InAppBilling.CrossInAppBilling.ResetForTests();
             Plugin.StoreReview.CrossStoreReview.ResetForTests();
             Android.Gms.Ads.MobileAds.ResetForTests();
         }
 
-        // Puts a static class's fields back to their initial values.
-        static void RerunStaticInitializer(Type type)
+        // A new start of the program with the saved game kept.
+        public static Phone Restart()
         {
-            var rerun = new DynamicMethod("Rerun", null, Type.EmptyTypes, typeof(Phone).Module, true);
-            var il = rerun.GetILGenerator();
-            il.Emit(OpCodes.Call, type.TypeInitializer);
-            il.Emit(OpCodes.Ret);
-            ((Action)rerun.CreateDelegate(typeof(Action)))();
+            ForgetGameState();
+            return Start();
+        }
+
+        // What the program holds in memory goes with it: the game's statics as at start, no music.
+        static void ForgetGameState()
+        {
+            foreach (var type in new[] { typeof(GameStateManager), typeof(GameVars) })
+            {
+                var rerun = new DynamicMethod("Rerun", null, Type.EmptyTypes, typeof(Phone).Module, true);
+                var il = rerun.GetILGenerator();
+                il.Emit(OpCodes.Call, type.TypeInitializer);
+                il.Emit(OpCodes.Ret);
+                ((Action)rerun.CreateDelegate(typeof(Action)))();
+            }
+            CCAudioEngine.SharedEngine.StopBackgroundMusic();
         }
 
         public static void DeleteSave()

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.IO.IsolatedStorage;
 using System.Linq;
-using System.Reflection.Emit;
 using Android.Gms.Ads;
 using Jeepers.Classes;
 using Jeepers.Control;
@@ -33,7 +32,7 @@ namespace Jeepers.Tests
             GameStateManager.gameScoresByLevel[0].scoreData.Add(new ScoreData(0, false, 4200, 5000, "Player 1"));
             phone.Quit();
 
-            Restart();
+            Phone.Restart();
 
             Assert.True(GameStateManager.isSoundOn);
             Assert.False(GameStateManager.isMusicOn);
@@ -77,7 +76,7 @@ namespace Jeepers.Tests
             phone.TapItem(2);                         // Nope
             phone.Quit();
 
-            phone = Restart();
+            phone = Phone.Restart();
             phone.Tap(phone.LayerAs<SoundCheckMenuLayer>().menu.Children.First());
             phone.Tap(400, 240);
             phone.Tap(400, 240);
@@ -272,20 +271,6 @@ namespace Jeepers.Tests
             Assert.Empty(MobileAds.ShownAds);
             Assert.False(GameVars.showingAds);
             Assert.Equal(0, game.boomPowerUps);
-        }
-
-        // A new start of the program: the game's statics as at start, the saved file kept.
-        static Phone Restart()
-        {
-            foreach (var type in new[] { typeof(GameStateManager), typeof(GameVars) })
-            {
-                var rerun = new DynamicMethod("Rerun", null, Type.EmptyTypes, typeof(ServiceTests).Module, true);
-                var il = rerun.GetILGenerator();
-                il.Emit(OpCodes.Call, type.TypeInitializer);
-                il.Emit(OpCodes.Ret);
-                ((Action)rerun.CreateDelegate(typeof(Action)))();
-            }
-            return Phone.Start();
         }
 
         static void WriteSave(string text)
