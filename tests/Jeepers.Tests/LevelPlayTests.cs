@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection.Emit;
 using CocosSharp;
 using Jeepers.Classes;
 using Jeepers.Control;
@@ -12,7 +11,7 @@ namespace Jeepers.Tests
 {
     // Playing a level (Worlds pack, Easy): the start, waves, towers, shooting; roadblocks and power-ups
     // are in LevelPlayBlocks.cs and LevelPlayPowerUps.cs.
-    public partial class LevelPlayTests : IDisposable
+    public partial class LevelPlayTests
     {
         // Where the GameLayer puts its labels (SuperJeepers/Classes/GameLayer.cs:256-259).
         static readonly CCPoint MoneyAt = new CCPoint(75, 460), ScoreAt = new CCPoint(380, 465), WaveAt = new CCPoint(380, 440);
@@ -27,12 +26,8 @@ namespace Jeepers.Tests
         public LevelPlayTests()
         {
             Phone.FreshInstall();
-            RerunStaticInitializers();
             SeenTheTraining();
         }
-
-        // Leaves the game's statics as a new install has them for the tests that follow.
-        public void Dispose() => RerunStaticInitializers();
 
         // Job 1: a tap on an unlocked level shows the stage cut-scene, then the level.
 
@@ -321,19 +316,6 @@ namespace Jeepers.Tests
         {
             foreach (var flag in typeof(GameStateManager).GetFields().Where(field => field.Name.StartsWith("first")))
                 flag.SetValue(null, false);
-        }
-
-        // Phone.FreshInstall's reflection call does not run the static initializers again on this runtime; this does.
-        static void RerunStaticInitializers()
-        {
-            foreach (var type in new[] { typeof(GameStateManager), typeof(GameVars) })
-            {
-                var rerun = new DynamicMethod("Rerun", null, Type.EmptyTypes, typeof(LevelPlayTests).Module, true);
-                var il = rerun.GetILGenerator();
-                il.Emit(OpCodes.Call, type.TypeInitializer);
-                il.Emit(OpCodes.Ret);
-                ((Action)rerun.CreateDelegate(typeof(Action)))();
-            }
         }
     }
 }
