@@ -212,6 +212,30 @@ namespace Jeepers.Tests
         }
 
         [Fact]
+        public void ATowerAimsAtTheNearestOfTheJeepersInItsRange()
+        {
+            GameStateManager.gamePurchased = true;
+            GameVars.cheatJeeperHealth = 10;  // they take many shots, so several are in range at once
+            Play(1);
+            PlaceTower(54);
+            var tower = game.gameTowers.Single();
+            Assert.True(WaitUntil(() => Jeepers().Count(j => Distance(j, tower) < 300) >= 2, 30));
+
+            int shotsWithAChoice = 0;
+            for (int frame = 0; frame < 2 * 60; frame++)
+            {
+                int shots = game.bulletIndex;
+                phone.Wait(1f / 60f);
+                var inRange = Jeepers().Where(j => Distance(j, tower) < 300).OrderBy(j => Distance(j, tower)).ToList();
+                if (game.bulletIndex == shots || inRange.Count < 2)
+                    continue;
+                Assert.True(PointsAt(tower, inRange[0].creature.Position));
+                shotsWithAChoice++;
+            }
+            Assert.True(shotsWithAChoice > 3);
+        }
+
+        [Fact]
         public void ATowerLeavesAJeeperOutOfItsRangeToTheTowersInWhoseRangeItIs()
         {
             GameVars.cheatMoney = 500;
