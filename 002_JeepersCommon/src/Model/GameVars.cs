@@ -357,13 +357,7 @@ namespace Jeepers.Model
 			try
 			{
 				Console.Error.WriteLine("Jeepers error in " + where + ": " + message);
-			}
-			catch (Exception)
-			{
-			}
 
-			try
-			{
 				if (mainActivity != null)
 				{
 					mainActivity.LogError(where + ": " + message);
@@ -381,59 +375,26 @@ namespace Jeepers.Model
 
 		public static void LoadAds()
 		{
-			try
-			{
-				if (!adsOn || mainActivity == null)
-				{
-					CancelAds();
-					return;
-				}
-				mainActivity.LoadInterstitialAds();
-			}
-			catch (Exception ex)
-			{
-				CancelAds();
-				LogError("GameVars.LoadAds", ex.Message);
-			}
+			CallAds("GameVars.LoadAds", activity => activity.LoadInterstitialAds());
 		}
 
 		public static void LoadRewardedAds()
 		{
-			try
-			{
-				if (!adsOn || mainActivity == null)
-				{
-					CancelAds();
-					return;
-				}
-				mainActivity.LoadRewardedAds();
-			}
-			catch (Exception ex)
-			{
-				CancelAds();
-				LogError("GameVars.LoadRewardedAds", ex.Message);
-			}
+			CallAds("GameVars.LoadRewardedAds", activity => activity.LoadRewardedAds());
 		}
 
 		public static void ShowInterstitialAds()
 		{
-			try
-			{
-				if (!adsOn || mainActivity == null)
-				{
-					CancelAds();
-					return;
-				}
-				mainActivity.ShowInterstitialAds();
-			}
-			catch (Exception ex)
-			{
-				CancelAds();
-				LogError("GameVars.ShowInterstitialAds", ex.Message);
-			}
+			CallAds("GameVars.ShowInterstitialAds", activity => activity.ShowInterstitialAds());
 		}
 
 		public static void ShowRewardedVideoAds()
+		{
+			CallAds("GameVars.ShowRewardedVideoAds", activity => activity.ShowRewardedVideoAds());
+		}
+
+		// Ads go through the activity; with ads off (or no activity yet) nothing shows and no one waits for one.
+		private static void CallAds(string where, Action<CustomActivity> call)
 		{
 			try
 			{
@@ -442,12 +403,12 @@ namespace Jeepers.Model
 					CancelAds();
 					return;
 				}
-				mainActivity.ShowRewardedVideoAds();
+				call(mainActivity);
 			}
 			catch (Exception ex)
 			{
 				CancelAds();
-				LogError("GameVars.ShowRewardedVideoAds", ex.Message);
+				LogError(where, ex.Message);
 			}
 		}
 
