@@ -134,7 +134,7 @@ namespace Jeepers.Classes
 
 			CCLabel CCBigTitleLabel = ShowTitle (sCongratulations);
 
-			if (iCallerLevel > GameStateManager.highestLevelAchieved)
+			if (iCallerLevel >= GameStateManager.highestLevelAchieved)
 			{
 				CCLabel CCNewLevelLabel = new CCLabel("New Level Unlocked!", GameVars.standardLabelFontB, 24, CCLabelFormat.SystemFont);
 				CCNewLevelLabel.HorizontalAlignment = CCTextAlignment.Center;
@@ -296,7 +296,7 @@ namespace Jeepers.Classes
 
 					if (callerLevel - 1 >= 0 && !cheated)
 					{
-						GameStateManager.achievements [callerLevel - 1].highScore = true;
+						GameStateManager.SetAchievement (callerLevel, 9050);
 					}
 
 					m_spriteStar = new CCSprite (GameVars.achievementScoreStarYellow);

@@ -1,0 +1,414 @@
+using System;
+using System.Linq;
+using CocosSharp;
+using Jeepers.Classes;
+using Jeepers.Control;
+using Jeepers.Model;
+using Xunit;
+
+namespace Jeepers.Tests
+{
+    // The end of a level: home-base hits, win and score board, loss, pause, hint and the training cards.
+    public class LevelEndTests
+    {
+        public LevelEndTests()
+        {
+            Phone.FreshInstall();
+            NewPlayer();
+        }
+
+        // Home base
+
+        [Fact]
+        public void AJeeperReachingTheHomeBaseCostsAHitShownOnItsLabel()
+        {
+            SeenAllMessages();
+            var phone = Phone.ToMainMenu();
+            var game = phone.StartLevel(1);
+            var hits = HitsLabel(phone, game);
+            Assert.Equal("8", hits.Text);
+
+            WaitUntil(phone, () => hits.Text != "8", 40);
+
+            Assert.Equal("7", hits.Text);
+            Assert.Equal(7, game.level.hitsAllowed);
+            Assert.Same(game, phone.Layer);
+        }
+
+        [Fact]
+        public void ABossReachingTheHomeBaseLosesTheLevelWithHitsLeft()
+        {
+            SeenAllMessages();
+            WonLevels(3);
+            GameVars.cheatSingleJeeper = true;   // six Jeepers, then the Lady Bug boss
+            var phone = Phone.ToMainMenu();
+            var game = phone.StartLevel(4);
+            var hits = HitsLabel(phone, game);
+
+            WaitUntil(phone, () => hits.Text == "4", 80);   // every Jeeper is in; the boss is on its way
+            Assert.Single(game.level.waves, wave => wave.m_bIsBoss);
+
+            WaitFor<LoseMenuLayer>(phone, 60);
+            Assert.Equal("0", hits.Text);
+        }
+
+        // Win
+
+        [Fact]
+        public void WinningShowsTheScoreBoardUnlocksTheNextLevelAndOkLeadsToTheWinMenu()
+        {
+            SeenAllMessages();
+            GameStateManager.isAppRated = true;
+            WeakBoard();
+            var phone = Phone.ToMainMenu();
+            var game = phone.StartLevel(1);
+            PlaceTower(phone, 468, 186);
+            PlaceTower(phone, 468, 254);
+            var moneyLeft = WaitForWin(phone, game);
+
+            var saved = GameStateManager.gameScoresByLevel.Single().scoreData.Single();
+            Assert.True(Showing(phone, "New Level Unlocked!"));
+            Assert.Equal(saved.score, ScoreValue(phone, "Base Score"));
+            Assert.Equal(2 * moneyLeft, ScoreValue(phone, "Cash Bonus"));
+            Assert.Equal(10000, ScoreValue(phone, "Wave Bonus"));
+            Assert.Equal(10000, ScoreValue(phone, "Defeat All Jeepers"));
+            Assert.Equal(saved.score + 2 * moneyLeft + 20000, ScoreValue(phone, "Total"));
+            Assert.Equal(2, GameStateManager.highestLevelAchieved);
+
+            phone.TapItem(1);   // OK
+            WaitFor<WinMenuLayer>(phone, 3);
+            Assert.Contains("interstitial", Android.Gms.Ads.MobileAds.ShownAds);
+            phone.TapItem(3);   // Next
+            Assert.Same(phone.Layer, phone.LayerAs<GameLayer>());
+            Assert.Equal(2, GameVars.currentLevel);
+        }
+
+        [Fact]
+        public void TheLevelIsNotWonWhileWavesRemainToSpawn()
+        {
+            SeenAllMessages();
+            WeakBoard();
+            GameVars.cheatSingleJeeper = true;
+            var phone = Phone.ToMainMenu();
+            var game = phone.StartLevel(1);
+            PlaceTower(phone, 468, 322);
+
+            WaitUntil(phone, () => game.level.waves[0].creatureCount == 0 && game.AllCreaturesDead(), 10);
+            phone.Wait(2);   // the board stays empty until the next wave
+
+            Assert.Same(game, phone.Layer);
+            WaitForWin(phone, game);
+        }
+
+        [Fact]
+        public void AJeeperThatReachedTheBaseForfeitsTheDefeatAllBonus()
+        {
+            SeenAllMessages();
+            GameVars.cheatSingleJeeper = true;
+            var phone = Phone.ToMainMenu();
+            var game = phone.StartLevel(1);
+
+            WaitForWin(phone, game);
+
+            Assert.Equal(0, ScoreValue(phone, "Base Score"));
+            Assert.Equal(3000, ScoreValue(phone, "Cash Bonus"));
+            Assert.Equal(0, ScoreValue(phone, "Defeat All Jeepers"));
+            Assert.Equal(13000, ScoreValue(phone, "Total"));
+        }
+
+        [Theory]
+        [InlineData(1, true, 2)]    // the highest level played: the next one unlocks
+        [InlineData(3, false, 3)]   // a replay of an earlier level
+        public void NewLevelUnlockedShowsOnlyWhenTheWinUnlocksALevel(int highestBefore, bool unlocked, int highestAfter)
+        {
+            SeenAllMessages();
+            WonLevels(highestBefore - 1);
+            GameVars.cheatSingleJeeper = true;
+            var phone = Phone.ToMainMenu();
+            var game = phone.StartLevel(1);
+
+            WaitForWin(phone, game);
+
+            Assert.Equal(unlocked, Showing(phone, "New Level Unlocked!"));
+            Assert.Equal(highestAfter, GameStateManager.highestLevelAchieved);
+        }
+
+        [Fact]
+        public void APerfectWinEarnsThePerfectHighScoreAndSecretStars()
+        {
+            SeenAllMessages();
+            WeakBoard();
+            var phone = Phone.ToMainMenu();
+            var game = phone.StartLevel(1);
+            PlaceTower(phone, 196, 50);
+            PlaceTower(phone, 468, 186);
+            phone.Tap(196, 186);   // the secret roadblock: every tower aims at it
+            WaitForWin(phone, game);
+
+            WaitUntil(phone, () => Showing(phone, "Perfect!"), 5);
+            WaitUntil(phone, () => Showing(phone, "High Score!"), 5);
+            WaitUntil(phone, () => Showing(phone, "Secret Roadblock!"), 5);
+
+            Assert.True(GameStateManager.GetAchievement(1, 9060));
+            Assert.True(GameStateManager.GetAchievement(1, 9050));
+            Assert.True(GameStateManager.GetAchievement(1, 9070));
+        }
+
+        [Fact]
+        public void AHighScoreWithHitsTakenIsKeptThoughNotPerfect()
+        {
+            SeenAllMessages();
+            WeakBoard();
+            GameVars.cheatSingleJeeper = true;   // three weak Jeepers walk in: hits taken, nearly nothing to score
+            var phone = Phone.ToMainMenu();
+            var game = phone.StartLevel(1);
+            WaitForWin(phone, game);
+
+            WaitUntil(phone, () => Showing(phone, "High Score!"), 10);
+
+            Assert.True(GameStateManager.GetAchievement(1, 9050));
+            Assert.False(GameStateManager.GetAchievement(1, 9060));
+        }
+
+        [Fact]
+        public void ACheatedWinShowsTheStarsButKeepsNoAchievement()
+        {
+            SeenAllMessages();
+            WeakBoard();
+            GameVars.cheating = true;
+            var phone = Phone.ToMainMenu();
+            var game = phone.StartLevel(1);
+            PlaceTower(phone, 468, 186);
+            PlaceTower(phone, 468, 254);
+            WaitForWin(phone, game);
+
+            WaitUntil(phone, () => Showing(phone, "Perfect!"), 5);
+            WaitUntil(phone, () => Showing(phone, "High Score!"), 5);
+
+            Assert.False(GameStateManager.GetAchievement(1, 9060));
+            Assert.False(GameStateManager.GetAchievement(1, 9050));
+        }
+
+        [Fact]
+        public void WinningTheLastAllowedLevelLeadsToGameOver()
+        {
+            SeenAllMessages();
+            WonLevels(4);   // the demo allows five levels
+            GameVars.cheatSingleJeeper = true;
+            GameVars.cheatJeeperHealth = 0.001f;
+            var phone = Phone.ToMainMenu();
+            var game = phone.StartLevel(5);
+            PlaceTower(phone, 468, 186);
+            PlaceTower(phone, 604, 254);
+            WaitForWin(phone, game);
+
+            phone.TapItem(1);   // OK
+
+            var gameOver = phone.LayerAs<GameOverLayer>();
+            Assert.Empty(Android.Gms.Ads.MobileAds.ShownAds);
+            phone.TapItem(1);
+            phone.LayerAs<MainMenuLayer>();
+        }
+
+        // Loss
+
+        [Theory]
+        [InlineData(1, typeof(GameLayer))]              // Retry
+        [InlineData(2, typeof(LevelSelectionLayer))]    // Levels
+        public void LosingShowsTheLoseMenuWhoseButtonsLeaveTheLevel(int button, Type next)
+        {
+            SeenAllMessages();
+            GameStateManager.isAppRated = true;
+            var phone = Phone.ToMainMenu();
+            var game = phone.StartLevel(1);   // nine Jeepers, eight hits, no towers
+
+            WaitFor<LoseMenuLayer>(phone, 60);
+            Assert.Empty(GameStateManager.gameScoresByLevel);
+            Assert.Equal(1, GameStateManager.highestLevelAchieved);
+
+            phone.TapItem(button);
+            WaitUntil(phone, () => next.IsInstanceOfType(phone.Layer), 3);
+            if (phone.Layer is GameLayer retried)
+                Assert.Equal("8", HitsLabel(phone, retried).Text);
+        }
+
+        // Pause and hint
+
+        [Fact]
+        public void PauseHoldsTheGameStillUntilResume()
+        {
+            SeenAllMessages();
+            var phone = Phone.ToMainMenu();
+            var game = phone.StartLevel(1);
+            phone.Wait(2);
+            int toSpawn = game.level.waves.Sum(wave => wave.creatureCount);
+
+            phone.TapItem(2);   // pause
+            var pause = phone.LayerAs<PauseMenuLayer>();
+            Assert.All(new[] { 1, 2, 3 }, tag => Assert.True(Phone.Shown(pause.menu.GetChildByTag(tag))));
+            phone.Wait(60);
+            Assert.Equal(toSpawn, game.level.waves.Sum(wave => wave.creatureCount));
+            phone.TapItem(1);   // Resume
+
+            Assert.Same(game, phone.Layer);
+            Assert.Equal("8", HitsLabel(phone, game).Text);
+            WaitUntil(phone, () => HitsLabel(phone, game).Text == "7", 30);
+        }
+
+        [Fact]
+        public void HintShowsTheLevelsHintAndOkReturnsToTheGame()
+        {
+            SeenAllMessages();
+            var phone = Phone.ToMainMenu();
+            var game = phone.StartLevel(1);
+
+            phone.TapItem(1);   // hint
+
+            phone.LayerAs<HintMenuLayer>();
+            Assert.True(Showing(phone, GameVars.levelHintText));
+            Assert.StartsWith("Destroy all of the Jeepers!", GameVars.levelHintText);
+            phone.TapItem(1);   // OK
+            Assert.Same(game, phone.Layer);
+        }
+
+        [Fact]
+        public void FirstRunTrainingCardsShowWithTheirPointersAndOkResumes()
+        {
+            var phone = Phone.ToMainMenu();
+            var game = phone.StartLevel(1);
+            var board = game.level.gameBoard;
+
+            phone.Wait(1);
+            AssertTrainingCard(game, TrainingMenuTypes.BasicTower, board.gameBoardObjects[board.m_lstTowerIndices[0]].pos);
+            phone.Wait(5);
+            Assert.Equal(9, game.level.waves.Sum(wave => wave.creatureCount));   // nothing spawns under the card
+            phone.Tap(TrainingOK(game));
+            Assert.Null(game.GetChildByTag(596));
+            phone.Wait(2);
+            Assert.True(game.level.waves.Sum(wave => wave.creatureCount) < 9);
+
+            PlaceTower(phone, 468, 186);
+            AssertTrainingCard(game, TrainingMenuTypes.Roadblock, board.gameBoardObjects[board.roadblockIndices[6]].pos);
+            phone.Tap(TrainingOK(game));
+            Assert.Null(game.GetChildByTag(596));
+            Assert.False(GameStateManager.trainingFlag);
+        }
+
+        // Helpers
+
+        // Phone.FreshInstall re-runs the static initializers, which the runtime does only once, so the state
+        // these tests lean on is put back here as a new install has it.
+        static void NewPlayer()
+        {
+            GameStateManager.highestLevelAchieved = 1;
+            GameStateManager.highestLevelAllowed = 5;
+            GameStateManager.gamePurchased = false;
+            GameStateManager.isAppRated = false;
+            GameStateManager.rateCheckCounter = 1;
+            GameStateManager.RatingModulous = 2;
+            GameStateManager.trainingFlag = true;
+            GameStateManager.gameScoresByLevel = new System.Collections.Generic.List<GameLevelScore>();
+            GameStateManager.achievements = new System.Collections.Generic.List<Achievement>();
+            SetFirstRunFlags(true);
+            GameVars.cheating = false;
+            GameVars.cheatMoney = 0;
+            GameVars.cheatJeeperHealth = 1f;
+            GameVars.cheatRoadblockStrength = 1f;
+            GameVars.cheatFastJeepers = 1f;
+            GameVars.cheatSingleJeeper = false;
+            GameVars.showingAds = false;
+            GameVars.adsOn = true;
+        }
+
+        // A player who has seen the training and every first-time message.
+        static void SeenAllMessages() => SetFirstRunFlags(false);
+
+        static void SetFirstRunFlags(bool first)
+        {
+            GameStateManager.firstRunTower = GameStateManager.firstRunRoadblock = first;
+            GameStateManager.firstIcePowerUp = GameStateManager.firstGluePowerUp = GameStateManager.firstBombPowerUp = first;
+            GameStateManager.firstMoneyUp = GameStateManager.firstTowerUp = GameStateManager.firstLifeUp = first;
+            GameStateManager.firstKey = GameStateManager.firstChest = GameStateManager.firstSpecialRoadBlock = first;
+            GameStateManager.firstAutoUpgrade = first;
+        }
+
+        // Levels 1..n won in order, as a player who got this far has them.
+        static void WonLevels(int n)
+        {
+            for (int level = 1; level <= n; level++)
+            {
+                GameStateManager.gameScoresByLevel.Add(new GameLevelScore("Level " + level, level - 1));
+                GameStateManager.SetHighestLevelAchieved(level);
+            }
+        }
+
+        // Jeepers and roadblocks that one shot destroys and that are worth next to nothing (the full game,
+        // so that level 1 keeps these strengths).
+        static void WeakBoard()
+        {
+            GameStateManager.gamePurchased = true;
+            GameVars.cheatJeeperHealth = 0.001f;
+            GameVars.cheatRoadblockStrength = 0.001f;
+        }
+
+        // Taps an empty tower spot, then the first tower on the menu that opens there.
+        static void PlaceTower(Phone phone, float x, float y)
+        {
+            phone.Tap(x, y);
+            phone.Wait(0.3f);
+            phone.Tap(phone.All<CCMenuItem>().First(item => item.UserData is TowerInfo && item.Enabled && Phone.Shown(item)));
+            phone.Wait(0.1f);
+        }
+
+        // Plays on until the score board shows; returns the money the level ended with, as its label showed it.
+        static int WaitForWin(Phone phone, GameLayer game)
+        {
+            var money = phone.All<CCLabel>().Single(label => label.Position.Equals(new CCPoint(75, 460)));
+            int moneyLeft = int.Parse(money.Text);
+            for (float t = 0; t < 150 && phone.Layer == game; t += 0.25f)
+            {
+                moneyLeft = int.Parse(money.Text);
+                phone.Wait(0.25f);
+            }
+            phone.LayerAs<ScoreBoardLayer>();
+            return moneyLeft;
+        }
+
+        static void WaitFor<T>(Phone phone, float seconds) where T : CCNode
+        {
+            WaitUntil(phone, () => phone.Layer is T, seconds);
+            phone.LayerAs<T>();
+        }
+
+        static void WaitUntil(Phone phone, Func<bool> condition, float seconds)
+        {
+            for (float t = 0; t < seconds && !condition(); t += 0.25f)
+                phone.Wait(0.25f);
+            Assert.True(condition(), "still waiting after " + seconds + " s");
+        }
+
+        static CCLabel HitsLabel(Phone phone, GameLayer game) =>
+            phone.All<CCLabel>().Single(label => label.Position.Equals(game.level.homeBaseLocation));
+
+        static CCLabel Label(Phone phone, string text) => phone.All<CCLabel>().FirstOrDefault(label => label.Text == text);
+
+        static bool Showing(Phone phone, string text) => phone.All<CCLabel>().Any(label => label.Text == text && Phone.Shown(label));
+
+        // The value shown beside a score-board line.
+        static double ScoreValue(Phone phone, string line)
+        {
+            var name = Label(phone, line);
+            return double.Parse(phone.All<CCLabel>().Single(label => label != name && label.Position.Y == name.Position.Y).Text);
+        }
+
+        static void AssertTrainingCard(GameLayer game, TrainingMenuTypes card, CCPoint pointer)
+        {
+            Assert.True(Phone.Shown(game.GetChildByTag(596)));
+            Assert.Equal((int)card, TrainingOK(game).UserData);
+            Assert.True(Phone.Shown(game.GetChildByTag(595)));
+            Assert.Equal(pointer, game.GetChildByTag(595).Position);
+        }
+
+        static CCMenuItem TrainingOK(GameLayer game) => game.GetChildByTag(596).Children.OfType<CCMenuItem>().Single();
+    }
+}
