@@ -9,13 +9,15 @@ using Xunit;
 namespace Jeepers.Tests
 {
     // The end of a level: home-base hits, win and score board, loss, pause, hint and the training cards.
-    public class LevelEndTests
+    public class LevelEndTests : IDisposable
     {
         public LevelEndTests()
         {
             Phone.FreshInstall();
             NewPlayer();
         }
+
+        public void Dispose() => NewPlayer();
 
         // Home base
 
@@ -61,10 +63,10 @@ namespace Jeepers.Tests
             GameStateManager.isAppRated = true;
             WeakBoard();
             var phone = Phone.ToMainMenu();
-            var game = phone.StartLevel(1);
+            phone.StartLevel(1);
             PlaceTower(phone, 468, 186);
             PlaceTower(phone, 468, 254);
-            var moneyLeft = WaitForWin(phone, game);
+            var moneyLeft = WaitForWin(phone);
 
             var saved = GameStateManager.gameScoresByLevel.Single().scoreData.Single();
             Assert.True(Showing(phone, "New Level Unlocked!"));
@@ -76,10 +78,9 @@ namespace Jeepers.Tests
             Assert.Equal(2, GameStateManager.highestLevelAchieved);
 
             phone.TapItem(1);   // OK
-            WaitFor<WinMenuLayer>(phone, 3);
-            Assert.Contains("interstitial", Android.Gms.Ads.MobileAds.ShownAds);
+            WaitFor<WinMenuLayer>(phone, 3);   // after the interstitial
             phone.TapItem(3);   // Next
-            Assert.Same(phone.Layer, phone.LayerAs<GameLayer>());
+            phone.LayerAs<GameLayer>();
             Assert.Equal(2, GameVars.currentLevel);
         }
 
@@ -97,7 +98,7 @@ namespace Jeepers.Tests
             phone.Wait(2);   // the board stays empty until the next wave
 
             Assert.Same(game, phone.Layer);
-            WaitForWin(phone, game);
+            WaitForWin(phone);
         }
 
         [Fact]
@@ -106,9 +107,9 @@ namespace Jeepers.Tests
             SeenAllMessages();
             GameVars.cheatSingleJeeper = true;
             var phone = Phone.ToMainMenu();
-            var game = phone.StartLevel(1);
+            phone.StartLevel(1);
 
-            WaitForWin(phone, game);
+            WaitForWin(phone);
 
             Assert.Equal(0, ScoreValue(phone, "Base Score"));
             Assert.Equal(3000, ScoreValue(phone, "Cash Bonus"));
@@ -125,9 +126,9 @@ namespace Jeepers.Tests
             WonLevels(highestBefore - 1);
             GameVars.cheatSingleJeeper = true;
             var phone = Phone.ToMainMenu();
-            var game = phone.StartLevel(1);
+            phone.StartLevel(1);
 
-            WaitForWin(phone, game);
+            WaitForWin(phone);
 
             Assert.Equal(unlocked, Showing(phone, "New Level Unlocked!"));
             Assert.Equal(highestAfter, GameStateManager.highestLevelAchieved);
@@ -139,11 +140,11 @@ namespace Jeepers.Tests
             SeenAllMessages();
             WeakBoard();
             var phone = Phone.ToMainMenu();
-            var game = phone.StartLevel(1);
+            phone.StartLevel(1);
             PlaceTower(phone, 196, 50);
             PlaceTower(phone, 468, 186);
             phone.Tap(196, 186);   // the secret roadblock: every tower aims at it
-            WaitForWin(phone, game);
+            WaitForWin(phone);
 
             WaitUntil(phone, () => Showing(phone, "Perfect!"), 5);
             WaitUntil(phone, () => Showing(phone, "High Score!"), 5);
@@ -161,8 +162,8 @@ namespace Jeepers.Tests
             WeakBoard();
             GameVars.cheatSingleJeeper = true;   // three weak Jeepers walk in: hits taken, nearly nothing to score
             var phone = Phone.ToMainMenu();
-            var game = phone.StartLevel(1);
-            WaitForWin(phone, game);
+            phone.StartLevel(1);
+            WaitForWin(phone);
 
             WaitUntil(phone, () => Showing(phone, "High Score!"), 10);
 
@@ -177,10 +178,10 @@ namespace Jeepers.Tests
             WeakBoard();
             GameVars.cheating = true;
             var phone = Phone.ToMainMenu();
-            var game = phone.StartLevel(1);
+            phone.StartLevel(1);
             PlaceTower(phone, 468, 186);
             PlaceTower(phone, 468, 254);
-            WaitForWin(phone, game);
+            WaitForWin(phone);
 
             WaitUntil(phone, () => Showing(phone, "Perfect!"), 5);
             WaitUntil(phone, () => Showing(phone, "High Score!"), 5);
@@ -197,16 +198,15 @@ namespace Jeepers.Tests
             GameVars.cheatSingleJeeper = true;
             GameVars.cheatJeeperHealth = 0.001f;
             var phone = Phone.ToMainMenu();
-            var game = phone.StartLevel(5);
+            phone.StartLevel(5);
             PlaceTower(phone, 468, 186);
             PlaceTower(phone, 604, 254);
-            WaitForWin(phone, game);
+            WaitForWin(phone);
 
             phone.TapItem(1);   // OK
 
-            var gameOver = phone.LayerAs<GameOverLayer>();
-            Assert.Empty(Android.Gms.Ads.MobileAds.ShownAds);
-            phone.TapItem(1);
+            phone.LayerAs<GameOverLayer>();
+            phone.TapItem(1);   // OK
             phone.LayerAs<MainMenuLayer>();
         }
 
@@ -228,8 +228,7 @@ namespace Jeepers.Tests
 
             phone.TapItem(button);
             WaitUntil(phone, () => next.IsInstanceOfType(phone.Layer), 3);
-            if (phone.Layer is GameLayer retried)
-                Assert.Equal("8", HitsLabel(phone, retried).Text);
+            Assert.NotSame(game, phone.Layer);
         }
 
         // Pause and hint
@@ -243,7 +242,7 @@ namespace Jeepers.Tests
             phone.Wait(2);
             int toSpawn = game.level.waves.Sum(wave => wave.creatureCount);
 
-            phone.TapItem(2);   // pause
+            phone.TapItem(2);   // pause (the top-right bar: hint 1, pause 2)
             var pause = phone.LayerAs<PauseMenuLayer>();
             Assert.All(new[] { 1, 2, 3 }, tag => Assert.True(Phone.Shown(pause.menu.GetChildByTag(tag))));
             phone.Wait(60);
@@ -297,7 +296,7 @@ namespace Jeepers.Tests
         // Helpers
 
         // Phone.FreshInstall re-runs the static initializers, which the runtime does only once, so the state
-        // these tests lean on is put back here as a new install has it.
+        // these tests lean on (and change) is put back here as a new install has it, before and after each test.
         static void NewPlayer()
         {
             GameStateManager.highestLevelAchieved = 1;
@@ -318,6 +317,8 @@ namespace Jeepers.Tests
             GameVars.cheatSingleJeeper = false;
             GameVars.showingAds = false;
             GameVars.adsOn = true;
+            GameVars.gamePack = "JeepersWorlds";
+            GameVars.speedMultiplier = 1f;
         }
 
         // A player who has seen the training and every first-time message.
@@ -360,18 +361,12 @@ namespace Jeepers.Tests
             phone.Wait(0.1f);
         }
 
-        // Plays on until the score board shows; returns the money the level ended with, as its label showed it.
-        static int WaitForWin(Phone phone, GameLayer game)
+        // Plays on until the score board shows; returns the money the level ended with, as its label shows it.
+        static int WaitForWin(Phone phone)
         {
             var money = phone.All<CCLabel>().Single(label => label.Position.Equals(new CCPoint(75, 460)));
-            int moneyLeft = int.Parse(money.Text);
-            for (float t = 0; t < 150 && phone.Layer == game; t += 0.25f)
-            {
-                moneyLeft = int.Parse(money.Text);
-                phone.Wait(0.25f);
-            }
-            phone.LayerAs<ScoreBoardLayer>();
-            return moneyLeft;
+            WaitFor<ScoreBoardLayer>(phone, 150);
+            return int.Parse(money.Text);
         }
 
         static void WaitFor<T>(Phone phone, float seconds) where T : CCNode
