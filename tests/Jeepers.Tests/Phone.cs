@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO.IsolatedStorage;
 using System.Linq;
+using System.Reflection.Emit;
 using CocosSharp;
 using Jeepers.Classes;
 using Jeepers.Control;
@@ -25,12 +26,32 @@ namespace Jeepers.Tests
         public static void FreshInstall()
         {
             DeleteSave();
-            typeof(GameStateManager).TypeInitializer.Invoke(null, null);
-            typeof(GameVars).TypeInitializer.Invoke(null, null);
+            ForgetGameState();
             Plugin.Connectivity.CrossConnectivity.SetConnectedForTests(true);
             Plugin.InAppBilling.CrossInAppBilling.ResetForTests();
             Plugin.StoreReview.CrossStoreReview.ResetForTests();
             Android.Gms.Ads.MobileAds.ResetForTests();
+        }
+
+        // A new start of the program with the saved game kept.
+        public static Phone Restart()
+        {
+            ForgetGameState();
+            return Start();
+        }
+
+        // What the program holds in memory goes with it: the game's statics as at start, no music.
+        static void ForgetGameState()
+        {
+            foreach (var type in new[] { typeof(GameStateManager), typeof(GameVars) })
+            {
+                var rerun = new DynamicMethod("Rerun", null, Type.EmptyTypes, typeof(Phone).Module, true);
+                var il = rerun.GetILGenerator();
+                il.Emit(OpCodes.Call, type.TypeInitializer);
+                il.Emit(OpCodes.Ret);
+                ((Action)rerun.CreateDelegate(typeof(Action)))();
+            }
+            CCAudioEngine.SharedEngine.StopBackgroundMusic();
         }
 
         public static void DeleteSave()
