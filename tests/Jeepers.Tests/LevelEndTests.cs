@@ -9,15 +9,9 @@ using Xunit;
 namespace Jeepers.Tests
 {
     // The end of a level: home-base hits, win and score board, loss, pause, hint and the training cards.
-    public class LevelEndTests : IDisposable
+    public class LevelEndTests
     {
-        public LevelEndTests()
-        {
-            Phone.FreshInstall();
-            NewPlayer();
-        }
-
-        public void Dispose() => NewPlayer();
+        public LevelEndTests() => Phone.FreshInstall();
 
         // Home base
 
@@ -295,42 +289,14 @@ namespace Jeepers.Tests
 
         // Helpers
 
-        // Phone.FreshInstall re-runs the static initializers, which the runtime does only once, so the state
-        // these tests lean on (and change) is put back here as a new install has it, before and after each test.
-        static void NewPlayer()
-        {
-            GameStateManager.highestLevelAchieved = 1;
-            GameStateManager.highestLevelAllowed = 5;
-            GameStateManager.gamePurchased = false;
-            GameStateManager.isAppRated = false;
-            GameStateManager.rateCheckCounter = 1;
-            GameStateManager.RatingModulous = 2;
-            GameStateManager.trainingFlag = true;
-            GameStateManager.gameScoresByLevel = new System.Collections.Generic.List<GameLevelScore>();
-            GameStateManager.achievements = new System.Collections.Generic.List<Achievement>();
-            SetFirstRunFlags(true);
-            GameVars.cheating = false;
-            GameVars.cheatMoney = 0;
-            GameVars.cheatJeeperHealth = 1f;
-            GameVars.cheatRoadblockStrength = 1f;
-            GameVars.cheatFastJeepers = 1f;
-            GameVars.cheatSingleJeeper = false;
-            GameVars.showingAds = false;
-            GameVars.adsOn = true;
-            GameVars.gamePack = "JeepersWorlds";
-            GameVars.speedMultiplier = 1f;
-        }
-
         // A player who has seen the training and every first-time message.
-        static void SeenAllMessages() => SetFirstRunFlags(false);
-
-        static void SetFirstRunFlags(bool first)
+        static void SeenAllMessages()
         {
-            GameStateManager.firstRunTower = GameStateManager.firstRunRoadblock = first;
-            GameStateManager.firstIcePowerUp = GameStateManager.firstGluePowerUp = GameStateManager.firstBombPowerUp = first;
-            GameStateManager.firstMoneyUp = GameStateManager.firstTowerUp = GameStateManager.firstLifeUp = first;
-            GameStateManager.firstKey = GameStateManager.firstChest = GameStateManager.firstSpecialRoadBlock = first;
-            GameStateManager.firstAutoUpgrade = first;
+            GameStateManager.firstRunTower = GameStateManager.firstRunRoadblock = false;
+            GameStateManager.firstIcePowerUp = GameStateManager.firstGluePowerUp = GameStateManager.firstBombPowerUp = false;
+            GameStateManager.firstMoneyUp = GameStateManager.firstTowerUp = GameStateManager.firstLifeUp = false;
+            GameStateManager.firstKey = GameStateManager.firstChest = GameStateManager.firstSpecialRoadBlock = false;
+            GameStateManager.firstAutoUpgrade = false;
         }
 
         // Levels 1..n won in order, as a player who got this far has them.
