@@ -18,13 +18,13 @@ namespace Jeepers.Tests
         [Fact]
         public void AJeeperReachingTheHomeBaseCostsAHitShownOnItsLabel()
         {
-            SeenAllMessages();
+            Phone.SeenAllMessages();
             var phone = Phone.ToMainMenu();
             var game = phone.StartLevel(1);
             var hits = HitsLabel(phone, game);
             Assert.Equal("8", hits.Text);
 
-            WaitUntil(phone, () => hits.Text != "8", 40);
+            phone.WaitUntil(() => hits.Text != "8", 40);
 
             Assert.Equal("7", hits.Text);
             Assert.Equal(7, game.level.hitsAllowed);
@@ -34,14 +34,14 @@ namespace Jeepers.Tests
         [Fact]
         public void ABossReachingTheHomeBaseLosesTheLevelWithHitsLeft()
         {
-            SeenAllMessages();
+            Phone.SeenAllMessages();
             WonLevels(3);
             GameVars.cheatSingleJeeper = true;   // six Jeepers, then the Lady Bug boss
             var phone = Phone.ToMainMenu();
             var game = phone.StartLevel(4);
             var hits = HitsLabel(phone, game);
 
-            WaitUntil(phone, () => hits.Text == "4", 80);   // every Jeeper is in; the boss is on its way
+            phone.WaitUntil(() => hits.Text == "4", 80);   // every Jeeper is in; the boss is on its way
             Assert.Single(game.level.waves, wave => wave.m_bIsBoss);
 
             WaitFor<LoseMenuLayer>(phone, 60);
@@ -53,7 +53,7 @@ namespace Jeepers.Tests
         [Fact]
         public void WinningShowsTheScoreBoardUnlocksTheNextLevelAndOkLeadsToTheWinMenu()
         {
-            SeenAllMessages();
+            Phone.SeenAllMessages();
             GameStateManager.isAppRated = true;
             WeakBoard();
             var phone = Phone.ToMainMenu();
@@ -81,14 +81,14 @@ namespace Jeepers.Tests
         [Fact]
         public void TheLevelIsNotWonWhileWavesRemainToSpawn()
         {
-            SeenAllMessages();
+            Phone.SeenAllMessages();
             WeakBoard();
             GameVars.cheatSingleJeeper = true;
             var phone = Phone.ToMainMenu();
             var game = phone.StartLevel(1);
             PlaceTower(phone, 468, 322);
 
-            WaitUntil(phone, () => game.level.waves[0].creatureCount == 0 && game.AllCreaturesDead(), 10);
+            phone.WaitUntil(() => game.level.waves[0].creatureCount == 0 && game.AllCreaturesDead(), 10);
             phone.Wait(2);   // the board stays empty until the next wave
 
             Assert.Same(game, phone.Layer);
@@ -98,7 +98,7 @@ namespace Jeepers.Tests
         [Fact]
         public void AJeeperThatReachedTheBaseForfeitsTheDefeatAllBonus()
         {
-            SeenAllMessages();
+            Phone.SeenAllMessages();
             GameVars.cheatSingleJeeper = true;
             var phone = Phone.ToMainMenu();
             phone.StartLevel(1);
@@ -116,7 +116,7 @@ namespace Jeepers.Tests
         [InlineData(3, false, 3)]   // a replay of an earlier level
         public void NewLevelUnlockedShowsOnlyWhenTheWinUnlocksALevel(int highestBefore, bool unlocked, int highestAfter)
         {
-            SeenAllMessages();
+            Phone.SeenAllMessages();
             WonLevels(highestBefore - 1);
             GameVars.cheatSingleJeeper = true;
             var phone = Phone.ToMainMenu();
@@ -131,7 +131,7 @@ namespace Jeepers.Tests
         [Fact]
         public void APerfectWinEarnsThePerfectHighScoreAndSecretStars()
         {
-            SeenAllMessages();
+            Phone.SeenAllMessages();
             WeakBoard();
             var phone = Phone.ToMainMenu();
             phone.StartLevel(1);
@@ -140,9 +140,9 @@ namespace Jeepers.Tests
             phone.Tap(196, 186);   // the secret roadblock: every tower aims at it
             WaitForWin(phone);
 
-            WaitUntil(phone, () => Showing(phone, "Perfect!"), 5);
-            WaitUntil(phone, () => Showing(phone, "High Score!"), 5);
-            WaitUntil(phone, () => Showing(phone, "Secret Roadblock!"), 5);
+            phone.WaitUntil(() => Showing(phone, "Perfect!"), 5);
+            phone.WaitUntil(() => Showing(phone, "High Score!"), 5);
+            phone.WaitUntil(() => Showing(phone, "Secret Roadblock!"), 5);
 
             Assert.True(GameStateManager.GetAchievement(1, 9060));
             Assert.True(GameStateManager.GetAchievement(1, 9050));
@@ -152,14 +152,14 @@ namespace Jeepers.Tests
         [Fact]
         public void AHighScoreWithHitsTakenIsKeptThoughNotPerfect()
         {
-            SeenAllMessages();
+            Phone.SeenAllMessages();
             WeakBoard();
             GameVars.cheatSingleJeeper = true;   // three weak Jeepers walk in: hits taken, nearly nothing to score
             var phone = Phone.ToMainMenu();
             phone.StartLevel(1);
             WaitForWin(phone);
 
-            WaitUntil(phone, () => Showing(phone, "High Score!"), 10);
+            phone.WaitUntil(() => Showing(phone, "High Score!"), 10);
 
             Assert.True(GameStateManager.GetAchievement(1, 9050));
             Assert.False(GameStateManager.GetAchievement(1, 9060));
@@ -168,7 +168,7 @@ namespace Jeepers.Tests
         [Fact]
         public void ACheatedWinShowsTheStarsButKeepsNoAchievement()
         {
-            SeenAllMessages();
+            Phone.SeenAllMessages();
             WeakBoard();
             GameVars.cheating = true;
             var phone = Phone.ToMainMenu();
@@ -177,8 +177,8 @@ namespace Jeepers.Tests
             PlaceTower(phone, 468, 254);
             WaitForWin(phone);
 
-            WaitUntil(phone, () => Showing(phone, "Perfect!"), 5);
-            WaitUntil(phone, () => Showing(phone, "High Score!"), 5);
+            phone.WaitUntil(() => Showing(phone, "Perfect!"), 5);
+            phone.WaitUntil(() => Showing(phone, "High Score!"), 5);
 
             Assert.False(GameStateManager.GetAchievement(1, 9060));
             Assert.False(GameStateManager.GetAchievement(1, 9050));
@@ -187,7 +187,7 @@ namespace Jeepers.Tests
         [Fact]
         public void WinningTheLastAllowedLevelLeadsToGameOver()
         {
-            SeenAllMessages();
+            Phone.SeenAllMessages();
             WonLevels(4);   // the demo allows five levels
             GameVars.cheatSingleJeeper = true;
             GameVars.cheatJeeperHealth = 0.001f;
@@ -211,7 +211,7 @@ namespace Jeepers.Tests
         [InlineData(2, typeof(LevelSelectionLayer))]    // Levels
         public void LosingShowsTheLoseMenuWhoseButtonsLeaveTheLevel(int button, Type next)
         {
-            SeenAllMessages();
+            Phone.SeenAllMessages();
             GameStateManager.isAppRated = true;
             var phone = Phone.ToMainMenu();
             var game = phone.StartLevel(1);   // nine Jeepers, eight hits, no towers
@@ -221,7 +221,8 @@ namespace Jeepers.Tests
             Assert.Equal(1, GameStateManager.highestLevelAchieved);
 
             phone.TapItem(button);
-            WaitUntil(phone, () => next.IsInstanceOfType(phone.Layer), 3);
+            Assert.Equal(new[] { "interstitial" }, Android.Gms.Ads.MobileAds.ShownAds);
+            phone.WaitUntil(() => next.IsInstanceOfType(phone.Layer), 3);
             Assert.NotSame(game, phone.Layer);
         }
 
@@ -230,7 +231,7 @@ namespace Jeepers.Tests
         [Fact]
         public void PauseHoldsTheGameStillUntilResume()
         {
-            SeenAllMessages();
+            Phone.SeenAllMessages();
             var phone = Phone.ToMainMenu();
             var game = phone.StartLevel(1);
             phone.Wait(2);
@@ -245,13 +246,13 @@ namespace Jeepers.Tests
 
             Assert.Same(game, phone.Layer);
             Assert.Equal("8", HitsLabel(phone, game).Text);
-            WaitUntil(phone, () => HitsLabel(phone, game).Text == "7", 30);
+            phone.WaitUntil(() => HitsLabel(phone, game).Text == "7", 30);
         }
 
         [Fact]
         public void HintShowsTheLevelsHintAndOkReturnsToTheGame()
         {
-            SeenAllMessages();
+            Phone.SeenAllMessages();
             var phone = Phone.ToMainMenu();
             var game = phone.StartLevel(1);
 
@@ -288,16 +289,6 @@ namespace Jeepers.Tests
         }
 
         // Helpers
-
-        // A player who has seen the training and every first-time message.
-        static void SeenAllMessages()
-        {
-            GameStateManager.firstRunTower = GameStateManager.firstRunRoadblock = false;
-            GameStateManager.firstIcePowerUp = GameStateManager.firstGluePowerUp = GameStateManager.firstBombPowerUp = false;
-            GameStateManager.firstMoneyUp = GameStateManager.firstTowerUp = GameStateManager.firstLifeUp = false;
-            GameStateManager.firstKey = GameStateManager.firstChest = GameStateManager.firstSpecialRoadBlock = false;
-            GameStateManager.firstAutoUpgrade = false;
-        }
 
         // Levels 1..n won in order, as a player who got this far has them.
         static void WonLevels(int n)
@@ -337,15 +328,8 @@ namespace Jeepers.Tests
 
         static void WaitFor<T>(Phone phone, float seconds) where T : CCNode
         {
-            WaitUntil(phone, () => phone.Layer is T, seconds);
+            phone.WaitUntil(() => phone.Layer is T, seconds);
             phone.LayerAs<T>();
-        }
-
-        static void WaitUntil(Phone phone, Func<bool> condition, float seconds)
-        {
-            for (float t = 0; t < seconds && !condition(); t += 0.25f)
-                phone.Wait(0.25f);
-            Assert.True(condition(), "still waiting after " + seconds + " s");
         }
 
         static CCLabel HitsLabel(Phone phone, GameLayer game) =>

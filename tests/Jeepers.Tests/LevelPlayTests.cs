@@ -26,7 +26,7 @@ namespace Jeepers.Tests
         public LevelPlayTests()
         {
             Phone.FreshInstall();
-            SeenTheTraining();
+            Phone.SeenAllMessages();
         }
 
         // Job 1: a tap on an unlocked level shows the stage cut-scene, then the level.
@@ -333,13 +333,6 @@ namespace Jeepers.Tests
                 best = Math.Min(best, Length(point, new CCPoint(a.X + t * dx, a.Y + t * dy)));
             }
             return best;
-        }
-
-        // A player who has seen the first-run training cards and every first-time message.
-        static void SeenTheTraining()
-        {
-            foreach (var flag in typeof(GameStateManager).GetFields().Where(field => field.Name.StartsWith("first")))
-                flag.SetValue(null, false);
         }
     }
 }

@@ -54,6 +54,13 @@ namespace Jeepers.Tests
             CCAudioEngine.SharedEngine.StopBackgroundMusic();
         }
 
+        // A player who has seen the first-run training cards and every first-time message.
+        public static void SeenAllMessages()
+        {
+            foreach (var flag in typeof(GameStateManager).GetFields().Where(field => field.Name.StartsWith("first")))
+                flag.SetValue(null, false);
+        }
+
         public static void DeleteSave()
         {
             var store = IsolatedStorageFile.GetUserStoreForDomain();
@@ -133,6 +140,14 @@ namespace Jeepers.Tests
 
         // Taps the shown menu item with this tag.
         public void TapItem(int tag) => Tap(All<CCMenuItem>().First(item => item.Tag == tag && Shown(item)));
+
+        // Ticks until the condition holds; fails when it still doesn't after that many seconds.
+        public void WaitUntil(Func<bool> condition, float seconds)
+        {
+            for (float waited = 0; waited < seconds && !condition(); waited += 0.25f)
+                Wait(0.25f);
+            Assert.True(condition(), "still waiting after " + seconds + " s");
+        }
 
         public void Wait(float seconds)
         {

@@ -198,22 +198,6 @@ namespace Jeepers.Tests
             phone.LayerAs<WinMenuLayer>();
         }
 
-        [Theory]
-        [InlineData(1, typeof(GameLayer))]            // Retry
-        [InlineData(2, typeof(LevelSelectionLayer))]  // Levels
-        public void LoseMenuShowsAnInterstitialBeforeMovingOn(int button, Type next)
-        {
-            GameStateManager.isAppRated = true;
-            var phone = Phone.ToMainMenu();
-            LoseLevel(phone);
-
-            phone.TapItem(button);
-
-            Assert.Equal(new[] { "interstitial" }, MobileAds.ShownAds);
-            phone.Wait(1.1f);
-            Assert.IsType(next, phone.Layer);
-        }
-
         [Fact]
         public void AnAdThatFailsToLoadIsSkipped()
         {
@@ -291,23 +275,7 @@ namespace Jeepers.Tests
             GameStateManager.firstRunTower = false;
             GameVars.cheatSingleJeeper = true;
             phone.StartLevel(1);
-            WaitWhile<GameLayer>(phone);
-            phone.LayerAs<ScoreBoardLayer>();
-        }
-
-        // Level 1: every Jeeper walks into the base.
-        static void LoseLevel(Phone phone)
-        {
-            GameStateManager.firstRunTower = false;
-            phone.StartLevel(1);
-            WaitWhile<GameLayer>(phone);
-            phone.LayerAs<LoseMenuLayer>();
-        }
-
-        static void WaitWhile<T>(Phone phone)
-        {
-            for (int seconds = 0; seconds < 300 && phone.Layer is T; seconds++)
-                phone.Wait(1);
+            phone.WaitUntil(() => phone.Layer is ScoreBoardLayer, 300);
         }
     }
 }

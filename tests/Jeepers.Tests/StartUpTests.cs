@@ -35,12 +35,5 @@ namespace Jeepers.Tests
             phone.Tap(400, 240);
             Assert.IsType<MainMenuLayer>(phone.Layer);
         }
-    
-        [Fact]
-        public void PlayReachesTheFirstLevel()
-        {
-            var game = Phone.ToMainMenu().StartLevel(1);
-            Assert.Equal(1, Jeepers.Model.GameVars.currentLevel);
-        }
     }
 }
