@@ -50,10 +50,8 @@ namespace CocosSharp
     {
         public bool IsSwallowTouches { get; set; }
 
-        // Returns true to claim the touch (it then gets OnTouchEnded).
+        // Returns true to claim the touch.
         public Func<CCTouch, CCEvent, bool> OnTouchBegan { get; set; }
-
-        public Action<CCTouch, CCEvent> OnTouchEnded { get; set; }
     }
 
     internal static class TouchDispatch
@@ -94,29 +92,20 @@ namespace CocosSharp
 
             bool StillListening(CCEventListener l) => director.RunningScene == scene && l.Owner != null && l.Owner.Scene == scene;
 
-            var claimed = new List<CCEventListenerTouchOneByOne>();
             bool swallowed = false;
             foreach (var listener in listeners)
             {
                 if (listener is CCEventListenerTouchOneByOne one && one.OnTouchBegan != null && StillListening(one)
-                    && one.OnTouchBegan(touch, touchEvent))
+                    && one.OnTouchBegan(touch, touchEvent) && one.IsSwallowTouches)
                 {
-                    claimed.Add(one);
-                    if (one.IsSwallowTouches)
-                    {
-                        swallowed = true;
-                        break;
-                    }
+                    swallowed = true;
+                    break;
                 }
             }
             if (!swallowed)
                 foreach (var listener in listeners)
                     if (listener is CCEventListenerTouchAllAtOnce many && many.OnTouchesBegan != null && StillListening(many))
                         many.OnTouchesBegan(new List<CCTouch> { touch }, touchEvent);
-
-            foreach (var one in claimed)
-                if (one.OnTouchEnded != null && StillListening(one))
-                    one.OnTouchEnded(touch, touchEvent);
             if (!swallowed)
                 foreach (var listener in listeners)
                     if (listener is CCEventListenerTouchAllAtOnce many && many.OnTouchesEnded != null && StillListening(many))
