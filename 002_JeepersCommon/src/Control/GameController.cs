@@ -38,16 +38,7 @@ namespace Jeepers.Control
 		/// </summary>
 		public static void GoToSceneUsingLayer(CCLayer layer)
 		{
-			try
-			{
-				CCScene scene = new CCScene(m_gameView);
-				scene.AddChild(layer);
-				m_gameView.Director.ReplaceScene(scene);
-			}
-			catch (Exception ex)
-			{
-				GameVars.LogError("GameController.GoToSceneUsingLayer", ex.Message);
-			}
+			GoToScene(SceneHolding(layer));
 		}
 
 		/// <summary>
@@ -57,9 +48,7 @@ namespace Jeepers.Control
 		{
 			try
 			{
-				CCScene scene = new CCScene(m_gameView);
-				scene.AddChild(layer);
-				m_gameView.Director.PushScene(scene);
+				m_gameView.Director.PushScene(SceneHolding(layer));
 			}
 			catch (Exception ex)
 			{
@@ -77,6 +66,13 @@ namespace Jeepers.Control
 			{
 				GameVars.LogError("GameController.GoToScene", ex.Message);
 			}
+		}
+
+		private static CCScene SceneHolding(CCLayer layer)
+		{
+			CCScene scene = new CCScene(m_gameView);
+			scene.AddChild(layer);
+			return scene;
 		}
 	}
 }
