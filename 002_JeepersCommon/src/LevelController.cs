@@ -10,8 +10,8 @@ namespace Jeepers.Control
 
         public void levelJump(int iLevelJump, int iMoney, string sGamePack) {
 
-            new GameLayer(new LevelEngine().GenerateLevel(iLevelJump, GameVars.moneyDefault), sGamePack);
-            GameController.GoToScene(new CCScene(this.GameView));
+            var gameLayer = new GameLayer(new LevelEngine().GenerateLevel(iLevelJump, iMoney), sGamePack);
+            GameController.GoToSceneUsingLayer(gameLayer);
         }
     }
 }

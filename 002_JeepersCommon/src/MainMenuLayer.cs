@@ -128,6 +128,7 @@ namespace Jeepers.Classes
 							subMnuSound.Position = new CCPoint(128, windowSize.Height - 208);
 							subMnuHowToPlay.Position = new CCPoint(windowSize.Width - 128, windowSize.Height - 120);
 							subMnuTheStory.Position = new CCPoint(windowSize.Width - 128, windowSize.Height - 208);
+							subMnuCheatCode.Position = new CCPoint(windowSize.Width - 128, windowSize.Height - 296);
 
 							CCSprite headphones = new CCSprite(GameVars.headphonesSmall);
 							headphones.Position = new CCPoint(windowSize.Width / 2 - 280, 40);
@@ -165,6 +166,7 @@ namespace Jeepers.Classes
 							subMnuSound.Position = new CCPoint(128, windowSize.Height - (208 + offsetY));
 							subMnuHowToPlay.Position = new CCPoint(windowSize.Width - 128, windowSize.Height - (120 + offsetY));
 							subMnuTheStory.Position = new CCPoint(windowSize.Width - 128, windowSize.Height - (208 + offsetY));
+							subMnuCheatCode.Position = new CCPoint(windowSize.Width - 128, windowSize.Height - (296 + offsetY));
 
 							GameEffects.Effects ef = new GameEffects.Effects();
 							ef.Snow(this);
@@ -228,6 +230,7 @@ namespace Jeepers.Classes
 							subMnuSound.Position = new CCPoint(128, windowSize.Height - 208);
 							subMnuHowToPlay.Position = new CCPoint(windowSize.Width - 128, windowSize.Height - 120);
 							subMnuTheStory.Position = new CCPoint(windowSize.Width - 128, windowSize.Height - 208);
+							subMnuCheatCode.Position = new CCPoint(windowSize.Width - 128, windowSize.Height - 296);
 
 							CCSprite headphones = new CCSprite(GameVars.	headphonesSmall);
 							headphones.Position = new CCPoint(windowSize.Width / 2 - 280, 40);
@@ -262,7 +265,7 @@ namespace Jeepers.Classes
 			}
 			catch (Exception ex)
 			{
-				ex.GetBaseException().ToString();
+				GameVars.LogError("MainMenuLayer", ex.Message);
 			}
 		}
 

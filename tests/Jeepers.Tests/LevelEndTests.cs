@@ -207,12 +207,16 @@ namespace Jeepers.Tests
         // Loss
 
         [Theory]
-        [InlineData(1, typeof(GameLayer))]              // Retry
-        [InlineData(2, typeof(LevelSelectionLayer))]    // Levels
-        public void LosingShowsTheLoseMenuWhoseButtonsLeaveTheLevel(int button, Type next)
+        [InlineData(1, typeof(GameLayer), true)]              // Retry
+        [InlineData(2, typeof(LevelSelectionLayer), true)]    // Levels
+        [InlineData(1, typeof(GameLayer), false)]             // ads off: offline too
+        [InlineData(2, typeof(LevelSelectionLayer), false)]
+        public void LosingShowsTheLoseMenuWhoseButtonsLeaveTheLevel(int button, Type next, bool adsOn)
         {
             Phone.SeenAllMessages();
             GameStateManager.isAppRated = true;
+            GameVars.adsOn = adsOn;
+            Plugin.Connectivity.CrossConnectivity.SetConnectedForTests(adsOn);
             var phone = Phone.ToMainMenu();
             var game = phone.StartLevel(1);   // nine Jeepers, eight hits, no towers
 
@@ -221,7 +225,7 @@ namespace Jeepers.Tests
             Assert.Equal(1, GameStateManager.highestLevelAchieved);
 
             phone.TapItem(button);
-            Assert.Equal(new[] { "interstitial" }, Android.Gms.Ads.MobileAds.ShownAds);
+            Assert.Equal(adsOn ? new[] { "interstitial" } : new string[0], Android.Gms.Ads.MobileAds.ShownAds);
             phone.WaitUntil(() => next.IsInstanceOfType(phone.Layer), 3);
             Assert.NotSame(game, phone.Layer);
         }

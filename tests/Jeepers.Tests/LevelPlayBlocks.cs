@@ -123,6 +123,27 @@ namespace Jeepers.Tests
         }
 
         [Fact]
+        public void ATowerUpBlockPaysForEachStandingTowerOnce()
+        {
+            GameStateManager.highestLevelAchieved = 3;
+            GameVars.cheatMoney = 1000;               // 2000 to spend
+            GameVars.cheatRoadblockStrength = 0.01f;
+            Play(3);
+            PlaceTower(28);
+            TapTile(28);
+            phone.Tap(Sell());                         // a sold tower stays on the list
+            foreach (var spot in new[] { 17, 18, 28, 29 })
+                PlaceTower(spot);
+            int money = int.Parse(LabelAt(MoneyAt));
+
+            TapTile(36);
+            Assert.True(WaitUntil(() => Roadblock(36).m_bDestroyed, 8));
+            int shotDown = game.gameCreatures.Where(c => c.m_bDestroyed).Sum(c => (int)(25f * c.m_fStrength / 10f));  // the blocks in the way too
+            Assert.Equal((money + 4 * 500 + shotDown).ToString(), LabelAt(MoneyAt));
+            Assert.All(game.gameTowers.Where(tower => !tower.isTowerUp), tower => Assert.True(tower.isTowerSold));
+        }
+
+        [Fact]
         public void ATowerUpBlockPutsATopTierTowerOnEveryTowerSpot()
         {
             GameStateManager.highestLevelAchieved = 3;

@@ -96,6 +96,19 @@ namespace Jeepers.Tests
             Assert.True(fast > 1.3f * slow, $"{slow} shots, then {fast}");
         }
 
+        // The game's sound board renews its engine at its thousandth effect; the level's music plays on.
+        [Fact]
+        public void TheLevelMusicPlaysOnThroughAThousandTapperTaps()
+        {
+            Play(1);
+            string music = CCAudioEngine.CurrentBackgroundMusic;
+            Assert.NotNull(music);
+
+            for (int tap = 0; tap < 1000; tap++)
+                phone.Tap(game.menuPowerUpTapper.Children.First());
+            Assert.Equal(music, CCAudioEngine.CurrentBackgroundMusic);
+        }
+
         // Earns one of a power-up by destroying its block with a tower that is sold afterwards; returns its icon.
         CCNode EarnPowerUp(int level, int towerSpot, int block, int icon)
         {

@@ -60,6 +60,22 @@ namespace Jeepers.Tests
             Assert.Equal("Wave 1/3", LabelAt(WaveAt));
         }
 
+        // Every pack's levels keep their tower spots off the Jeepers' path (Christmas level 3 had level 12's spots as well).
+        [Fact]
+        public void NoLevelOfAnyPackPutsATowerSpotOnThePath()
+        {
+            GameStateManager.gamePurchased = true;
+            foreach (var pack in new[] { "JeepersWorlds", "JeepersChristmas", "JeepersHalloween" })
+            {
+                GameVars.gamePack = pack;
+                for (int level = 1; level <= 16; level++)
+                {
+                    var board = new LevelEngine().GenerateLevel(level, GameVars.moneyDefault).gameBoard;
+                    Assert.All(board.m_lstTowerIndices, spot => Assert.DoesNotContain(spot, board.creaturePathIndices));
+                }
+            }
+        }
+
         // Job 2: Jeepers come out of the portal one by one and walk the path; the wave label follows.
 
         [Fact]

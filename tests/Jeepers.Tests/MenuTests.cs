@@ -54,6 +54,27 @@ namespace Jeepers.Tests
             phone.LayerAs<DifficultySelectionMenuLayer>();
         }
 
+        // Every pack lays its main menu's buttons apart (outside the Worlds pack the cheat-code button had no place of its own).
+        [Theory]
+        [InlineData("JeepersWorlds")]
+        [InlineData("JeepersChristmas")]
+        [InlineData("JeepersHalloween")]
+        [InlineData("JeepersStandard")]   // any other pack
+        public void EveryPacksMainMenuButtonsStandApart(string pack)
+        {
+            GameVars.gamePack = pack;
+            var phone = Phone.ToMainMenu();
+            Assert.True(Phone.Shown(phone.LayerAs<MainMenuLayer>().GetChildByTag(CheatButton)));
+
+            var boxes = phone.All<CCMenuItem>().Where(Phone.Shown).Select(item => item.BoundingBoxTransformedToWorld).ToList();
+            for (int i = 0; i < boxes.Count; i++)
+                for (int j = i + 1; j < boxes.Count; j++)
+                {
+                    CCRect a = boxes[i], b = boxes[j];
+                    Assert.False(CCRect.IntersetsRect(ref a, ref b), $"{a} overlaps {b}");
+                }
+        }
+
         // Job 2: difficulty
 
         [Theory]
@@ -196,10 +217,14 @@ namespace Jeepers.Tests
             Assert.Contains("\"Bug World - Level 1\"", ShownTexts(phone));
         }
 
-        [Fact]
-        public void LeaderboardWithoutScoresSaysNoScoresAndItsArrowsDoNothing()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]   // the score list not loaded
+        public void LeaderboardWithoutScoresSaysNoScoresAndItsArrowsDoNothing(bool noList)
         {
             var phone = Phone.ToMainMenu();
+            if (noList)
+                GameStateManager.gameScoresByLevel = null;
             TapMainMenu(phone, LeaderboardButton);
             Assert.Contains("No Scores", ShownTexts(phone));
 

@@ -7,6 +7,7 @@ using Jeepers.Classes;
 using Jeepers.Control;
 using Jeepers.Model;
 using Newtonsoft.Json.Linq;
+using Plugin.Connectivity;
 using Plugin.InAppBilling;
 using Plugin.StoreReview;
 using Xunit;
@@ -195,6 +196,22 @@ namespace Jeepers.Tests
             Assert.Equal(new[] { "interstitial" }, MobileAds.ShownAds);
             Assert.False(GameVars.showingAds);
             phone.Wait(1.1f);
+            phone.LayerAs<WinMenuLayer>();
+        }
+
+        [Fact]
+        public void WithAdsOffOkLeadsToTheWinMenuEvenOffline()
+        {
+            GameVars.adsOn = false;
+            CrossConnectivity.SetConnectedForTests(false);
+            GameStateManager.isAppRated = true;
+            var phone = Phone.ToMainMenu();
+            WinLevel(phone);
+
+            phone.TapItem(1);                         // OK
+            phone.Wait(1.1f);
+
+            Assert.Empty(MobileAds.ShownAds);
             phone.LayerAs<WinMenuLayer>();
         }
 

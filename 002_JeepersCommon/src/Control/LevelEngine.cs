@@ -1139,11 +1139,6 @@ namespace Jeepers.Control
 							28,29
 						});
 					level.gameBoard.ReInitializeGameObjects ();
-					level.gameBoard.md_InitializeTowerIndices (new int[]{
-						14,
-						32,33,
-						54,55});
-					level.gameBoard.ReInitializeGameObjects ();
 					level.AddTower (TowerManager.SnowBallLauncher);
 					level.AddTower (TowerManager.BlastTurretBasic);
 					level.AddTower (TowerManager.GlueGunBasic);

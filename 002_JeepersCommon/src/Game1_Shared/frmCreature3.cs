@@ -145,7 +145,7 @@ namespace Jeepers.Model
                 md_AddAnimatedObject(m_sCreaturePListFileName, fDuration, m_bIsBoss);
             else
             {
-                creature = new CCSprite(m_sCreaturePListFileName + ".plist");
+                creature = new CCSprite(m_sCreaturePListFileName + ".png");
 
                 CCEaseBackIn ease = new CCEaseBackIn(new CCMoveTo(1.5f, new CCPoint(0, 25)));
 

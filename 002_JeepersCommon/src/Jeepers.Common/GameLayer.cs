@@ -477,7 +477,7 @@ namespace Jeepers.Classes
                 {
                     if (creature.m_bDestroyed && !creature.creature.Visible)
                     {
-                        foreach (CCNode node in creature.creature.Children)
+                        foreach (CCNode node in creature.creature.Children.ToArray())
                         {
                             creature.creature.RemoveChild(node, true);
 
@@ -637,6 +637,7 @@ namespace Jeepers.Classes
             {
                 tmp += level.waves[i].creatureCount;
             }
+            ret = tmp > 0;
 
             return ret;
         }

@@ -39,7 +39,7 @@ namespace Jeepers.Model
 			towerSprite = new CCSprite(spriteSheet.Frames[0]);
 			towerSprite.Position = new CCPoint(size.Width, size.Height);
 			CCAnimation animation = new CCAnimation(spriteSheet, fDuration);
-			towerSprite.RunAction(new CCSequence(new CCAnimate(animation)));
+			towerSprite.RunAction(bForever ? new CCRepeatForever(new CCAnimate(animation)) : new CCSequence(new CCAnimate(animation)));
 		}
 
 		public Tower(int tagType, CCPoint ptHomePoint, List<TowerUpgrade> lstUpgrades, int iGameboardIndex, bool bTowerUp, int iNumberAvailableBullets)

@@ -90,7 +90,7 @@ namespace Jeepers.Classes
 									{
 										
 										//Flash warning that the player is only one hit away from game loss
-										if( allowableHitsForPerfect - level.hitsAllowed == 1 )
+										if( level.hitsAllowed == 2 )
 										{
 											ShowLeftFlyInOut( GameVars.flyoutDistressed , 2.0f, false );
 										}

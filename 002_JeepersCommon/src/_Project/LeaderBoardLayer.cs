@@ -52,7 +52,7 @@ namespace Jeepers.Classes
 			
 			//Sort all the scores that have been gotten from an external source
 			//Sort them by level so they will appear as such
-			GameStateManager.gameScoresByLevel.Sort(delegate(GameLevelScore a, GameLevelScore b) { 
+			GameStateManager.gameScoresByLevel?.Sort(delegate(GameLevelScore a, GameLevelScore b) { 
 				return a.m_iLevelIndex.CompareTo( b.m_iLevelIndex );
 				} );
 			

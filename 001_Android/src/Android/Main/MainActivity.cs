@@ -66,7 +66,7 @@ namespace Jeepers.Droid
 
         public static GameStateManagerSerializable GetGameStateData()
         {
-            var appData = IsolatedStorageFile.GetUserStoreForDomain();
+            using var appData = IsolatedStorageFile.GetUserStoreForDomain();
 
             string line = null;
 

@@ -27,6 +27,7 @@ namespace Jeepers.Classes
                 sBulletSpriteFileName = level.towersStack[iCurrentTowerType][iTowerUpgradeIndex].bulletFileName;
 
                 gameTowers[iTowerListIndex].towerSprite.Visible = false;
+                this.RemoveChild(gameTowers[iTowerListIndex].towerSprite, true);
                 gameTowers[iTowerListIndex].towerSprite = new CCSprite(sTowerSpriteFileName);
 
                 gameTowers[iTowerListIndex].towerSprite.Visible = true;
@@ -105,7 +106,7 @@ namespace Jeepers.Classes
                 spriteSmoke.Position = ptLocation;
                 spriteSmoke.Scale = fScale;
                 spriteSmoke.Tag = SafeTag(poofIndex);
-                this.AddChild(spriteSmoke, iZorder + 1, poofIndex);
+                this.AddChild(spriteSmoke, iZorder + 1, spriteSmoke.Tag);
                 CCAnimation animation = new CCAnimation(spriteSheet, fDuration);
                 spriteSmoke.RunAction(
                      new CCSequence(
@@ -133,7 +134,7 @@ namespace Jeepers.Classes
                 CCSize size = GameVars.gameBoardSize;
                 CCSprite spriteSmoke = new CCSprite(spriteSheet.Frames[0]);
                 spriteSmoke.Position = ptLocation;
-                spriteSmoke.Tag = poofIndex;
+                spriteSmoke.Tag = SafeTag(poofIndex);
                 this.AddChild(spriteSmoke, iZorder + 1);
                 CCAnimation animation = new CCAnimation(spriteSheet, fDuration);
 
@@ -218,7 +219,8 @@ namespace Jeepers.Classes
                 d.m_iChildTag = spriteSmoke.Tag;
                 spriteSmoke.RunAction(
                     new CCSequence(
-                    new CCAnimate(new CCAnimation(spriteSheet, fDuration))
+                    new CCAnimate(animation),
+                    new CCCallFuncND(CleanUpSpriteA, d)
                     )
                 );
             }
@@ -517,7 +519,7 @@ namespace Jeepers.Classes
         {
             try
             {
-                Creature creature = new Creature("snow_launcher_ammo_03", 10f, GameVars.roadBlockExplosionNormalSound);
+                Creature creature = new Creature(m_sCreatureSpriteFileName, fStrength, GameVars.roadBlockExplosionNormalSound);
 
                 gameCreatures.Add(creature);
 

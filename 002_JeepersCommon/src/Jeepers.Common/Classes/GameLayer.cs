@@ -630,12 +630,12 @@ namespace Jeepers.Classes
             {
                 placingTower = true;
                 level.gameBoard.ReInitializeGameObjects();
-                for (int i = 0; i < level.gameBoard.m_lstTowerIndices.Count; i++)
+                for (int i = 0; i < gameTowers.Count; i++)
                 {
-                    int index = level.gameBoard.m_lstTowerIndices[i];
+                    int index = gameTowers[i].gameBoardIndex;
                     CCPoint position = level.gameBoard.gameBoardObjects[index].pos;
 
-                    if (i < gameTowers.Count)
+                    if (!gameTowers[i].isTowerSold)
                     {
                         int iUpgradeIndex = gameTowers[i].upgradeIndex;
                         iUpgradeIndex = gameTowers[i].upgradeIndex++; // this is used for the sell price
@@ -643,6 +643,8 @@ namespace Jeepers.Classes
                         gameTowers[i].towerSprite.Visible = false;
                         gameTowers[i].turretBaseSprite.Visible = false;
                         gameTowers[i].isTowerSold = true;
+                        money += gameTowers[i].upgrades[iUpgradeIndex].price;
+                        moneyLabel.Text = money.ToString();
 
 
                         ShowMoneyUp(gameTowers[i].towerSprite.Position, gameTowers[i].upgrades[iUpgradeIndex].price, true);

@@ -15,6 +15,11 @@ namespace Jeepers.Control
 
 		private int playCounterTotals;
 
+		// The music last started, by any controller: one device plays it for all of them.
+		private static string playingMusic;
+
+		private static bool playingMusicLoop;
+
 		public SoundControllerAdvanced()
 		{
 			playCounter = 0;
@@ -44,12 +49,20 @@ namespace Jeepers.Control
 				{
 					playCounter = 0;
 					GameVars.soundLock = true;
+					bool musicPlaying = audioEngine.BackgroundMusicPlaying;
+					float musicVolume = audioEngine.BackgroundMusicVolume;
 					audioEngine.StopAllEffects();
 					audioEngine.End();
 					audioEngine.Dispose();
 					GC.Collect();
 					audioEngine = new CCAudioEngine();
 					GameVars.soundLock = false;
+					if (musicPlaying)
+					{
+						// Ending the engine stopped the music and released what was preloaded: start it again.
+						gameMusic.Clear();
+						PlayMusic(playingMusic, musicVolume, playingMusicLoop);
+					}
 				}
 			}
 			catch (Exception ex)
@@ -74,6 +87,8 @@ namespace Jeepers.Control
 					audioEngine.PreloadBackgroundMusic(song);
 				}
 				audioEngine.PlayBackgroundMusic(song, loop);
+				playingMusic = song;
+				playingMusicLoop = loop;
 			}
 			catch (Exception ex)
 			{

@@ -83,6 +83,8 @@ namespace Jeepers.Layers
 					}
 				}
 			}
+			if (iPageCount > 0 && iCol == 0 && iRow == 0) // the last page is full: no empty page after it
+				iPageCount--;
 			
 			// just incase we want to set the pages position while its empty use this.
 			if (iCurrentPage != 0)
@@ -119,6 +121,8 @@ namespace Jeepers.Layers
 					}
 				}
 			}
+			if (iPageCount > 0 && iCol == 0 && iRow == 0) // the last page is full: no empty page after it
+				iPageCount--;
 			
 			// just incase we want to set the pages position while its empty use this.
 			if (iCurrentPage != 0)
@@ -143,12 +147,12 @@ namespace Jeepers.Layers
 
 		private CCMenuItemImage GetItemWithinTouch(CCTouch touch)
 		{
-			CCPoint LocationOnScreen = touch.LocationOnScreen;
+			CCPoint location = touch.Location;
 			var drawS = new JDrawUtil (this);
 			foreach (CCMenu node in this.Children)
 			{
 				
-				var pos = LocationOnScreen;
+				var pos = location;
 				foreach (var selectedNode in node.Children)
 				{
 					var box = selectedNode.BoundingBoxTransformedToWorld;
@@ -255,7 +259,7 @@ namespace Jeepers.Layers
 				return new CCPoint(menuOrigin.X, menuOrigin.Y- iCurrentPage * GameVars.gameBoardSize.Height + offset);
 			}
 			else{
-				return new CCPoint(menuOrigin.X - iCurrentPage*GameVars.gameBoardSize.Width + offset,0);
+				return new CCPoint(menuOrigin.X - (GameVars.gameBoardSize.Width / 2) - iCurrentPage*GameVars.gameBoardSize.Width + offset,menuOrigin.Y - GameVars.gameBoardSize.Height/2);
 			}
 		}
 		

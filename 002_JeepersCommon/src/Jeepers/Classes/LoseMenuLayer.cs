@@ -94,7 +94,7 @@ namespace Jeepers.Classes
 			if (GameVars.CheckAppRating() == false) {
 				return;
 			}
-			if (GameVars.InternetStatus() == true) {
+			if (GameVars.InternetStatus() == true || !GameVars.adsOn) {
 				GameVars.showingAds = true;
 				GameVars.ShowInterstitialAds();
 				base.Schedule(Retry, 1f);
@@ -111,7 +111,7 @@ namespace Jeepers.Classes
 			}
 
 			this.soundBoard.PlaySoundEffect (GameVars.standardMenuSound);
-			if (GameVars.InternetStatus () == true) {
+			if (GameVars.InternetStatus () == true || !GameVars.adsOn) {
 				GameVars.showingAds = true;
 				GameVars.ShowInterstitialAds();
 				base.Schedule(Levels, 1f);

@@ -28,7 +28,6 @@ namespace Jeepers.Control
 				else
 				{
 					CocosSharp.CCAudioEngine.SharedEngine.PlayEffect(sound, false);
-					CocosSharp.CCAudioEngine.SharedEngine.UnloadEffect(sound);
 				}
 			}
 			catch (Exception e)

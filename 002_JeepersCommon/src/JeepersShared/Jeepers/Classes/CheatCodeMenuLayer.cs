@@ -264,7 +264,7 @@ namespace Jeepers.Classes
                     soundBoard.SetMusicVolume(0.25f);
                     soundBoard.StopAllSoundEffects();
                     soundBoard.PlaySoundEffect(GameVars.bigAchievementSound);
-                    Schedule(resumeMusic, 5);
+                    Schedule(resumeMusic, 5, 0, 0f);
                     GameController.PushSceneUsingLayer (new InGameMessageLayer(congratulationalMessageTitle,congratulationsMessage));
                 }
                 else //Bad Code
@@ -272,7 +272,7 @@ namespace Jeepers.Classes
                     soundBoard.SetMusicVolume(0.25f);
                     soundBoard.StopAllSoundEffects();
                     soundBoard.PlaySoundEffect(GameVars.jeeperTauntEndGameBossSound);
-                    Schedule(resumeMusic, 5);
+                    Schedule(resumeMusic, 5, 0, 0f);
                 }
 			}
 			catch (InvalidOperationException e) 

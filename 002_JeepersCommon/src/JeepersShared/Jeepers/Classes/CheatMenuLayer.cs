@@ -145,7 +145,7 @@ namespace Jeepers.Classes
                         soundBoard.SetMusicVolume(0.25f);
                         soundBoard.StopAllSoundEffects();
                         soundBoard.PlaySoundEffect(GameVars.bigAchievementSound);
-                    Schedule(resumeMusic, 5);
+                    Schedule(resumeMusic, 5, 0, 0f);
                     GameController.PushSceneUsingLayer(new InGameMessageLayer(congratulationalMessageTitle, congratulationsMessage));
                 }
 			}

@@ -223,7 +223,7 @@ namespace Jeepers.Classes
 			if (!bAchievement) //Regular score: white value, no flashing
 			{
 				CCLabel CCScoreValue = new CCLabel(iValue.ToString(), GameVars.standardLabelFontA, 24, CCLabelFormat.SystemFont);
-				CCScoreLabel.HorizontalAlignment = CCTextAlignment.Right;
+				CCScoreValue.HorizontalAlignment = CCTextAlignment.Right;
 				AddChild(CCScoreValue, 1000);
 
 				CCScoreValue.Position = scorePosition.valuePosition;
@@ -461,7 +461,7 @@ namespace Jeepers.Classes
 			else 
 			{
 
-				if (GameVars.InternetStatus())
+				if (GameVars.InternetStatus() || !GameVars.adsOn)
 				{
 					soundBoard.StopAllSoundEffects ();
 					soundBoard.StopMusic ();

@@ -66,7 +66,7 @@ namespace Jeepers.Classes
 								if (!gameCreatures[ii].m_bIsRoadBlockType)
 								{
 									//--Non-boss, has not been destroyed, is not a road block, does not need to be fed because not a special
-									if (!gameCreatures[ii].m_bIsBoss)
+									if (!gameCreatures[ii].m_bIsBoss && !gameCreatures[ii].m_bFrozen)
 									{
 										//--Non-boss, has not been destroyed, is not a road block, does not need to be fed because not a special
 										//--Stop all creature actions
