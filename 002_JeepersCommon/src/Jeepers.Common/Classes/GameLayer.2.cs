@@ -26,7 +26,6 @@ namespace Jeepers.Classes
                 sTowerSpriteFileName = level.towersStack[iCurrentTowerType][iTowerUpgradeIndex].towerFileName;
                 sBulletSpriteFileName = level.towersStack[iCurrentTowerType][iTowerUpgradeIndex].bulletFileName;
 
-                gameTowers[iTowerListIndex].towerSprite.Visible = false;
                 this.RemoveChild(gameTowers[iTowerListIndex].towerSprite, true);
                 gameTowers[iTowerListIndex].towerSprite = new CCSprite(sTowerSpriteFileName);
 
@@ -106,7 +105,7 @@ namespace Jeepers.Classes
                 spriteSmoke.Position = ptLocation;
                 spriteSmoke.Scale = fScale;
                 spriteSmoke.Tag = SafeTag(poofIndex);
-                this.AddChild(spriteSmoke, iZorder + 1, spriteSmoke.Tag);
+                this.AddChild(spriteSmoke, iZorder + 1);
                 CCAnimation animation = new CCAnimation(spriteSheet, fDuration);
                 spriteSmoke.RunAction(
                      new CCSequence(
