@@ -13,7 +13,7 @@ namespace Jeepers.Tests
     // are in LevelPlayBlocks.cs and LevelPlayPowerUps.cs.
     public partial class LevelPlayTests
     {
-        // Where the GameLayer puts its labels (SuperJeepers/Classes/GameLayer.cs:256-259).
+        // Where the GameLayer puts its labels (Classes/GameLayer.cs:256-259).
         static readonly CCPoint MoneyAt = new CCPoint(75, 460), ScoreAt = new CCPoint(380, 465), WaveAt = new CCPoint(380, 440);
 
         // Level 1's path, roadblocks and tower spots (LevelEngine.cs:32-58).
@@ -276,7 +276,7 @@ namespace Jeepers.Tests
             game = phone.StartLevel(level);
         }
 
-        // The centre of a board tile: 11 columns × 6 rows of 68 px, numbered from 1 at the top left (gclsGameBoard.cs:305-325).
+        // The centre of a board tile: 11 columns × 6 rows of 68 px, numbered from 1 at the top left (Model/GameBoard.cs:305-325).
         static CCPoint Tile(int index) => new CCPoint(68 * ((index - 1) % 11 + 1) - 8, 458 - 68 * ((index - 1) / 11 + 1));
 
         void TapTile(int index) => phone.Tap(Tile(index).X, Tile(index).Y);
