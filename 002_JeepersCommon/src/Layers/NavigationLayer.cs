@@ -2,7 +2,7 @@ using System;
 using CocosSharp;
 using Microsoft.Xna.Framework;
 using Jeepers.Model;
-using Jeepers.utils;
+using Jeepers.Utils;
 
 namespace Jeepers.Layers
 {

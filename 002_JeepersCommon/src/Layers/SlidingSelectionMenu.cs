@@ -4,7 +4,7 @@ using System.Linq;
 using CocosSharp;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using Jeepers.utils;
+using Jeepers.Utils;
 using Jeepers.Model;
 
 namespace Jeepers.Layers

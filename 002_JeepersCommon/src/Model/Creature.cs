@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using CocosSharp;
 using CocosDenshion;
 using Microsoft.Xna.Framework;
-using Jeepers.Processes;
-using Jeepers.Entities;
 using Jeepers.Utils;
 
 namespace Jeepers.Model

@@ -1,6 +1,6 @@
 using CocosSharp;
 
-namespace Jeepers.utils
+namespace Jeepers.Utils
 {
 	/// <summary>
 	/// Drawing helper bound to a node.
