@@ -45,7 +45,7 @@ namespace Jeepers.Droid
 
             InitializeAds();
 
-            Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity = (Activity)this;
+            Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity = this;
 
             var gameView = (CCGameView)FindViewById(Resource.Id.GameView);
 
@@ -110,7 +110,7 @@ namespace Jeepers.Droid
 
             if (gameView != null)
             {
-                GameController.Initialize(gameView, (CustomActivity)this);
+                GameController.Initialize(gameView, this);
             }
         }
 
@@ -336,14 +336,14 @@ namespace Jeepers.Droid
         
         private class AdListener : Android.Gms.Ads.AdListener
         {
-            MainActivity that;
-            public AdListener(MainActivity t)
+            MainActivity activity;
+            public AdListener(MainActivity activity)
             {
-                that = t;
+                this.activity = activity;
             }
             public override void OnAdClosed()
             {
-                that.LoadInterstitialAds();
+                activity.LoadInterstitialAds();
                 GameVars.CancelAds();
             }
             public override void OnAdClicked()
@@ -433,9 +433,7 @@ namespace Jeepers.Droid
         {
             try
             {
-                var connected = Plugin.Connectivity.CrossConnectivity.Current.IsConnected;
-
-                return (connected);
+                return Plugin.Connectivity.CrossConnectivity.Current.IsConnected;
             }
             catch (Exception ex)
             {
