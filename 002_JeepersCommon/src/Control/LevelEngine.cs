@@ -222,15 +222,15 @@ namespace Jeepers.Control
 					level.AddTower (TowerManager.GammaGun);
 					level.AddTower (TowerManager.GlueGunBasic);
 					float waveStrengthVal3 = GameVars.levelHardnessStart+(GameVars.levelHardnessIncrementor*iLevelTag);
-					float wvs1 = waveStrengthVal3;
-					float wvs2 = waveStrengthVal3;
-					float wvs3 = waveStrengthVal3;
-					level.AddWave (new WaveInfo ("MR_B_ADV_RED",4, wvs1,wvs2,wvs3,false,"",1f));
-					level.AddWave (new WaveInfo ("MAD_LOLLY_RED_IMPROVED",5, wvs1,wvs2,wvs3,false,"",1f));
-					level.AddWave (new WaveInfo ("TOE_MATO",6, wvs1,wvs2,wvs3,false,"",1f));
-					level.AddWave (new WaveInfo ("MAD_LOLLY_RED_IMPROVED",7, wvs1,wvs2,wvs3,false,"",1f));
-					level.AddWave (new WaveInfo ("MR_CAT_ADV_PILLER",4, wvs1,wvs2*2f,wvs3,false,"",1f));
-					level.AddWave (new WaveInfo ("MR_LADYBUG",8, wvs1,wvs2*2f,wvs3,false,"",1f));
+					float strengthLevel4 = waveStrengthVal3;
+					float speedLevel4 = waveStrengthVal3;
+					float spawnFrequencyLevel4 = waveStrengthVal3;
+					level.AddWave (new WaveInfo ("MR_B_ADV_RED",4, strengthLevel4,speedLevel4,spawnFrequencyLevel4,false,"",1f));
+					level.AddWave (new WaveInfo ("MAD_LOLLY_RED_IMPROVED",5, strengthLevel4,speedLevel4,spawnFrequencyLevel4,false,"",1f));
+					level.AddWave (new WaveInfo ("TOE_MATO",6, strengthLevel4,speedLevel4,spawnFrequencyLevel4,false,"",1f));
+					level.AddWave (new WaveInfo ("MAD_LOLLY_RED_IMPROVED",7, strengthLevel4,speedLevel4,spawnFrequencyLevel4,false,"",1f));
+					level.AddWave (new WaveInfo ("MR_CAT_ADV_PILLER",4, strengthLevel4,speedLevel4*2f,spawnFrequencyLevel4,false,"",1f));
+					level.AddWave (new WaveInfo ("MR_LADYBUG",8, strengthLevel4,speedLevel4*2f,spawnFrequencyLevel4,false,"",1f));
 
 					level.AddWave (new WaveInfo ("BOSS_LADY_BUG", 1, waveStrengthVal3, waveStrengthVal3,waveStrengthVal3,false, "",1f));
 
@@ -338,17 +338,17 @@ namespace Jeepers.Control
 					level.AddTower (TowerManager.HyperPhotonGun);
 					level.AddTower (TowerManager.GammaGun);
 					float waveStrengthVal5 = GameVars.levelHardnessStart+(GameVars.levelHardnessIncrementor*iLevelTag);
-					float wvsI1 = waveStrengthVal5 * 1.25f;
-					float wvsI2 = waveStrengthVal5*1.25f;
+					float speedLevel6 = waveStrengthVal5 * 1.25f;
+					float spawnFrequencyLevel6 = waveStrengthVal5*1.25f;
 
-					level.AddWave (new WaveInfo ("MR_FROG",5, waveStrengthVal5,wvsI1,wvsI2,false,"",1f));
-					level.AddWave (new WaveInfo ("RED_FISH",5, waveStrengthVal5,wvsI1,wvsI2,false,"",1f));
-					level.AddWave (new WaveInfo ("MR_PUFFER",5, waveStrengthVal5,wvsI1,wvsI2,false,"",1f));
-					level.AddWave (new WaveInfo ("MR_FLYING_SQUID",10, waveStrengthVal5,wvsI1,wvsI2,false,"",1f));
-					level.AddWave (new WaveInfo ("MO_SKEETO_BLUE",5, waveStrengthVal5,wvsI1,wvsI2,false,"",1f));
-					level.AddWave (new WaveInfo ("MR_OCTOPUS",2, waveStrengthVal5,wvsI1,wvsI2,true,"fish_ammo",1f,GameVars.jeeperAmmoOneSound));
-					level.AddWave (new WaveInfo ("MR_B_ADV_YELLOW",10, waveStrengthVal5,wvsI1,wvsI2,false,"",1f));
-					level.AddWave (new WaveInfo ("GREEN_SKEETO",10, waveStrengthVal5,wvsI1,wvsI2,false,"",1f));
+					level.AddWave (new WaveInfo ("MR_FROG",5, waveStrengthVal5,speedLevel6,spawnFrequencyLevel6,false,"",1f));
+					level.AddWave (new WaveInfo ("RED_FISH",5, waveStrengthVal5,speedLevel6,spawnFrequencyLevel6,false,"",1f));
+					level.AddWave (new WaveInfo ("MR_PUFFER",5, waveStrengthVal5,speedLevel6,spawnFrequencyLevel6,false,"",1f));
+					level.AddWave (new WaveInfo ("MR_FLYING_SQUID",10, waveStrengthVal5,speedLevel6,spawnFrequencyLevel6,false,"",1f));
+					level.AddWave (new WaveInfo ("MO_SKEETO_BLUE",5, waveStrengthVal5,speedLevel6,spawnFrequencyLevel6,false,"",1f));
+					level.AddWave (new WaveInfo ("MR_OCTOPUS",2, waveStrengthVal5,speedLevel6,spawnFrequencyLevel6,true,"fish_ammo",1f,GameVars.jeeperAmmoOneSound));
+					level.AddWave (new WaveInfo ("MR_B_ADV_YELLOW",10, waveStrengthVal5,speedLevel6,spawnFrequencyLevel6,false,"",1f));
+					level.AddWave (new WaveInfo ("GREEN_SKEETO",10, waveStrengthVal5,speedLevel6,spawnFrequencyLevel6,false,"",1f));
 
 					bGenerated = true;
 					
@@ -454,21 +454,21 @@ namespace Jeepers.Control
 					level.AddTower (TowerManager.GammaGun);
 					level.AddTower (TowerManager.GlueGunBasic);
 					float waveStrengthVal7 = GameVars.levelHardnessStart+(GameVars.levelHardnessIncrementor*iLevelTag);
-					float wvs12 = waveStrengthVal7;
-					float wvs22 = waveStrengthVal7;
-					float wvs32 = waveStrengthVal7;
+					float strengthLevel8 = waveStrengthVal7;
+					float speedLevel8 = waveStrengthVal7;
+					float spawnFrequencyLevel8 = waveStrengthVal7;
 
-					level.AddWave (new WaveInfo ("MR_DRAGONFLY_GREEN",5, wvs12,wvs22,0f,false,"",1f));
-					level.AddWave (new WaveInfo ("BLUE_FISH",5, wvs12,wvs22,wvs32,false,"",1f));
-					level.AddWave (new WaveInfo ("MR_B_ADV_BLUE",6, wvs12,wvs22,wvs32,false,"",1f));
+					level.AddWave (new WaveInfo ("MR_DRAGONFLY_GREEN",5, strengthLevel8,speedLevel8,0f,false,"",1f));
+					level.AddWave (new WaveInfo ("BLUE_FISH",5, strengthLevel8,speedLevel8,spawnFrequencyLevel8,false,"",1f));
+					level.AddWave (new WaveInfo ("MR_B_ADV_BLUE",6, strengthLevel8,speedLevel8,spawnFrequencyLevel8,false,"",1f));
 
-					level.AddWave (new WaveInfo ("MR_SQUID_RAFT",1, wvs12,wvs22,wvs32,true,"fish_ammo",2f, GameVars.jeeperAmmoOneSound));
-					level.AddWave (new WaveInfo ("MR_B_ADV_YELLOW",7, wvs12,wvs22,wvs32,false,"",1f));
-					level.AddWave (new WaveInfo ("MR_FLYING_SQUID",8, wvs12,wvs22,wvs32,false,"",1f));
-					level.AddWave (new WaveInfo ("GREEN_SKEETO",9, wvs12,wvs22,wvs32,false,"",1f));
+					level.AddWave (new WaveInfo ("MR_SQUID_RAFT",1, strengthLevel8,speedLevel8,spawnFrequencyLevel8,true,"fish_ammo",2f, GameVars.jeeperAmmoOneSound));
+					level.AddWave (new WaveInfo ("MR_B_ADV_YELLOW",7, strengthLevel8,speedLevel8,spawnFrequencyLevel8,false,"",1f));
+					level.AddWave (new WaveInfo ("MR_FLYING_SQUID",8, strengthLevel8,speedLevel8,spawnFrequencyLevel8,false,"",1f));
+					level.AddWave (new WaveInfo ("GREEN_SKEETO",9, strengthLevel8,speedLevel8,spawnFrequencyLevel8,false,"",1f));
 
-					level.AddWave (new WaveInfo ("MR_PUFFER",5, wvs12*3,wvs22,0f,false,"",1f));
-					level.AddWave (new WaveInfo ("RED_FISH",25, wvs12*3,wvs22*3f,0f,false,"",1f));
+					level.AddWave (new WaveInfo ("MR_PUFFER",5, strengthLevel8*3,speedLevel8,0f,false,"",1f));
+					level.AddWave (new WaveInfo ("RED_FISH",25, strengthLevel8*3,speedLevel8*3f,0f,false,"",1f));
 
 					level.AddWave (new WaveInfo ("BOSS_FISH",1, waveStrengthVal7,waveStrengthVal7,waveStrengthVal7,true,"fish_ammo",1f,GameVars.jeeperAmmoOneSound));
 
@@ -584,18 +584,18 @@ namespace Jeepers.Control
 					level.AddTower (TowerManager.GammaGun);
 					level.AddTower (TowerManager.GlueGunBasic);
 					float waveStrengthVal9 = GameVars.levelHardnessStart+(GameVars.levelHardnessIncrementor*iLevelTag);
-					float wvsber1 = waveStrengthVal9;
-					float wvsber2 = waveStrengthVal9;
-					float wvsnerb3 = waveStrengthVal9;
+					float strengthLevel10 = waveStrengthVal9;
+					float speedLevel10 = waveStrengthVal9;
+					float spawnFrequencyLevel10 = waveStrengthVal9;
 
-					level.AddWave (new WaveInfo ("MR_LADYBUG",5, wvsber1,wvsber2,wvsnerb3,false,"",1f));
-					level.AddWave (new WaveInfo ("MO_SKEETO",15, wvsber1,wvsber2,wvsnerb3,false,"",1f));
-					level.AddWave (new WaveInfo ("MR_B_ADV_YELLOW",20, wvsber1,wvsber2,wvsnerb3,false,"",1f));
-					level.AddWave (new WaveInfo ("FIRE_BUG",10, wvsber1,wvsber2,wvsnerb3,false,"",1f));
-					level.AddWave (new WaveInfo ("MR_B_ADV_RED",15, wvsber1,wvsber2,wvsnerb3,false,"",1f));
-					level.AddWave (new WaveInfo ("MAD_LOLLY_RED_IMPROVED",10, wvsber1,wvsber2,wvsnerb3,false,"",1f));
-					level.AddWave (new WaveInfo ("FIRE_BUG",15, wvsber1*2f,wvsber2*3f,wvsnerb3,false,"",1f));
-					level.AddWave (new WaveInfo ("MR_B_ADV_RED",20, wvsber1*3f,wvsber2*2f,wvsnerb3,false,"",1f));
+					level.AddWave (new WaveInfo ("MR_LADYBUG",5, strengthLevel10,speedLevel10,spawnFrequencyLevel10,false,"",1f));
+					level.AddWave (new WaveInfo ("MO_SKEETO",15, strengthLevel10,speedLevel10,spawnFrequencyLevel10,false,"",1f));
+					level.AddWave (new WaveInfo ("MR_B_ADV_YELLOW",20, strengthLevel10,speedLevel10,spawnFrequencyLevel10,false,"",1f));
+					level.AddWave (new WaveInfo ("FIRE_BUG",10, strengthLevel10,speedLevel10,spawnFrequencyLevel10,false,"",1f));
+					level.AddWave (new WaveInfo ("MR_B_ADV_RED",15, strengthLevel10,speedLevel10,spawnFrequencyLevel10,false,"",1f));
+					level.AddWave (new WaveInfo ("MAD_LOLLY_RED_IMPROVED",10, strengthLevel10,speedLevel10,spawnFrequencyLevel10,false,"",1f));
+					level.AddWave (new WaveInfo ("FIRE_BUG",15, strengthLevel10*2f,speedLevel10*3f,spawnFrequencyLevel10,false,"",1f));
+					level.AddWave (new WaveInfo ("MR_B_ADV_RED",20, strengthLevel10*3f,speedLevel10*2f,spawnFrequencyLevel10,false,"",1f));
 
 					bGenerated = true;						
 					break;				
@@ -710,18 +710,18 @@ namespace Jeepers.Control
 					level.AddTower (TowerManager.TheGriffin);
 					level.AddTower (TowerManager.HyperPhotonGun);
 					float waveStrengthVal11 = GameVars.levelHardnessStart+(GameVars.levelHardnessIncrementor*iLevelTag);
-					float wvsSOH1 = waveStrengthVal11;
-					float wvsSOH2 = waveStrengthVal11;
-					float wvsSOH3 = waveStrengthVal11;
+					float strengthLevel12 = waveStrengthVal11;
+					float speedLevel12 = waveStrengthVal11;
+					float spawnFrequencyLevel12 = waveStrengthVal11;
 
-					level.AddWave (new WaveInfo ("MO_SKEETO",20, wvsSOH1,wvsSOH2,wvsSOH3,false,"",1f));
-					level.AddWave (new WaveInfo ("MR_B_ADV_YELLOW",19, wvsSOH1,wvsSOH2,wvsSOH3,false,"",1f));
-					level.AddWave (new WaveInfo ("MR_LADYBUG",18, wvsSOH1,wvsSOH2,wvsSOH3,false,"",1f));
-					level.AddWave (new WaveInfo ("MAD_LOLLY_RED_IMPROVED",10, wvsSOH1,wvsSOH2,wvsSOH3,false,"",1f));
-					level.AddWave (new WaveInfo ("MR_B_ADV_RED",17, wvsSOH1,wvsSOH2,wvsSOH3,false,"",1f));
-					level.AddWave (new WaveInfo ("TOE_MATO",15, wvsSOH1*3,wvsSOH2,wvsSOH3,false,"",1f));
-					level.AddWave (new WaveInfo ("MR_CAT_ADV_PILLER",13, wvsSOH1*2,wvsSOH2*2,wvsSOH3,false,"",1f));
-					level.AddWave (new WaveInfo ("FIRE_BUG",15, wvsSOH1*2,wvsSOH2*2,wvsSOH3,false,"",1f));
+					level.AddWave (new WaveInfo ("MO_SKEETO",20, strengthLevel12,speedLevel12,spawnFrequencyLevel12,false,"",1f));
+					level.AddWave (new WaveInfo ("MR_B_ADV_YELLOW",19, strengthLevel12,speedLevel12,spawnFrequencyLevel12,false,"",1f));
+					level.AddWave (new WaveInfo ("MR_LADYBUG",18, strengthLevel12,speedLevel12,spawnFrequencyLevel12,false,"",1f));
+					level.AddWave (new WaveInfo ("MAD_LOLLY_RED_IMPROVED",10, strengthLevel12,speedLevel12,spawnFrequencyLevel12,false,"",1f));
+					level.AddWave (new WaveInfo ("MR_B_ADV_RED",17, strengthLevel12,speedLevel12,spawnFrequencyLevel12,false,"",1f));
+					level.AddWave (new WaveInfo ("TOE_MATO",15, strengthLevel12*3,speedLevel12,spawnFrequencyLevel12,false,"",1f));
+					level.AddWave (new WaveInfo ("MR_CAT_ADV_PILLER",13, strengthLevel12*2,speedLevel12*2,spawnFrequencyLevel12,false,"",1f));
+					level.AddWave (new WaveInfo ("FIRE_BUG",15, strengthLevel12*2,speedLevel12*2,spawnFrequencyLevel12,false,"",1f));
 
 					level.AddWave (new WaveInfo ("BOSS_GHOST",1, waveStrengthVal11,waveStrengthVal11,waveStrengthVal11,false,"",1f));
 
@@ -1052,14 +1052,14 @@ namespace Jeepers.Control
 					
 					level.AddTower (TowerManager.SnowBallLauncher);
 					level.AddTower (TowerManager.GlueGunBasic);
-					float gunReloadTime = .125f;
-					float gunReloadAdd = .125f;
+					float waveStrength = .125f;
+					float waveStrengthStep = .125f;
 
-					level.AddWave (new WaveInfo ("CANDY_CANE",5, 1*(gunReloadTime+=gunReloadAdd),1f,1f,false,"", 0));
-					level.AddWave (new WaveInfo ("ORNERY_MENT_JAKE",5, 1*(gunReloadTime+=gunReloadAdd),1f,1f,false,"", 0));
-					level.AddWave (new WaveInfo ("SANTA_BOOT_JEEP",5, 1*(gunReloadTime+=gunReloadAdd),1f,2f,false,"", 0));
-					level.AddWave (new WaveInfo ("SNOWMAN_NORMAL",5, 1*(gunReloadTime+=gunReloadAdd),1f,1f,false,"", 0));
-					level.AddWave (new WaveInfo ("REINDEER_MUG",5, 1*(gunReloadTime+=gunReloadAdd),1.5f,1f,false,"", 0));
+					level.AddWave (new WaveInfo ("CANDY_CANE",5, 1*(waveStrength+=waveStrengthStep),1f,1f,false,"", 0));
+					level.AddWave (new WaveInfo ("ORNERY_MENT_JAKE",5, 1*(waveStrength+=waveStrengthStep),1f,1f,false,"", 0));
+					level.AddWave (new WaveInfo ("SANTA_BOOT_JEEP",5, 1*(waveStrength+=waveStrengthStep),1f,2f,false,"", 0));
+					level.AddWave (new WaveInfo ("SNOWMAN_NORMAL",5, 1*(waveStrength+=waveStrengthStep),1f,1f,false,"", 0));
+					level.AddWave (new WaveInfo ("REINDEER_MUG",5, 1*(waveStrength+=waveStrengthStep),1.5f,1f,false,"", 0));
 
 
 					bGenerated = true;
@@ -1097,14 +1097,14 @@ namespace Jeepers.Control
 					level.AddTower (TowerManager.SnowBallLauncher);
 					level.AddTower (TowerManager.BlastTurretBasic);
 					level.AddTower (TowerManager.GlueGunBasic);
-					gunReloadTime = .125f;
-					gunReloadAdd = .125f;
+					waveStrength = .125f;
+					waveStrengthStep = .125f;
 
-					level.AddWave (new WaveInfo ("MR_PERRPERMINT_DISC",5, 1*(gunReloadTime+=gunReloadAdd),1f,1f,false,"", 0));
-					level.AddWave (new WaveInfo ("ROCKY_SNOW",5, 1*(gunReloadTime+=gunReloadAdd),1f,1f,false,"", 0));
-					level.AddWave (new WaveInfo ("CANDY_CANE",5, 2*(gunReloadTime+=gunReloadAdd),1f,1f,false,"", 0));
-					level.AddWave (new WaveInfo ("REINDEER_MUG",10, 2*(gunReloadTime+=gunReloadAdd),1f,1f,false,"", 0));
-					level.AddWave (new WaveInfo ("SNOWMAN_NORMAL",5, 5*(gunReloadTime+=gunReloadAdd),1f,1f,false,"", 0));
+					level.AddWave (new WaveInfo ("MR_PERRPERMINT_DISC",5, 1*(waveStrength+=waveStrengthStep),1f,1f,false,"", 0));
+					level.AddWave (new WaveInfo ("ROCKY_SNOW",5, 1*(waveStrength+=waveStrengthStep),1f,1f,false,"", 0));
+					level.AddWave (new WaveInfo ("CANDY_CANE",5, 2*(waveStrength+=waveStrengthStep),1f,1f,false,"", 0));
+					level.AddWave (new WaveInfo ("REINDEER_MUG",10, 2*(waveStrength+=waveStrengthStep),1f,1f,false,"", 0));
+					level.AddWave (new WaveInfo ("SNOWMAN_NORMAL",5, 5*(waveStrength+=waveStrengthStep),1f,1f,false,"", 0));
 
 					bGenerated = true;
 						
@@ -1142,14 +1142,14 @@ namespace Jeepers.Control
 					level.AddTower (TowerManager.SnowBallLauncher);
 					level.AddTower (TowerManager.BlastTurretBasic);
 					level.AddTower (TowerManager.GlueGunBasic);
-					gunReloadTime = .125f;
-					gunReloadAdd = .125f;
+					waveStrength = .125f;
+					waveStrengthStep = .125f;
 
-					level.AddWave (new WaveInfo ("MR_PERRPERMINT_DISC",5, 1*(gunReloadTime+=gunReloadAdd),1.5f,.75f,false,"", 0));
-					level.AddWave (new WaveInfo ("RED_LOLLIE",10, 1*(gunReloadTime+=gunReloadAdd),1.5f,1f,false,"", 0));
-					level.AddWave (new WaveInfo ("ROCKY_SNOW",10, 2*(gunReloadTime+=gunReloadAdd),2f,1f,false,"", 0));
-					level.AddWave (new WaveInfo ("CANDY_CANE",10, 2*(gunReloadTime+=gunReloadAdd),1.5f,.5f,false,"", 0));
-					level.AddWave (new WaveInfo ("SNOWMAN_NORMAL",10, 2*(gunReloadTime+=gunReloadAdd),2f,.75f,false,"", 0));
+					level.AddWave (new WaveInfo ("MR_PERRPERMINT_DISC",5, 1*(waveStrength+=waveStrengthStep),1.5f,.75f,false,"", 0));
+					level.AddWave (new WaveInfo ("RED_LOLLIE",10, 1*(waveStrength+=waveStrengthStep),1.5f,1f,false,"", 0));
+					level.AddWave (new WaveInfo ("ROCKY_SNOW",10, 2*(waveStrength+=waveStrengthStep),2f,1f,false,"", 0));
+					level.AddWave (new WaveInfo ("CANDY_CANE",10, 2*(waveStrength+=waveStrengthStep),1.5f,.5f,false,"", 0));
+					level.AddWave (new WaveInfo ("SNOWMAN_NORMAL",10, 2*(waveStrength+=waveStrengthStep),2f,.75f,false,"", 0));
 
 					bGenerated = true;
 						
@@ -1172,17 +1172,17 @@ namespace Jeepers.Control
 						23,24,25,26,27,28,29,18,19,20,21
 						});
 					level.gameBoard.ReInitializeGameObjects ();
-					gunReloadTime = .125f;
-					gunReloadAdd = .125f;
+					waveStrength = .125f;
+					waveStrengthStep = .125f;
 					level.AddTower (TowerManager.SnowBallLauncher);
 					level.AddTower (TowerManager.BlastTurretBasic);
 					level.AddTower (TowerManager.GlueGunBasic);
-					level.AddWave (new WaveInfo ("ROCKY_SNOW",10, 2*(gunReloadTime+=gunReloadAdd),2f,.85f,false,"", 0));
-					level.AddWave (new WaveInfo ("CANDY_CANE",15, 3*(gunReloadTime+=gunReloadAdd),1.25f,.5f,false,"", 0));
-					level.AddWave (new WaveInfo ("MR_PERRPERMINT_DISC",5, 3*(gunReloadTime+=gunReloadAdd),1f,.75f,false,"", 0));
-					level.AddWave (new WaveInfo ("RED_LOLLIE",5, 4*(gunReloadTime+=gunReloadAdd),1f,1f,false,"", 0));
-					level.AddWave (new WaveInfo ("SNOWMAN_NORMAL",10, 2*(gunReloadTime+=gunReloadAdd),2f,.75f,false,"", 0));
-					level.AddWave (new WaveInfo ("SNOWMAN_BOSS",1, 1*(gunReloadTime+=gunReloadAdd),1f,1f,true,"snow_launcher_ammo_03", 1f,GameVars.roadBlockExplosionNormalSound));
+					level.AddWave (new WaveInfo ("ROCKY_SNOW",10, 2*(waveStrength+=waveStrengthStep),2f,.85f,false,"", 0));
+					level.AddWave (new WaveInfo ("CANDY_CANE",15, 3*(waveStrength+=waveStrengthStep),1.25f,.5f,false,"", 0));
+					level.AddWave (new WaveInfo ("MR_PERRPERMINT_DISC",5, 3*(waveStrength+=waveStrengthStep),1f,.75f,false,"", 0));
+					level.AddWave (new WaveInfo ("RED_LOLLIE",5, 4*(waveStrength+=waveStrengthStep),1f,1f,false,"", 0));
+					level.AddWave (new WaveInfo ("SNOWMAN_NORMAL",10, 2*(waveStrength+=waveStrengthStep),2f,.75f,false,"", 0));
+					level.AddWave (new WaveInfo ("SNOWMAN_BOSS",1, 1*(waveStrength+=waveStrengthStep),1f,1f,true,"snow_launcher_ammo_03", 1f,GameVars.roadBlockExplosionNormalSound));
 
 					
 					bGenerated = true;
@@ -1222,14 +1222,14 @@ namespace Jeepers.Control
 					level.AddTower (TowerManager.WoodenArrowTurret);
 					level.AddTower (TowerManager.BlastTurretBasic);
 					level.AddTower (TowerManager.GlueGunBasic);
-					gunReloadTime = .25f;
-					gunReloadAdd = .25f;
-					level.AddWave (new WaveInfo ("MR_PINE_WAGON",5, 1*(gunReloadTime+=gunReloadAdd),1f,1.5f,false,"", 1f,GameVars.roadBlockExplosionNormalSound));
-					level.AddWave (new WaveInfo ("CANDY_CANE",10, 1*(gunReloadTime+=gunReloadAdd),2f,.75f,false,"", 0));
-					level.AddWave (new WaveInfo ("MR_PINE_WAGON",1, 5*(gunReloadTime+=gunReloadAdd),1f,1f,true,"snow_launcher_ammo_03", 1f,GameVars.roadBlockExplosionNormalSound));
-					level.AddWave (new WaveInfo ("ROCKY_SNOW",15, 4*(gunReloadTime+=gunReloadAdd),2f,1f,false,"", 0));
-					level.AddWave (new WaveInfo ("MR_PINE_WAGON",5, 2*(gunReloadTime+=gunReloadAdd),1f,1.5f,false,"", 1f,GameVars.roadBlockExplosionNormalSound));
-					level.AddWave (new WaveInfo ("MR_PERRPERMINT_DISC",10, 3*(gunReloadTime+=gunReloadAdd),1f,.75f,false,"", 0));
+					waveStrength = .25f;
+					waveStrengthStep = .25f;
+					level.AddWave (new WaveInfo ("MR_PINE_WAGON",5, 1*(waveStrength+=waveStrengthStep),1f,1.5f,false,"", 1f,GameVars.roadBlockExplosionNormalSound));
+					level.AddWave (new WaveInfo ("CANDY_CANE",10, 1*(waveStrength+=waveStrengthStep),2f,.75f,false,"", 0));
+					level.AddWave (new WaveInfo ("MR_PINE_WAGON",1, 5*(waveStrength+=waveStrengthStep),1f,1f,true,"snow_launcher_ammo_03", 1f,GameVars.roadBlockExplosionNormalSound));
+					level.AddWave (new WaveInfo ("ROCKY_SNOW",15, 4*(waveStrength+=waveStrengthStep),2f,1f,false,"", 0));
+					level.AddWave (new WaveInfo ("MR_PINE_WAGON",5, 2*(waveStrength+=waveStrengthStep),1f,1.5f,false,"", 1f,GameVars.roadBlockExplosionNormalSound));
+					level.AddWave (new WaveInfo ("MR_PERRPERMINT_DISC",10, 3*(waveStrength+=waveStrengthStep),1f,.75f,false,"", 0));
 					
 					bGenerated = true;
 						
@@ -1265,14 +1265,14 @@ namespace Jeepers.Control
 					level.AddTower (TowerManager.BlastTurretBasic);
 					level.AddTower (TowerManager.Boomerang);
 					level.AddTower (TowerManager.GlueGunBasic);
-					gunReloadTime = .25f;
-					gunReloadAdd = .25f;
-					level.AddWave (new WaveInfo ("MR_PINE_WAGON",2, 5*(gunReloadTime+=gunReloadAdd),1f,2f,true,"snow_launcher_ammo_03",1f,GameVars.roadBlockExplosionNormalSound));
-					level.AddWave (new WaveInfo ("CANDY_CANE",10, 1*(gunReloadTime+=gunReloadAdd),1f,.75f,false,"", 0));
-					level.AddWave (new WaveInfo ("MR_PINE_WAGON",5, 5*(gunReloadTime+=gunReloadAdd),1.5f,1f,false,"", 1f,""));
-					level.AddWave (new WaveInfo ("SANTA_BOOT_JEEP",5, 1*(gunReloadTime+=gunReloadAdd),1f,2f,false,"", 0));
-					level.AddWave (new WaveInfo ("ROCKY_SNOW",10, 2*(gunReloadTime+=gunReloadAdd),2f,1f,false,"", 0));
-					level.AddWave (new WaveInfo ("MR_PERRPERMINT_DISC",15, 2*(gunReloadTime+=gunReloadAdd),1f,.75f,false,"", 0));
+					waveStrength = .25f;
+					waveStrengthStep = .25f;
+					level.AddWave (new WaveInfo ("MR_PINE_WAGON",2, 5*(waveStrength+=waveStrengthStep),1f,2f,true,"snow_launcher_ammo_03",1f,GameVars.roadBlockExplosionNormalSound));
+					level.AddWave (new WaveInfo ("CANDY_CANE",10, 1*(waveStrength+=waveStrengthStep),1f,.75f,false,"", 0));
+					level.AddWave (new WaveInfo ("MR_PINE_WAGON",5, 5*(waveStrength+=waveStrengthStep),1.5f,1f,false,"", 1f,""));
+					level.AddWave (new WaveInfo ("SANTA_BOOT_JEEP",5, 1*(waveStrength+=waveStrengthStep),1f,2f,false,"", 0));
+					level.AddWave (new WaveInfo ("ROCKY_SNOW",10, 2*(waveStrength+=waveStrengthStep),2f,1f,false,"", 0));
+					level.AddWave (new WaveInfo ("MR_PERRPERMINT_DISC",15, 2*(waveStrength+=waveStrengthStep),1f,.75f,false,"", 0));
 
 					
 					bGenerated = true;
@@ -1307,14 +1307,14 @@ namespace Jeepers.Control
 					level.AddTower (TowerManager.BlastTurretBasic);
 					level.AddTower (TowerManager.Boomerang);
 					level.AddTower (TowerManager.GlueGunBasic);
-					gunReloadTime = .25f;
-					gunReloadAdd = .25f;
-					level.AddWave (new WaveInfo ("ROCKY_SNOW",15, 3*(gunReloadTime+=gunReloadAdd),2f,1f,false,"", 0));
-					level.AddWave (new WaveInfo ("REINDEER_MUG",5, 3*(gunReloadTime+=gunReloadAdd),1f,1f,false,"", 0));
-					level.AddWave (new WaveInfo ("CANDY_CANE",10, 2*(gunReloadTime+=gunReloadAdd),1f,.75f,false,"", 0));
-					level.AddWave (new WaveInfo ("MR_PERRPERMINT_DISC",5, 2*(gunReloadTime+=gunReloadAdd),1f,.75f,false,"", 0));
-					level.AddWave (new WaveInfo ("BASEBALL_JEEP",5, 2*(gunReloadTime+=gunReloadAdd),1.5f,1f,false,"", 0));
-					level.AddWave (new WaveInfo ("MR_PINE_WAGON",5, 5*(gunReloadTime+=gunReloadAdd),1.5f,1f,false,"", 1f,""));
+					waveStrength = .25f;
+					waveStrengthStep = .25f;
+					level.AddWave (new WaveInfo ("ROCKY_SNOW",15, 3*(waveStrength+=waveStrengthStep),2f,1f,false,"", 0));
+					level.AddWave (new WaveInfo ("REINDEER_MUG",5, 3*(waveStrength+=waveStrengthStep),1f,1f,false,"", 0));
+					level.AddWave (new WaveInfo ("CANDY_CANE",10, 2*(waveStrength+=waveStrengthStep),1f,.75f,false,"", 0));
+					level.AddWave (new WaveInfo ("MR_PERRPERMINT_DISC",5, 2*(waveStrength+=waveStrengthStep),1f,.75f,false,"", 0));
+					level.AddWave (new WaveInfo ("BASEBALL_JEEP",5, 2*(waveStrength+=waveStrengthStep),1.5f,1f,false,"", 0));
+					level.AddWave (new WaveInfo ("MR_PINE_WAGON",5, 5*(waveStrength+=waveStrengthStep),1.5f,1f,false,"", 1f,""));
 
 					bGenerated = true;
 						
@@ -1351,15 +1351,15 @@ namespace Jeepers.Control
 					level.AddTower (TowerManager.BlastTurretBasic);
 					level.AddTower (TowerManager.Boomerang);
 					level.AddTower (TowerManager.GlueGunBasic);
-					gunReloadTime = .25f;
-					gunReloadAdd = .25f;
-					level.AddWave (new WaveInfo ("ORNERY_MENT_JAKE",10, 2*(gunReloadTime+=gunReloadAdd),1.5f,1f,false,"", 0));
-					level.AddWave (new WaveInfo ("MR_PERRPERMINT_DISC",5, 2*(gunReloadTime+=gunReloadAdd),1.5f,.75f,false,"", 0));
-					level.AddWave (new WaveInfo ("CANDY_CANE",10, 1*(gunReloadTime+=gunReloadAdd),1f,.75f,false,"", 0));
-					level.AddWave (new WaveInfo ("SANTA_BOOT_JEEP",5, 1*(gunReloadTime+=gunReloadAdd),1f,2f,false,"", 0));
+					waveStrength = .25f;
+					waveStrengthStep = .25f;
+					level.AddWave (new WaveInfo ("ORNERY_MENT_JAKE",10, 2*(waveStrength+=waveStrengthStep),1.5f,1f,false,"", 0));
+					level.AddWave (new WaveInfo ("MR_PERRPERMINT_DISC",5, 2*(waveStrength+=waveStrengthStep),1.5f,.75f,false,"", 0));
+					level.AddWave (new WaveInfo ("CANDY_CANE",10, 1*(waveStrength+=waveStrengthStep),1f,.75f,false,"", 0));
+					level.AddWave (new WaveInfo ("SANTA_BOOT_JEEP",5, 1*(waveStrength+=waveStrengthStep),1f,2f,false,"", 0));
 					level.AddWave (new WaveInfo ("BOSS_SANTA_BOOT",2, 1f,1f,2f,false,"", 0));
-					level.AddWave (new WaveInfo ("ROCKY_SNOW",15, 6*(gunReloadTime+=gunReloadAdd),2f,1f,false,"", 0));
-					level.AddWave (new WaveInfo ("MR_PINE_WAGON",5, 6*(gunReloadTime+=gunReloadAdd),1.5f,1f,false,"", 1f,""));
+					level.AddWave (new WaveInfo ("ROCKY_SNOW",15, 6*(waveStrength+=waveStrengthStep),2f,1f,false,"", 0));
+					level.AddWave (new WaveInfo ("MR_PINE_WAGON",5, 6*(waveStrength+=waveStrengthStep),1.5f,1f,false,"", 1f,""));
 
 					bGenerated = true;
 						
@@ -1588,17 +1588,17 @@ namespace Jeepers.Control
 					level.AddTower (TowerManager.WoodenArrowTurret);
 					level.AddTower (TowerManager.BlastTurretBasic);
 					level.AddTower (TowerManager.GlueGunBasic);
-					gunReloadTime = .25f;
-					gunReloadAdd = .25f;
-					level.AddWave (new WaveInfo ("GREEN_PRESENT_JEEP",5, .75f*(gunReloadTime+=gunReloadAdd),2f,1f,false,"", 0));
+					waveStrength = .25f;
+					waveStrengthStep = .25f;
+					level.AddWave (new WaveInfo ("GREEN_PRESENT_JEEP",5, .75f*(waveStrength+=waveStrengthStep),2f,1f,false,"", 0));
 					level.AddWave (new WaveInfo ("STOTCHY_NORMAL",5, 2f,3f,2f,false,"", 0));
-					level.AddWave (new WaveInfo ("CANDY_CANE",5, 1f*(gunReloadTime+=gunReloadAdd),1f,.75f,false,"", 0));
-					level.AddWave (new WaveInfo ("GINGER",5, 6f*(gunReloadTime+=gunReloadAdd),2f,1f,false,"", 1f));
+					level.AddWave (new WaveInfo ("CANDY_CANE",5, 1f*(waveStrength+=waveStrengthStep),1f,.75f,false,"", 0));
+					level.AddWave (new WaveInfo ("GINGER",5, 6f*(waveStrength+=waveStrengthStep),2f,1f,false,"", 1f));
 					level.AddWave (new WaveInfo ("RED_GHOST",5, 4f,1f,1f,false,"", 0));
-					level.AddWave (new WaveInfo ("MR_PERRPERMINT_DISC",15, 4f*(gunReloadTime+=gunReloadAdd),2.5f,.75f,false,"", 0));
+					level.AddWave (new WaveInfo ("MR_PERRPERMINT_DISC",15, 4f*(waveStrength+=waveStrengthStep),2.5f,.75f,false,"", 0));
 					level.AddWave (new WaveInfo ("FOOTBALL_JEEP",10, 9f,2f,1f,false,"", 0));
-					level.AddWave (new WaveInfo ("SANTA_BOOT_JEEP",20, 3f*(gunReloadTime+=gunReloadAdd),1.25f,.85f,false,"", 0));
-					level.AddWave (new WaveInfo ("ORNERY_MENT_JAKE",20, 7f*(gunReloadTime+=gunReloadAdd),1f,1f,false,"", 1f));
+					level.AddWave (new WaveInfo ("SANTA_BOOT_JEEP",20, 3f*(waveStrength+=waveStrengthStep),1.25f,.85f,false,"", 0));
+					level.AddWave (new WaveInfo ("ORNERY_MENT_JAKE",20, 7f*(waveStrength+=waveStrengthStep),1f,1f,false,"", 1f));
 
 					bGenerated = true;
 						
@@ -1626,18 +1626,18 @@ namespace Jeepers.Control
 					level.AddTower (TowerManager.BlastTurretBasic);
 					level.AddTower (TowerManager.Boomerang);
 					level.AddTower (TowerManager.GlueGunBasic);
-					gunReloadTime = .25f;
-					gunReloadAdd = .25f;
-					level.AddWave (new WaveInfo ("GINGER",5, 5*(gunReloadTime+=gunReloadAdd),2f,1f,false,"", 1f));
+					waveStrength = .25f;
+					waveStrengthStep = .25f;
+					level.AddWave (new WaveInfo ("GINGER",5, 5*(waveStrength+=waveStrengthStep),2f,1f,false,"", 1f));
 					level.AddWave (new WaveInfo ("STOTCHY_NORMAL",5, 2f,3f,2f,false,"", 0));
-					level.AddWave (new WaveInfo ("CANDY_CANE",5, 3*(gunReloadTime+=gunReloadAdd),1f,.75f,false,"", 0));
+					level.AddWave (new WaveInfo ("CANDY_CANE",5, 3*(waveStrength+=waveStrengthStep),1f,.75f,false,"", 0));
 					level.AddWave (new WaveInfo ("REINDEER_MUG",5, 3f,3f,1f,false,"", 0));
 					level.AddWave (new WaveInfo ("RED_GHOST",5, 5f,.5f,1f,false,"", 0));
-					level.AddWave (new WaveInfo ("MR_PERRPERMINT_DISC",15, 3f*(gunReloadTime+=gunReloadAdd),1f,.75f,false,"", 0));
+					level.AddWave (new WaveInfo ("MR_PERRPERMINT_DISC",15, 3f*(waveStrength+=waveStrengthStep),1f,.75f,false,"", 0));
 					level.AddWave (new WaveInfo ("GREEN_PRESENT_JEEP",5, 8f,1f,2f,false,"", 0));
-					level.AddWave (new WaveInfo ("CANDY_CANE",20, 4f*(gunReloadTime+=gunReloadAdd),1f,.75f,false,"", 0));
+					level.AddWave (new WaveInfo ("CANDY_CANE",20, 4f*(waveStrength+=waveStrengthStep),1f,.75f,false,"", 0));
 					level.AddWave (new WaveInfo ("RED_GHOST",15, 7f,2f,.5f,false,"", 0));
-					level.AddWave (new WaveInfo ("BASEBALL_JEEP",25, 3f*(gunReloadTime+=gunReloadAdd),2.5f,1f,false,"", 0));
+					level.AddWave (new WaveInfo ("BASEBALL_JEEP",25, 3f*(waveStrength+=waveStrengthStep),2.5f,1f,false,"", 0));
 
 					bGenerated = true;
 						
@@ -1680,19 +1680,19 @@ namespace Jeepers.Control
 					level.AddTower (TowerManager.Boomerang);
 					level.AddTower (TowerManager.GlueGunBasic);
 
-					gunReloadTime = .25f;
-					gunReloadAdd = .25f;
-					level.AddWave (new WaveInfo ("ORNERY_MENT_JAKE",5, 1*(gunReloadTime+=gunReloadAdd),1f,.75f,false,"", 0));
-					level.AddWave (new WaveInfo ("CANDY_CANE",10, 1*(gunReloadTime+=gunReloadAdd),1f,.75f,false,"", 0));
+					waveStrength = .25f;
+					waveStrengthStep = .25f;
+					level.AddWave (new WaveInfo ("ORNERY_MENT_JAKE",5, 1*(waveStrength+=waveStrengthStep),1f,.75f,false,"", 0));
+					level.AddWave (new WaveInfo ("CANDY_CANE",10, 1*(waveStrength+=waveStrengthStep),1f,.75f,false,"", 0));
 					level.AddWave (new WaveInfo ("STOTCHY_NORMAL",5, 8f,1f,2f,false,"", 0));
-					level.AddWave (new WaveInfo ("SANTA_BOOT_JEEP",15, 2*(gunReloadTime+=gunReloadAdd),1f,.75f,false,"", 0));
-					level.AddWave (new WaveInfo ("REINDEER_MUG",15, 2*(gunReloadTime+=gunReloadAdd),2.25f,1f,false,"", 0));
+					level.AddWave (new WaveInfo ("SANTA_BOOT_JEEP",15, 2*(waveStrength+=waveStrengthStep),1f,.75f,false,"", 0));
+					level.AddWave (new WaveInfo ("REINDEER_MUG",15, 2*(waveStrength+=waveStrengthStep),2.25f,1f,false,"", 0));
 					level.AddWave (new WaveInfo ("STOTCHY_NORMAL",5, 8f,1f,2f,false,"", 0));
-					level.AddWave (new WaveInfo ("CANDY_CANE",20, 4*(gunReloadTime+=gunReloadAdd),1f,.5f,false,"", 0));
+					level.AddWave (new WaveInfo ("CANDY_CANE",20, 4*(waveStrength+=waveStrengthStep),1f,.5f,false,"", 0));
 					level.AddWave (new WaveInfo ("RED_GHOST",5, 9f,2f,.5f,false,"", 0));
-					level.AddWave (new WaveInfo ("MR_PERRPERMINT_DISC",5, 6*(gunReloadTime+=gunReloadAdd),1f,.75f,false,"", 0));
-					level.AddWave (new WaveInfo ("GINGER",5, 5*(gunReloadTime+=gunReloadAdd),2f,.5f,false,"", 1f));
-					level.AddWave (new WaveInfo ("MR_PINE_WAGON",5, 8*(gunReloadTime+=gunReloadAdd),1f,1f,false,"", 1f,""));
+					level.AddWave (new WaveInfo ("MR_PERRPERMINT_DISC",5, 6*(waveStrength+=waveStrengthStep),1f,.75f,false,"", 0));
+					level.AddWave (new WaveInfo ("GINGER",5, 5*(waveStrength+=waveStrengthStep),2f,.5f,false,"", 1f));
+					level.AddWave (new WaveInfo ("MR_PINE_WAGON",5, 8*(waveStrength+=waveStrengthStep),1f,1f,false,"", 1f,""));
 					
 
 					bGenerated = true;
@@ -1725,25 +1725,25 @@ namespace Jeepers.Control
 					level.AddTower (TowerManager.BlastTurretBasic);
 					level.AddTower (TowerManager.Boomerang);
 					level.AddTower (TowerManager.GlueGunBasic);
-					gunReloadTime = .25f;
-					gunReloadAdd = .25f;
+					waveStrength = .25f;
+					waveStrengthStep = .25f;
 
-					level.AddWave (new WaveInfo ("MR_PERRPERMINT_DISC",5, 1*(gunReloadTime+=gunReloadAdd),1f,.75f,false,"", 0));
-					level.AddWave (new WaveInfo ("CANDY_CANE",10, 1*(gunReloadTime+=gunReloadAdd),1f,.75f,false,"", 0));
+					level.AddWave (new WaveInfo ("MR_PERRPERMINT_DISC",5, 1*(waveStrength+=waveStrengthStep),1f,.75f,false,"", 0));
+					level.AddWave (new WaveInfo ("CANDY_CANE",10, 1*(waveStrength+=waveStrengthStep),1f,.75f,false,"", 0));
 					level.AddWave (new WaveInfo ("STOTCHY_NORMAL",5, 3f,1f,2f,false,"", 0));
 					level.AddWave (new WaveInfo ("GRAY_SKULLY",10, 1f,2f,1f,false,"", 0));
 					level.AddWave (new WaveInfo ("BLOBBIE_BLUE",15, 3f,2f,1f,false,"", 0));
-					level.AddWave (new WaveInfo ("SANTA_BOOT_JEEP",10, 3*(gunReloadTime+=gunReloadAdd),1f,.75f,false,"", 0));
-					level.AddWave (new WaveInfo ("GREEN_PRESENT_JEEP",10, 4*(gunReloadTime+=gunReloadAdd),1f,1f,false,"", 0));
+					level.AddWave (new WaveInfo ("SANTA_BOOT_JEEP",10, 3*(waveStrength+=waveStrengthStep),1f,.75f,false,"", 0));
+					level.AddWave (new WaveInfo ("GREEN_PRESENT_JEEP",10, 4*(waveStrength+=waveStrengthStep),1f,1f,false,"", 0));
 					level.AddWave (new WaveInfo ("BOSS_PRESENT_JEEP",1, 2f,1f,1f,false,"", 0));
-					level.AddWave (new WaveInfo ("BASEBALL_JEEP",5, 5*(gunReloadTime+=gunReloadAdd),1f,2f,false,"", 1f));
+					level.AddWave (new WaveInfo ("BASEBALL_JEEP",5, 5*(waveStrength+=waveStrengthStep),1f,2f,false,"", 1f));
 					level.AddWave (new WaveInfo ("BLACK_BAT",30, 2f,2f,1f,false,"", 0));
-					level.AddWave (new WaveInfo ("REINDEER_MUG",10, 4*(gunReloadTime+=gunReloadAdd),3f,.75f,false,"", 0));
-					level.AddWave (new WaveInfo ("SNOWMAN_BOSS",1, 1*(gunReloadTime+=gunReloadAdd),1f,1f,true,"snow_launcher_ammo_03", 1f,GameVars.roadBlockExplosionNormalSound));
-					level.AddWave (new WaveInfo ("SNOWMAN_NORMAL",10, 6*(gunReloadTime+=gunReloadAdd),1f,.5f,false,"", 0));
-					level.AddWave (new WaveInfo ("MR_PINE_WAGON",1, 6*(gunReloadTime+=gunReloadAdd),1f,1f,true,"snow_launcher_ammo_03", 1f,GameVars.roadBlockExplosionNormalSound));
-					level.AddWave (new WaveInfo ("BASEBALL_JEEP",15, 6*(gunReloadTime+=gunReloadAdd),2f,.75f,false,"", 0));
-					level.AddWave (new WaveInfo ("CANDY_CANE",30, 8*(gunReloadTime+=gunReloadAdd),1f,.75f,false,"", 0));
+					level.AddWave (new WaveInfo ("REINDEER_MUG",10, 4*(waveStrength+=waveStrengthStep),3f,.75f,false,"", 0));
+					level.AddWave (new WaveInfo ("SNOWMAN_BOSS",1, 1*(waveStrength+=waveStrengthStep),1f,1f,true,"snow_launcher_ammo_03", 1f,GameVars.roadBlockExplosionNormalSound));
+					level.AddWave (new WaveInfo ("SNOWMAN_NORMAL",10, 6*(waveStrength+=waveStrengthStep),1f,.5f,false,"", 0));
+					level.AddWave (new WaveInfo ("MR_PINE_WAGON",1, 6*(waveStrength+=waveStrengthStep),1f,1f,true,"snow_launcher_ammo_03", 1f,GameVars.roadBlockExplosionNormalSound));
+					level.AddWave (new WaveInfo ("BASEBALL_JEEP",15, 6*(waveStrength+=waveStrengthStep),2f,.75f,false,"", 0));
+					level.AddWave (new WaveInfo ("CANDY_CANE",30, 8*(waveStrength+=waveStrengthStep),1f,.75f,false,"", 0));
 
 					bGenerated = true;
 
