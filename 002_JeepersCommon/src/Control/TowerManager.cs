@@ -69,7 +69,7 @@ namespace Jeepers.Control
 		{
 			var upgrades = new List<TowerUpgrade>();
 
-			string towersPath = GameVars.gamePackPath;
+			string gamePackPath = GameVars.gamePackPath;
 
 			switch (type)
 			{
@@ -79,9 +79,9 @@ namespace Jeepers.Control
 				// with stronger mobs during upgraded level 3 - but the fire rate does improve.
 				//////////////////////////////////////////////////////////////////
 				case "AlleyCat":
-					upgrades.Add(new TowerUpgrade(towersPath, type, 1, Strength(25), Price(500), ShootDelay(10), TowerProperty.RECOIL_NO, TowerProperty.RECOIL_NO, TowerProperty.RECOIL_NO, TowerProperty.RECOIL_YES));
-					upgrades.Add(new TowerUpgrade(towersPath, type, 2, Strength(38), Price(1000), ShootDelay(8), TowerProperty.RECOIL_NO, TowerProperty.RECOIL_NO, TowerProperty.RECOIL_NO, TowerProperty.RECOIL_YES));
-					upgrades.Add(new TowerUpgrade(towersPath, type, 3, Strength(35), Price(3000), ShootDelay(7), TowerProperty.RECOIL_NO, TowerProperty.RECOIL_NO, TowerProperty.RECOIL_NO, TowerProperty.RECOIL_YES));
+					upgrades.Add(new TowerUpgrade(gamePackPath, type, 1, Strength(25), Price(500), ShootDelay(10), TowerProperty.GLUE_NO, TowerProperty.LIGHTNING_NO, TowerProperty.FIRE_NO, TowerProperty.RECOIL_YES));
+					upgrades.Add(new TowerUpgrade(gamePackPath, type, 2, Strength(38), Price(1000), ShootDelay(8), TowerProperty.GLUE_NO, TowerProperty.LIGHTNING_NO, TowerProperty.FIRE_NO, TowerProperty.RECOIL_YES));
+					upgrades.Add(new TowerUpgrade(gamePackPath, type, 3, Strength(35), Price(3000), ShootDelay(7), TowerProperty.GLUE_NO, TowerProperty.LIGHTNING_NO, TowerProperty.FIRE_NO, TowerProperty.RECOIL_YES));
 					break;
 
 
@@ -91,9 +91,9 @@ namespace Jeepers.Control
 				// an extended tower life.
 				//////////////////////////////////////////////////////////////////
 				case "TheGriffin":
-					upgrades.Add(new TowerUpgrade(towersPath, type, 1, Strength(40), Price(700), ShootDelay(9), TowerProperty.RECOIL_NO, TowerProperty.RECOIL_NO, TowerProperty.RECOIL_YES, TowerProperty.RECOIL_YES));
-					upgrades.Add(new TowerUpgrade(towersPath, type, 2, Strength(65), Price(1200), ShootDelay(8), TowerProperty.RECOIL_NO, TowerProperty.RECOIL_NO, TowerProperty.RECOIL_YES, TowerProperty.RECOIL_YES));
-					upgrades.Add(new TowerUpgrade(towersPath, type, 3, Strength(85), Price(3500), ShootDelay(7), TowerProperty.RECOIL_NO, TowerProperty.RECOIL_NO, TowerProperty.RECOIL_YES, TowerProperty.RECOIL_YES));
+					upgrades.Add(new TowerUpgrade(gamePackPath, type, 1, Strength(40), Price(700), ShootDelay(9), TowerProperty.GLUE_NO, TowerProperty.LIGHTNING_NO, TowerProperty.FIRE_YES, TowerProperty.RECOIL_YES));
+					upgrades.Add(new TowerUpgrade(gamePackPath, type, 2, Strength(65), Price(1200), ShootDelay(8), TowerProperty.GLUE_NO, TowerProperty.LIGHTNING_NO, TowerProperty.FIRE_YES, TowerProperty.RECOIL_YES));
+					upgrades.Add(new TowerUpgrade(gamePackPath, type, 3, Strength(85), Price(3500), ShootDelay(7), TowerProperty.GLUE_NO, TowerProperty.LIGHTNING_NO, TowerProperty.FIRE_YES, TowerProperty.RECOIL_YES));
 					break;
 
 
@@ -102,9 +102,9 @@ namespace Jeepers.Control
 				// Extremely high strength with a high fire rate - dangerous towards the Jeepers.
 				//////////////////////////////////////////////////////////////////
 				case "GammaGun":
-					upgrades.Add(new TowerUpgrade(towersPath, type, 1, Strength(100), Price(1000), ShootDelay(20), TowerProperty.RECOIL_NO, TowerProperty.RECOIL_YES, TowerProperty.RECOIL_NO, TowerProperty.RECOIL_NO));
-					upgrades.Add(new TowerUpgrade(towersPath, type, 2, Strength(200), Price(2000), ShootDelay(15), TowerProperty.RECOIL_NO, TowerProperty.RECOIL_YES, TowerProperty.RECOIL_NO, TowerProperty.RECOIL_NO));
-					upgrades.Add(new TowerUpgrade(towersPath, type, 3, Strength(400), Price(10000), ShootDelay(10), TowerProperty.RECOIL_NO, TowerProperty.RECOIL_YES, TowerProperty.RECOIL_NO, TowerProperty.RECOIL_NO));
+					upgrades.Add(new TowerUpgrade(gamePackPath, type, 1, Strength(100), Price(1000), ShootDelay(20), TowerProperty.GLUE_NO, TowerProperty.LIGHTNING_YES, TowerProperty.FIRE_NO, TowerProperty.RECOIL_NO));
+					upgrades.Add(new TowerUpgrade(gamePackPath, type, 2, Strength(200), Price(2000), ShootDelay(15), TowerProperty.GLUE_NO, TowerProperty.LIGHTNING_YES, TowerProperty.FIRE_NO, TowerProperty.RECOIL_NO));
+					upgrades.Add(new TowerUpgrade(gamePackPath, type, 3, Strength(400), Price(10000), ShootDelay(10), TowerProperty.GLUE_NO, TowerProperty.LIGHTNING_YES, TowerProperty.FIRE_NO, TowerProperty.RECOIL_NO));
 					break;
 
 
@@ -116,9 +116,9 @@ namespace Jeepers.Control
 				// VERY VERY Effective at slowing down or stopping the enemies.
 				//////////////////////////////////////////////////////////////////
 				case "GlueGunBasic":
-					upgrades.Add(new TowerUpgrade(towersPath, type, 1, Strength(.50f), Price(300), ShootDelay(20), TowerProperty.RECOIL_YES, TowerProperty.RECOIL_NO, TowerProperty.RECOIL_NO, TowerProperty.RECOIL_NO));
-					upgrades.Add(new TowerUpgrade(towersPath, type, 2, Strength(.25f), Price(400), ShootDelay(15), TowerProperty.RECOIL_YES, TowerProperty.RECOIL_NO, TowerProperty.RECOIL_NO, TowerProperty.RECOIL_NO));
-					upgrades.Add(new TowerUpgrade(towersPath, type, 3, Strength(.125f), Price(600), ShootDelay(10), TowerProperty.RECOIL_YES, TowerProperty.RECOIL_NO, TowerProperty.RECOIL_NO, TowerProperty.RECOIL_NO));
+					upgrades.Add(new TowerUpgrade(gamePackPath, type, 1, Strength(.50f), Price(300), ShootDelay(20), TowerProperty.GLUE_YES, TowerProperty.LIGHTNING_NO, TowerProperty.FIRE_NO, TowerProperty.RECOIL_NO));
+					upgrades.Add(new TowerUpgrade(gamePackPath, type, 2, Strength(.25f), Price(400), ShootDelay(15), TowerProperty.GLUE_YES, TowerProperty.LIGHTNING_NO, TowerProperty.FIRE_NO, TowerProperty.RECOIL_NO));
+					upgrades.Add(new TowerUpgrade(gamePackPath, type, 3, Strength(.125f), Price(600), ShootDelay(10), TowerProperty.GLUE_YES, TowerProperty.LIGHTNING_NO, TowerProperty.FIRE_NO, TowerProperty.RECOIL_NO));
 					break;
 
 
@@ -127,9 +127,9 @@ namespace Jeepers.Control
 				// Same strength on every level, the fire rate improves with each upgrade.
 				//////////////////////////////////////////////////////////////////
 				case "HyperPhotonGun":
-					upgrades.Add(new TowerUpgrade(towersPath, type, 1, Strength(60), Price(250), ShootDelay(30), TowerProperty.RECOIL_NO, TowerProperty.RECOIL_NO, TowerProperty.RECOIL_NO, TowerProperty.RECOIL_NO));
-					upgrades.Add(new TowerUpgrade(towersPath, type, 2, Strength(60), Price(500), ShootDelay(20), TowerProperty.RECOIL_NO, TowerProperty.RECOIL_NO, TowerProperty.RECOIL_NO, TowerProperty.RECOIL_NO));
-					upgrades.Add(new TowerUpgrade(towersPath, type, 3, Strength(60), Price(1000), ShootDelay(10), TowerProperty.RECOIL_NO, TowerProperty.RECOIL_NO, TowerProperty.RECOIL_NO, TowerProperty.RECOIL_NO));
+					upgrades.Add(new TowerUpgrade(gamePackPath, type, 1, Strength(60), Price(250), ShootDelay(30), TowerProperty.GLUE_NO, TowerProperty.LIGHTNING_NO, TowerProperty.FIRE_NO, TowerProperty.RECOIL_NO));
+					upgrades.Add(new TowerUpgrade(gamePackPath, type, 2, Strength(60), Price(500), ShootDelay(20), TowerProperty.GLUE_NO, TowerProperty.LIGHTNING_NO, TowerProperty.FIRE_NO, TowerProperty.RECOIL_NO));
+					upgrades.Add(new TowerUpgrade(gamePackPath, type, 3, Strength(60), Price(1000), ShootDelay(10), TowerProperty.GLUE_NO, TowerProperty.LIGHTNING_NO, TowerProperty.FIRE_NO, TowerProperty.RECOIL_NO));
 					break;
 
 

@@ -52,11 +52,11 @@ namespace Jeepers.Model
             this.fireDelay = fireDelay;
             this.fireCounter = fireDelay;
             this.glueStrength = this.bulletStrength;
-            this.isFire = isFire == JeepersEnum.TowerProperty.RECOIL_YES ? true : false;
+            this.isFire = isFire == JeepersEnum.TowerProperty.FIRE_YES ? true : false;
             this.doRecoil = recoil == JeepersEnum.TowerProperty.RECOIL_YES ? true : false;
-            this.isLightning = isLightning == JeepersEnum.TowerProperty.RECOIL_YES ? true : false;
-            this.isGlue = isGlue == JeepersEnum.TowerProperty.RECOIL_YES ? true : false;
-            if (isGlue == JeepersEnum.TowerProperty.RECOIL_YES)
+            this.isLightning = isLightning == JeepersEnum.TowerProperty.LIGHTNING_YES ? true : false;
+            this.isGlue = isGlue == JeepersEnum.TowerProperty.GLUE_YES ? true : false;
+            if (isGlue == JeepersEnum.TowerProperty.GLUE_YES)
             {
                 this.price = price;
             }
