@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Jeepers.Model;
+using static Jeepers.Enums.JeepersEnum;
 
 namespace Jeepers.Control
 {
@@ -50,15 +51,15 @@ namespace Jeepers.Control
 
 				switch (achievementType)
 				{
-					case 9050:
+					case (int)GameProperty.ACHIEVEMENT_BADGE_HIGH_SCORE:
 						achievements[(level - 1)].highScore = true;
 						break;
 
-					case 9060:
+					case (int)GameProperty.ACHIEVEMENT_BADGE_PERFECT_SCORE:
 						achievements[(level - 1)].perfect = true;
 						break;
 
-					case 9070:
+					case (int)GameProperty.ACHIEVEMENT_BADGE_ALL_SECRETS_UNLOCKED:
 						achievements[(level - 1)].allSecretsUnlocked = true;
 						break;
 				}
@@ -80,11 +81,11 @@ namespace Jeepers.Control
 
 				switch (achievementType)
 				{
-					case 9050:
+					case (int)GameProperty.ACHIEVEMENT_BADGE_HIGH_SCORE:
 						return achievements[(level - 1)].highScore;
-					case 9060:
+					case (int)GameProperty.ACHIEVEMENT_BADGE_PERFECT_SCORE:
 						return achievements[(level - 1)].perfect;
-					case 9070:
+					case (int)GameProperty.ACHIEVEMENT_BADGE_ALL_SECRETS_UNLOCKED:
 						return achievements[(level - 1)].allSecretsUnlocked;
 					default:
 						return false;
