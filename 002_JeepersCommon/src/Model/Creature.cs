@@ -3,6 +3,7 @@ using CocosSharp;
 using CocosDenshion;
 using Microsoft.Xna.Framework;
 using Jeepers.Utils;
+using static Jeepers.Enums.JeepersEnum;
 
 namespace Jeepers.Model
 {
@@ -34,9 +35,9 @@ namespace Jeepers.Model
         public float m_fElectrifyingIntensity;
         public string creatureName;                        
 
-        public Creature( string m_sCreatureSpriteFileName, float fStregth, string sCreatureSound,int iStationaryGameBoardIndex, bool bIsBoss,bool bIsChest )
+        public Creature( string sCreatureSpriteFileName, float fStregth, string sCreatureSound,int iStationaryGameBoardIndex, bool bIsBoss,bool bIsChest )
         {
-            creatureName = m_sCreatureSpriteFileName;
+            creatureName = sCreatureSpriteFileName;
             m_bLastPosition = new CCPoint(-1,1);
             m_bIsElectrifying = false;
             m_fElectrifyingIntensity = 0;
@@ -45,7 +46,7 @@ namespace Jeepers.Model
             m_bIsBullet = false;                                                 
             m_fStrength = fStregth;
             m_sCreatureSound = sCreatureSound;
-            creature = new CCSprite(m_sCreatureSpriteFileName);
+            creature = new CCSprite(sCreatureSpriteFileName);
             CCPoint pt;
 
             //////////////////////////////////////////////////////
@@ -56,13 +57,13 @@ namespace Jeepers.Model
             CCSprite sprHealthBarBackground = new CCSprite(GameVars.healthBarBackground);
             
             sprHealthBarBackground.ScaleY = .5f;
-            sprHealthBarBackground.Tag = 99;
+            sprHealthBarBackground.Tag = (int)GameProperty.HEALTH_BAR_BACKGROUND;
 
             creature.AddChild(sprHealthBarBackground, 99 );
 
-            sprHealthBar.Tag = 100;
+            sprHealthBar.Tag = (int)GameProperty.HEALTH_BAR_FOREGROUND;
 
-            creature.GetChildByTag(99).AddChild(sprHealthBar, 100);
+            creature.GetChildByTag((int)GameProperty.HEALTH_BAR_BACKGROUND).AddChild(sprHealthBar, 100);
     
             pt = new CCPoint (creature.BoundingBox.Size.Width/2, creature.BoundingBox.Size.Height+15);
 
@@ -74,7 +75,7 @@ namespace Jeepers.Model
             /////////////////////////////////////////////                        
 
             m_bIsRoadBlockType = true;
-            creature.GetChildByTag(99).Visible = false;
+            creature.GetChildByTag((int)GameProperty.HEALTH_BAR_BACKGROUND).Visible = false;
             m_iStationaryGameBoardIndex = iStationaryGameBoardIndex;            
             m_iGlueCounter = 0;                                   
         }
@@ -99,13 +100,13 @@ namespace Jeepers.Model
             CCSprite sprHealthBarBackground = new CCSprite(GameVars.healthBarBackground);
 
             sprHealthBarBackground.ScaleY = .5f;
-            sprHealthBarBackground.Tag = 99;
+            sprHealthBarBackground.Tag = (int)GameProperty.HEALTH_BAR_BACKGROUND;
 
             creature.AddChild(sprHealthBarBackground, 99);
 
-            sprHealthBar.Tag = 100;
+            sprHealthBar.Tag = (int)GameProperty.HEALTH_BAR_FOREGROUND;
 
-            creature.GetChildByTag(99).AddChild(sprHealthBar, 100);           
+            creature.GetChildByTag((int)GameProperty.HEALTH_BAR_BACKGROUND).AddChild(sprHealthBar, 100);           
 
             pt = new CCPoint(creature.BoundingBox.Size.Width / 2, creature.BoundingBox.Size.Height + 15);
 
@@ -115,16 +116,16 @@ namespace Jeepers.Model
             sprHealthBar.Position = pt;
 
             m_bIsRoadBlockType = true;
-            creature.GetChildByTag(99).Visible = false;          
+            creature.GetChildByTag((int)GameProperty.HEALTH_BAR_BACKGROUND).Visible = false;          
             m_iGlueCounter = 0;
                       
             m_bIsShooter = false;
             m_bIsBullet = true;
 
         }
-        public Creature(bool bIsFloater, string m_sCreaturePListFileName, int iFrameCount, float fStregth, string sCreatureSound, int iIndexToParent, float fDuration, bool bIsBoss, CCSize szBoard)
+        public Creature(bool bIsFloater, string sCreaturePListFileName, int iFrameCount, float fStregth, string sCreatureSound, int iIndexToParent, float fDuration, bool bIsBoss, CCSize szBoard)
         {
-            creatureName = m_sCreaturePListFileName;
+            creatureName = sCreaturePListFileName;
             m_bIsElectrifying = false;
             m_fElectrifyingIntensity = 0;
             m_bIsChest = false;
@@ -132,18 +133,17 @@ namespace Jeepers.Model
             m_bIsBullet = false;
             m_bFrozen = false;
 
-            Animator animator = new Animator();
-            CCPoint starPosition;
+            CCPoint pt;
 
             m_lstPtToPtActionTags = new List<int>();
 
             m_bIsFloater = bIsFloater;
 
             if (!m_bIsFloater)
-                md_AddAnimatedObject(m_sCreaturePListFileName, fDuration, m_bIsBoss);
+                md_AddAnimatedObject(sCreaturePListFileName, fDuration, m_bIsBoss);
             else
             {
-                creature = new CCSprite(m_sCreaturePListFileName + ".png");
+                creature = new CCSprite(sCreaturePListFileName + ".png");
 
                 CCEaseBackIn ease = new CCEaseBackIn(new CCMoveTo(1.5f, new CCPoint(0, 25)));
 
@@ -166,20 +166,20 @@ namespace Jeepers.Model
             CCSprite sprHealthBarBackground = new CCSprite(GameVars.healthBarBackground);
 
             sprHealthBarBackground.ScaleY = .5f;
-            sprHealthBarBackground.Tag = 99;
+            sprHealthBarBackground.Tag = (int)GameProperty.HEALTH_BAR_BACKGROUND;
 
             creature.AddChild(sprHealthBarBackground, 99);
 
-            sprHealthBar.Tag = 100;
+            sprHealthBar.Tag = (int)GameProperty.HEALTH_BAR_FOREGROUND;
 
-            creature.GetChildByTag(99).AddChild(sprHealthBar, 100);
+            creature.GetChildByTag((int)GameProperty.HEALTH_BAR_BACKGROUND).AddChild(sprHealthBar, 100);
 
-            starPosition = new CCPoint (creature.BoundingBox.Size.Width/2, creature.BoundingBox.Size.Height+15);
+            pt = new CCPoint (creature.BoundingBox.Size.Width/2, creature.BoundingBox.Size.Height+15);
 
-            sprHealthBarBackground.Position = starPosition;
+            sprHealthBarBackground.Position = pt;
             fContentHeightOfHealthBarBackgroundParent = sprHealthBarBackground.ContentSize.Height/2;
-            starPosition = new CCPoint(sprHealthBar.ContentSize.Width / 2, sprHealthBar.Position.Y + fContentHeightOfHealthBarBackgroundParent);
-            sprHealthBar.Position = starPosition;
+            pt = new CCPoint(sprHealthBar.ContentSize.Width / 2, sprHealthBar.Position.Y + fContentHeightOfHealthBarBackgroundParent);
+            sprHealthBar.Position = pt;
 
             /////////////////////////////////////////////
 
@@ -190,9 +190,9 @@ namespace Jeepers.Model
 
         }
 
-        public Creature(string m_sCreaturePListFileName, int iFrameCount, string sCreatureSound, float fDuration)
+        public Creature(string sCreaturePListFileName, int iFrameCount, string sCreatureSound, float fDuration)
         {
-            creatureName = m_sCreaturePListFileName;
+            creatureName = sCreaturePListFileName;
             m_bIsElectrifying = false;
             m_fElectrifyingIntensity = 0;
             m_bLastPosition = new CCPoint(-1, 1);
@@ -203,7 +203,7 @@ namespace Jeepers.Model
             m_bFrozen = false;
             m_bIsRoadBlockType = false;
 
-            md_AddAnimatedObject(m_sCreaturePListFileName, fDuration, m_bIsBoss);
+            md_AddAnimatedObject(sCreaturePListFileName, fDuration, m_bIsBoss);
 
             m_fSpeed = 50;
             m_fStrength = 0;
@@ -213,13 +213,13 @@ namespace Jeepers.Model
         public void md_AddAnimatedObject(string plist, float fDuration, bool bIsBoss)
         {
           
-            CCSpriteSheet spr = SpriteUtils.GetSpriteSheet(plist);
+            CCSpriteSheet spriteSheet = SpriteUtils.GetSpriteSheet(plist);
 
-            creature = new CCSprite(spr.Frames[0]);
+            creature = new CCSprite(spriteSheet.Frames[0]);
 
             creature.Position = new CCPoint(GameVars.gameBoardSize.Width, GameVars.gameBoardSize.Height);
 
-            CCAnimation animtaion = new CCAnimation(spr, fDuration);
+            CCAnimation animtaion = new CCAnimation(spriteSheet, fDuration);
 
             creature.RunAction(new CCRepeatForever(new CCRepeatForever(new CCAnimate( animtaion ))));
             

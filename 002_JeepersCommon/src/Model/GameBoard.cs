@@ -287,7 +287,7 @@ namespace Jeepers.Model
 
             int iX = 26;
             int iY = 56;
-            int i_g_i = 1;
+            int iGameBoardIndex = 1;
 
             gameBoardObjects = new List<GameBoardOjbect>();
             gameBoardObjects.Add(new GameBoardOjbect());
@@ -320,11 +320,11 @@ namespace Jeepers.Model
                 {
                     gameBoardObjects.Add(new GameBoardOjbect());
                     
-                    gameBoardObjects[i_g_i].pos = new CCPoint(iX + ( j * m_iGameBoardTileWidth - (m_iGameBoardTileWidth / 2)), GameVars.gameBoardSize.Height - ( iY + ( i * m_iGameBoardTileHeight - ( m_iGameBoardTileHeight /2)) ) );
+                    gameBoardObjects[iGameBoardIndex].pos = new CCPoint(iX + ( j * m_iGameBoardTileWidth - (m_iGameBoardTileWidth / 2)), GameVars.gameBoardSize.Height - ( iY + ( i * m_iGameBoardTileHeight - ( m_iGameBoardTileHeight /2)) ) );
                     
-                    gameBoardObjects[i_g_i].m_iIndexToGameBoard = i_g_i;
+                    gameBoardObjects[iGameBoardIndex].m_iIndexToGameBoard = iGameBoardIndex;
                     
-                    i_g_i++;
+                    iGameBoardIndex++;
                 }
             }
         }

@@ -78,9 +78,9 @@ namespace Jeepers.Model
             largeRoadBlockExplosionSound = GameVars.roadBlockExplosionNormalSound;
 		}
 
-		public void AddTower(List<TowerUpgrade> tower)
+		public void AddTower(List<TowerUpgrade> lstUpgrades)
 		{
-			towersStack.Add(tower);
+			towersStack.Add(lstUpgrades);
 		}
 
 		public void AddWave(WaveInfo oInfo)
@@ -198,9 +198,9 @@ namespace Jeepers.Model
         public LevelFadeInfo()
         {
             m_fDuration = 0;
-            m_red = (byte)(255);
-            m_green = (byte)(255);
-            m_blue = (byte)(255);
+            m_red = 255;
+            m_green = 255;
+            m_blue = 255;
         }
     }
 }

@@ -44,7 +44,6 @@ namespace Jeepers.Model
 
 		public Tower(int tagType, CCPoint ptHomePoint, List<TowerUpgrade> lstUpgrades, int iGameboardIndex, bool bTowerUp, int iNumberAvailableBullets)
 		{
-			upgrades = new List<TowerUpgrade>();
 			upgrades = lstUpgrades;//upgrades that this tower provides
 			upgradeIndex = 0;
 		    homePoint = ptHomePoint;
@@ -53,8 +52,8 @@ namespace Jeepers.Model
 			{
 				isLightning = upgrades[0].isLightning;
 				typeTag = tagType;
-				towerSprite = new CCSprite(upgrades[upgradeIndex].towerFileName, null);
-                turretBaseSprite = new CCSprite(upgrades[upgradeIndex].turretBaseFileName, null);
+				towerSprite = new CCSprite(upgrades[upgradeIndex].towerFileName);
+                turretBaseSprite = new CCSprite(upgrades[upgradeIndex].turretBaseFileName);
 				bulletStrength = upgrades[upgradeIndex].bulletStrength;
 				bulletFileName = upgrades[upgradeIndex].bulletFileName;
 				isTowerSold = false;
@@ -82,7 +81,7 @@ namespace Jeepers.Model
 				int tag = 0;
 				for(int i = 0; i < Math.Pow(2,m_iGen); i++)
 				{
-					lightningBolt.Add(new CCSprite(bulletFileName, null));
+					lightningBolt.Add(new CCSprite(bulletFileName));
 					lightningBolt [i].Visible = false;
 					lightningBolt [i].Tag = tag;
 					towerSprite.AddChild(lightningBolt[i],zOrder);
@@ -132,7 +131,7 @@ namespace Jeepers.Model
 			upgradeIndex++;
 			bulletStrength = upgrades [upgradeIndex].bulletStrength;
 			bulletFileName = upgrades [upgradeIndex].bulletFileName;
-            towerSprite = new CCSprite(upgrades[upgradeIndex].towerFileName, null);
+            towerSprite = new CCSprite(upgrades[upgradeIndex].towerFileName);
 			isLightning = upgrades [upgradeIndex].isLightning;
 		}
 
@@ -143,23 +142,21 @@ namespace Jeepers.Model
 
 		public static Vector2 Perpendicular(Vector2 original)
 		{
-			float oldX = original.X;
-			Vector2 newVec = new Vector2 (-original.Y,oldX);
-			return newVec;
+			return new Vector2 (-original.Y,original.X);
 		}
 
 		public void endLightning()
 		{
 			for (int i = 0; i < 32; i++) 
             {
-				lightningBolt[(int) i].Visible = false;
+				lightningBolt[i].Visible = false;
 			}
 		}
 
 		public void doLightning(Vector2 startPoint, Vector2 endPoint, float offsetAmount) 
         {
 			List<Segment> segList_Prev = new List<Segment>(), segList_Next = new List<Segment>();
-			Vector2 v2 = new Vector2 (0, 0);
+			Vector2 splitPoint = new Vector2 (0, 0);
 
 			segList_Prev.Add (new Segment (startPoint, endPoint));
 
@@ -171,10 +168,10 @@ namespace Jeepers.Model
 					endPoint   = segList_Prev [0].endPoint;
 					float perturb = (float)GetRandomNumber (-offsetAmount, offsetAmount);
 					segList_Prev.RemoveAt (0);
-					v2 = (startPoint + endPoint) / 2; //Point of attachment for new lightning segments
-                    v2 = v2 + Perpendicular(Vector2.Normalize(endPoint - startPoint)) * perturb; //Calculate perturbed point
-					segList_Next.Add (new Segment (startPoint, v2));
-					segList_Next.Add (new Segment (v2, endPoint));
+					splitPoint = (startPoint + endPoint) / 2; //Point of attachment for new lightning segments
+                    splitPoint = splitPoint + Perpendicular(Vector2.Normalize(endPoint - startPoint)) * perturb; //Calculate perturbed point
+					segList_Next.Add (new Segment (startPoint, splitPoint));
+					segList_Next.Add (new Segment (splitPoint, endPoint));
 				}
 				segList_Prev = segList_Next.ToList ();
 				segList_Next.Clear ();

@@ -56,8 +56,7 @@ namespace Jeepers.Model
 	                fCreatureSpeed = 100f;
 			    }
 
-			    float fSpawnRate = 100f/(1.5f * fCreatureSpeed);
-				return fSpawnRate;
+				return 100f/(1.5f * fCreatureSpeed);
 			}
 			catch (Exception ex)
 			{

@@ -13,19 +13,19 @@ namespace Jeepers.Model.ScoreBoard
         {
         }
 
-        public ScoreBoardItemPosition(CCPoint l, CCPoint v)
+        public ScoreBoardItemPosition(CCPoint labelPos, CCPoint valuePos)
         {
-            labelPosition = l;
-            valuePosition = v;
+            labelPosition = labelPos;
+            valuePosition = valuePos;
         }
 
         public ScoreBoardItemPosition(int index)
         {
-            int offsetIndex = 32;
+            int rowSpacing = 32;
             CCPoint gameBoardCenter = new CCPoint(GameVars.gameBoardSize.Width/2 - 40, GameVars.gameBoardSize.Height / 2 + 80);
 
-            this.labelPosition = new CCPoint(gameBoardCenter.X - 75, gameBoardCenter.Y - offsetIndex*index);
-            this.valuePosition = new CCPoint(gameBoardCenter.X + 75, gameBoardCenter.Y - offsetIndex* index);
+            this.labelPosition = new CCPoint(gameBoardCenter.X - 75, gameBoardCenter.Y - rowSpacing*index);
+            this.valuePosition = new CCPoint(gameBoardCenter.X + 75, gameBoardCenter.Y - rowSpacing* index);
         }
     }
 }
