@@ -154,7 +154,7 @@ namespace Jeepers.Classes
 				GameVars.LogError ("HandleCheat", e.Message);
 			}
 		}
-        private void resumeMusic(float f)
+        private void resumeMusic(float dt)
         {
             soundBoard.SetMusicVolume(GameVars.inGameMusicVolume);
         }

@@ -152,7 +152,7 @@ namespace Jeepers.Classes
 			
 			int creditsGreaterThanZeroCount = 0;
 
-			CCMenu creditsMenu = new CCMenu();
+			CCMenu leaderBoardMenu = new CCMenu();
 			
 			
 			
@@ -178,10 +178,10 @@ namespace Jeepers.Classes
 				}
 
 
-				string text = scoreData.playerName + "   " +  scoreData.score + "  " + perfectText;
+				string scoreText = scoreData.playerName + "   " +  scoreData.score + "  " + perfectText;
 
 				CCMenuItem singleScore = new CCMenuItemLabel(
-					new CCLabel(	text, GameVars.standardLabelFontA,  35, CCLabelFormat.SystemFont)
+					new CCLabel(	scoreText, GameVars.standardLabelFontA,  35, CCLabelFormat.SystemFont)
 					{
 						
 						HorizontalAlignment = CCTextAlignment.Left,
@@ -189,7 +189,7 @@ namespace Jeepers.Classes
 					}
 					, NullCallback );
 				
-				creditsMenu.AddChild(singleScore, 1000 , 0 );
+				leaderBoardMenu.AddChild(singleScore, 1000 , 0 );
 				
 				
 				creditsGreaterThanZeroCount++;
@@ -209,7 +209,7 @@ namespace Jeepers.Classes
 				CCMenuItem noScore = new CCMenuItemLabel(doesntExistText, NullCallback );
 				
 				doesntExistText.Color = CCColor3B.Yellow;
-				creditsMenu.AddChild( noScore , 1000 , 0 );
+				leaderBoardMenu.AddChild( noScore , 1000 , 0 );
 
 			}//Fi
 
@@ -220,20 +220,20 @@ namespace Jeepers.Classes
 			levelHeader.Position  = new CCPoint( 0, ( GameVars.gameBoardSize.Height /2  ) - 50  );
 			
 			
-			creditsMenu.AddChild( levelHeader , 2000 );
+			leaderBoardMenu.AddChild( levelHeader , 2000 );
 
 
 
 			//Arrange in a line
-			creditsMenu.AlignItemsVertically( .5f );
+			leaderBoardMenu.AlignItemsVertically( .5f );
 		
 
 
 			//Make it not clickable
-			creditsMenu.Enabled = false;
+			leaderBoardMenu.Enabled = false;
 			
 
-			return creditsMenu;
+			return leaderBoardMenu;
 		}//CreateLevelLeaderBoardMenu();
 
 

@@ -62,7 +62,7 @@ namespace Jeepers.Classes
 				Effects effects = new Effects();
 				effects.Snow(this);
 			}
-			Action<object> action = new Action<object> (this.menuCallbackC);
+			Action<object> action = new Action<object> (this.menuCallbackMainMenu);
 
 			AddMenuItem(GameVars.buttonRetry, GameVars.buttonRetrySelect, new Action<object>(this.MenuActionRetry), 1);
 			AddMenuItem(GameVars.buttonLevels, GameVars.buttonLevelsSelect, new Action<object>(this.MenuActionLevels), 2);
@@ -129,8 +129,8 @@ namespace Jeepers.Classes
 				int levelNumber = currentLevel;
 				int moneyCarryOver =  GameVars.moneyDefault;
 
-				Level generatedLevelNumber = levelEngine.GenerateLevel(levelNumber, moneyCarryOver);
-				GameController.GoToSceneUsingLayer(new GameLayer(generatedLevelNumber, GameVars.gamePack));
+				Level generatedLevel = levelEngine.GenerateLevel(levelNumber, moneyCarryOver);
+				GameController.GoToSceneUsingLayer(new GameLayer(generatedLevel, GameVars.gamePack));
 			}
 			this.adTimeOut--;
 		}
@@ -147,7 +147,7 @@ namespace Jeepers.Classes
 			this.adTimeOut--;
 		}
 
-		public void menuCallbackC (object pSender)
+		public void menuCallbackMainMenu (object pSender)
 		{
 			soundBoard.PlaySoundEffect (GameVars.standardMenuSound);
 			soundBoard.PlayMusic (GameVars.homeScreenMusic, GameVars.inGameMusicVolume, true);

@@ -39,9 +39,9 @@ namespace Jeepers.Classes
 
 			menu.AlignItemsVertically (5);
 
-			CCPoint CCmenuPos = new CCPoint (size.Width / 2, size.Height / 2.2f);
+			CCPoint menuPos = new CCPoint (size.Width / 2, size.Height / 2.2f);
 			AddChild (menu, 100);
-			menu.Position = CCmenuPos;
+			menu.Position = menuPos;
 
 			CCLabel title = new CCLabel("Sound Configuration", "Chicken Butt.ttf", 70, CCLabelFormat.SystemFont);
 
@@ -167,13 +167,13 @@ namespace Jeepers.Classes
 		{
 			CCLabel buttonLabel = new CCLabel(sButtonName, "Chicken Butt.ttf", 50, CCLabelFormat.SystemFont);
 
-			CCMenuItem CCPlayButton = new CCMenuItemLabel (buttonLabel, callbackFunction); 
+			CCMenuItem menuItem = new CCMenuItemLabel (buttonLabel, callbackFunction); 
 
 			CCFiniteTimeAction colorActionDark =   new CCTintTo(1, 255, 255, 0);
 			buttonLabel.RunAction(colorActionDark);
 
-			CCPlayButton.Tag = iIndex;
-			menu.AddChild (CCPlayButton, 100, 0);
+			menuItem.Tag = iIndex;
+			menu.AddChild (menuItem, 100, 0);
 		}
 
 		public void ShowHomeMenuIcon()

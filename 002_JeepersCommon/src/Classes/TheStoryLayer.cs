@@ -7,9 +7,9 @@ namespace Jeepers.Classes
 		public TheStoryLayer()
 			: base(GameVars.blackBackgroundGraphic, restartMusic: true)
 		{
-			var ccsprite = new CCSprite("the_story");
-			AddChild(ccsprite, 5);
-			ccsprite.Position = new CCPoint(GameVars.gameBoardSize.Width / 2f, GameVars.gameBoardSize.Height / 2f);
+			var storySprite = new CCSprite("the_story");
+			AddChild(storySprite, 5);
+			storySprite.Position = new CCPoint(GameVars.gameBoardSize.Width / 2f, GameVars.gameBoardSize.Height / 2f);
 			restartMusic = false;
 			ShowHomeMenuIcon();
 		}

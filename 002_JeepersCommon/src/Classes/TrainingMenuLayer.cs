@@ -14,11 +14,11 @@ namespace Jeepers.Classes
 
 		public void md_AddMenuItem(string sButtonName, Action<object> callbackFunction, int iIndex)
 		{
-			var cCLabel = new CCLabel(sButtonName, GameVars.standardLabelFontC, 10f, CCLabelFormat.SystemFont);
-			CCMenuItem cCMenuItem = new CCMenuItemLabel(cCLabel, callbackFunction);
-			cCLabel.RunAction(new CCTintTo(1f, byte.MaxValue, byte.MaxValue, 0));
-			cCMenuItem.Tag = iIndex;
-			menu.AddChild(cCMenuItem, 100);
+			var buttonLabel = new CCLabel(sButtonName, GameVars.standardLabelFontC, 10f, CCLabelFormat.SystemFont);
+			CCMenuItem menuItem = new CCMenuItemLabel(buttonLabel, callbackFunction);
+			buttonLabel.RunAction(new CCTintTo(1f, byte.MaxValue, byte.MaxValue, 0));
+			menuItem.Tag = iIndex;
+			menu.AddChild(menuItem, 100);
 		}
 
 		public override void OnEnter()
