@@ -24,13 +24,10 @@ namespace Jeepers.Classes
 		public void AddMenuItem (string sButtonName, string sButtonSelectName, Action<object> callbackFunction, int iIndex)
 		{
 
-			CCSprite buttonSprite = new CCSprite (sButtonName);
-			CCSprite normalSprite = buttonSprite;
-			CCSprite buttonSelectSprite = new CCSprite (sButtonSelectName);
-			CCSprite selectedSprite = buttonSelectSprite;
-			new CCMenuItemImage (normalSprite, selectedSprite, buttonSprite, callbackFunction);
-			CCMenuItem menuItem = new CCMenuItemImage (normalSprite, selectedSprite, buttonSprite, callbackFunction);
-			((CCNode)menuItem).Tag = iIndex;
+			CCSprite normalSprite = new CCSprite (sButtonName);
+			CCSprite selectedSprite = new CCSprite (sButtonSelectName);
+			CCMenuItem menuItem = new CCMenuItemImage (normalSprite, selectedSprite, normalSprite, callbackFunction);
+			menuItem.Tag = iIndex;
 			this.layerMenu.AddChild (menuItem, 100, 0);
 		}
 
@@ -39,8 +36,8 @@ namespace Jeepers.Classes
 			CCActionInterval scaleUp = new CCEaseInOut (new CCScaleTo (1f, 1f, 1f), 2f);
 			CCFiniteTimeAction scaleDown = new CCEaseInOut (new CCScaleTo (0.5f, 0.95f, 0.95f), 2f);
 			CCAction action = new CCRepeatForever (new CCSequence (scaleUp, scaleDown));
-			((CCNode)this.layerMenu).GetChildByTag (iIndex).AnchorPoint = new CCPoint (0.5f, 0.5f);
-			((CCNode)this.layerMenu).GetChildByTag (iIndex).RunAction (action);
+			this.layerMenu.GetChildByTag (iIndex).AnchorPoint = new CCPoint (0.5f, 0.5f);
+			this.layerMenu.GetChildByTag (iIndex).RunAction (action);
 		}
 
 		public LoseMenuLayer(int iCallerLevel, string sCurrentGamePack)
@@ -53,10 +50,10 @@ namespace Jeepers.Classes
 			}
 			base.OnEnter();
 			CCSize winSize = GameVars.gameBoardSize;
-			this.layerMenu = new CCMenu(new CCMenuItem[0]);
-			this.menuBackground = new CCSprite(GameVars.loseMenuGraphic, null);
+			this.layerMenu = new CCMenu();
+			this.menuBackground = new CCSprite(GameVars.loseMenuGraphic);
 			base.AddChild(this.menuBackground, 5);
-			((CCNode)this.menuBackground).Position = new CCPoint(winSize.Width / 2f, winSize.Height / 2f);
+			this.menuBackground.Position = new CCPoint(winSize.Width / 2f, winSize.Height / 2f);
 			if (GameVars.gamePack == "JeepersChristmas")
 			{
 				Effects effects = new Effects();
@@ -69,19 +66,19 @@ namespace Jeepers.Classes
 			this.layerMenu.AlignItemsVertically(5f);
 			CCPoint menuPosition = new CCPoint(winSize.Width / 2f, winSize.Height / 2.2f);
 			base.AddChild(this.layerMenu, 100);
-			((CCNode)this.layerMenu).Position = menuPosition;
+			this.layerMenu.Position = menuPosition;
 			CCLabel titleLabel = new CCLabel ("Awww, Man!", GameVars.standardLabelFontB, 60f, CCLabelFormat.SystemFont);
-			((CCNode)titleLabel).Color = new CCColor3B (255, 255, 255);
+			titleLabel.Color = new CCColor3B (255, 255, 255);
 			base.AddChild (titleLabel, 1000);
-			((CCNode)titleLabel).Position = new CCPoint (winSize.Width / 2f, winSize.Height / 2f + 120f);
+			titleLabel.Position = new CCPoint (winSize.Width / 2f, winSize.Height / 2f + 120f);
 			CCSprite normalSprite = new CCSprite (GameVars.homeMenuIcon);
 			CCSprite selectedSprite = new CCSprite (GameVars.homeMenuIcon);
-			((CCNode)selectedSprite).Color = new CCColor3B (128, 128, 128);
+			selectedSprite.Color = new CCColor3B (128, 128, 128);
 			CCMenuItem homeItem = new CCMenuItemImage (normalSprite, selectedSprite, normalSprite, action);
-			CCMenu homeMenu = new CCMenu (new CCMenuItem[0]);
+			CCMenu homeMenu = new CCMenu ();
 			homeMenu.AddChild (homeItem, 10, 0);
-			((CCNode)homeMenu).Position = new CCPoint (winSize.Width - 44f, winSize.Height - 44f);
-			((CCNode)homeMenu).Tag = 310;
+			homeMenu.Position = new CCPoint (winSize.Width - 44f, winSize.Height - 44f);
+			homeMenu.Tag = 310;
 			base.AddChild (homeMenu, 1000);
 			md_AnimateMenuItems (1);
 			md_AnimateMenuItems (2);

@@ -33,7 +33,7 @@ namespace Jeepers.Classes
             AddMenuItem(GameVars.buttonRewardedVideoLifeUps, GameVars.buttonRewardedVideoLifeUps, this.GetHealthMenuAction, (int)MenuButtonIDs.none3);
             rewardedMenu.AlignItemsVertically(5);
 
-            CCPoint rewardedVideoPosition = new CCPoint(gameBoardSize.Width / 2, gameBoardSize.Height / (float)1.82);
+            CCPoint rewardedVideoPosition = new CCPoint(gameBoardSize.Width / 2, gameBoardSize.Height / 1.82f);
 
             AddChild(rewardedMenu, 100);
 

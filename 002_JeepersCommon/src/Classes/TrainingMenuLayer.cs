@@ -16,7 +16,7 @@ namespace Jeepers.Classes
 		{
 			var buttonLabel = new CCLabel(sButtonName, GameVars.standardLabelFontC, 10f, CCLabelFormat.SystemFont);
 			CCMenuItem menuItem = new CCMenuItemLabel(buttonLabel, callbackFunction);
-			buttonLabel.RunAction(new CCTintTo(1f, byte.MaxValue, byte.MaxValue, 0));
+			buttonLabel.RunAction(new CCTintTo(1f, 255, 255, 0));
 			menuItem.Tag = iIndex;
 			menu.AddChild(menuItem, 100);
 		}

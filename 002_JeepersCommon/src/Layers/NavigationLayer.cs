@@ -63,8 +63,8 @@ namespace Jeepers.Layers
 			CCFiniteTimeAction fadeOut1 = new CCTintTo(fadeIn_time, 128,128, 128);
 			CCFiniteTimeAction fadeIn1 = new CCTintTo(fadeIn_time, 255,255, 255);
 
-			CCAction animButton = new CCRepeatForever((CCFiniteTimeAction)new CCSequence(fadeOut, fadeIn));
-			CCAction animButton1 = new CCRepeatForever((CCFiniteTimeAction)new CCSequence(fadeOut1, fadeIn1));
+			CCAction animButton = new CCRepeatForever(new CCSequence(fadeOut, fadeIn));
+			CCAction animButton1 = new CCRepeatForever(new CCSequence(fadeOut1, fadeIn1));
 			spriteNormalLeftArrow.RunAction(animButton);
 			spriteNormalRightArrow1.RunAction(animButton1);
 
