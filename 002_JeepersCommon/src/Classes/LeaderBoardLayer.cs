@@ -31,7 +31,6 @@ namespace Jeepers.Classes
             base.OnEnter();
 
  
-            List<ScoreData> scoreDataList = new List<ScoreData>() ;
 
 
 			CCSprite leaderBoard = new CCSprite(GameVars.leaderBoardMenuGraphic);
@@ -150,7 +149,6 @@ namespace Jeepers.Classes
 
 
 			
-			int creditsGreaterThanZeroCount = 0;
 
 			CCMenu leaderBoardMenu = new CCMenu();
 			
@@ -192,7 +190,6 @@ namespace Jeepers.Classes
 				leaderBoardMenu.AddChild(singleScore, 1000 , 0 );
 				
 				
-				creditsGreaterThanZeroCount++;
 
 				scoresAdded++;
 			}//rof

@@ -2,7 +2,6 @@ using System;
 using CocosSharp;
 using Microsoft.Xna.Framework;
 using Jeepers.Model;
-using Jeepers.Utils;
 
 namespace Jeepers.Layers
 {
@@ -93,8 +92,6 @@ namespace Jeepers.Layers
 			
 			touchListener.OnTouchBegan = (touch, touchEvent) =>
 			{
-				var shape = new JDrawUtil (this);
-				
 				return false;
 			};
 			AddEventListener(touchListener);

@@ -4,7 +4,6 @@ using System.Linq;
 using CocosSharp;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using Jeepers.Utils;
 using Jeepers.Model;
 
 namespace Jeepers.Layers
@@ -148,7 +147,6 @@ namespace Jeepers.Layers
 		private CCMenuItemImage GetItemWithinTouch(CCTouch touch)
 		{
 			CCPoint location = touch.Location;
-			var drawS = new JDrawUtil (this);
 			foreach (CCMenu node in this.Children)
 			{
 				
