@@ -59,11 +59,11 @@ namespace Jeepers.Classes
 		public override void ShowOKButton()
 		{
 			CCMenuItem button = new CCMenuItemImage( OKButton(), OKButton(),  OKButton() ,customOKAction );
-			button.Tag = 1;
+			button.Tag = (int)MenuButtonIDs.OK;
 			
 			CCMenu okMenu = new CCMenu();
 			okMenu.AddChild(button, 1050, 0 );
-			this.AddChild( okMenu , 1000 );
+			this.AddChild( okMenu , topLayer );
 
 			okMenu.Position = new CCPoint( GameVars.gameBoardCenter.X ,  GameVars.gameBoardCenter.Y - 130);
 
