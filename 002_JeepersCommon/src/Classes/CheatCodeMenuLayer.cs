@@ -34,8 +34,8 @@ namespace Jeepers.Classes
             //Setup cheat code UI
             string spriteFile = GameVars.buttonMainLeftNavigationArrow;
             int spinnerCount = 5;
-            object item = new CCSprite(spriteFile);
-            CCSize itemSize = ((CCNode)item).ContentSize;
+            CCSprite arrowSprite = new CCSprite(spriteFile);
+            CCSize itemSize = arrowSprite.ContentSize;
             int width = (spinnerCount - 1) * (int)itemSize.Width;
             CCPoint center = GameVars.gameBoardCenter;
 
@@ -114,12 +114,11 @@ namespace Jeepers.Classes
         public override void ShowOKButton ()
 		{
 		    //Add the ok button in
-			CCMenuItem OK;
-			OK = new CCMenuItemImage (OKButton(), OKButton(), OKButton(), new Action<object>(customOKAction));
-			OK.Tag = (int)MenuButtonIDs.OK;
+			CCMenuItem okItem = new CCMenuItemImage (OKButton(), OKButton(), OKButton(), new Action<object>(customOKAction));
+			okItem.Tag = (int)MenuButtonIDs.OK;
 
 			CCMenu okMenu = new CCMenu ();
-			okMenu.AddChild (OK, 1050, 0);
+			okMenu.AddChild (okItem, 1050, 0);
 
 		    AddChild (okMenu, topLayer);
             //Location
@@ -280,7 +279,7 @@ namespace Jeepers.Classes
 				GameVars.LogError ("HandleCheat", e.Message);
 			}
 		}
-        private void resumeMusic(float f)
+        private void resumeMusic(float dt)
         {
             soundBoard.SetMusicVolume(GameVars.inGameMusicVolume);
         }

@@ -29,10 +29,10 @@ namespace Jeepers.Classes
 
             if (Jeepers.Model.GameVars.gamePack == "JeepersChristmas") 
             {
-                var spr_river_top = new CCSprite("snow_top_for_menu");
-                this.AddChild(spr_river_top, 1000);
+                var snowTop = new CCSprite("snow_top_for_menu");
+                this.AddChild(snowTop, 1000);
                 CCPoint posController = new CCPoint(screenSize.Width / 2, screenSize.Height / 2);
-                spr_river_top.Position = posController;
+                snowTop.Position = posController;
 
                 Effects EF = new Effects();
                 EF.Snow(this);
@@ -51,25 +51,25 @@ namespace Jeepers.Classes
             m_Menu.Position = posMenu;
            
 
-            var Difficulty = new CCLabel("Difficulty", GameVars.standardLabelFontB, 60, CCLabelFormat.SystemFont);
-            Difficulty.Color = new CCColor3B(255, 255, 255);
-            AddChild(Difficulty, 1000);
-            Difficulty.Position = new CCPoint(screenSize.Width / 2, screenSize.Height / 2 + 140);
+            var difficultyLabel = new CCLabel("Difficulty", GameVars.standardLabelFontB, 60, CCLabelFormat.SystemFont);
+            difficultyLabel.Color = new CCColor3B(255, 255, 255);
+            AddChild(difficultyLabel, 1000);
+            difficultyLabel.Position = new CCPoint(screenSize.Width / 2, screenSize.Height / 2 + 140);
             //Setup Home Menu Button
-            var homeMenu = new CCSprite(Jeepers.Model.GameVars.homeMenuIcon);
-            var homeMenuSelected = new CCSprite(Jeepers.Model.GameVars.homeMenuIcon);
+            var homeMenuIcon = new CCSprite(Jeepers.Model.GameVars.homeMenuIcon);
+            var homeMenuIconSelected = new CCSprite(Jeepers.Model.GameVars.homeMenuIcon);
             // Select
-            homeMenuSelected.Color = new CCColor3B(128, 128, 128);
-            var IconHome = new CCMenuItemImage(homeMenu, homeMenuSelected, ActionGameHome);
+            homeMenuIconSelected.Color = new CCColor3B(128, 128, 128);
+            var homeMenuItem = new CCMenuItemImage(homeMenuIcon, homeMenuIconSelected, ActionGameHome);
 
-            var _MenuHome = new CCMenu();
+            var homeMenu = new CCMenu();
 
-            _MenuHome.AddChild(IconHome, 10, 0);
+            homeMenu.AddChild(homeMenuItem, 10, 0);
 
-            _MenuHome.Position = new CCPoint(screenSize.Width - 44, screenSize.Height - 44);
-            _MenuHome.Tag = 310;
+            homeMenu.Position = new CCPoint(screenSize.Width - 44, screenSize.Height - 44);
+            homeMenu.Tag = 310;
 
-            this.AddChild(_MenuHome, 1000);
+            this.AddChild(homeMenu, 1000);
            
 
 
@@ -80,15 +80,15 @@ namespace Jeepers.Classes
             m_iCurrentLevel = iCallerLevel;
               
         }
-        public void AddMenuItem(string sButtonName, string sButtonSelectName, Action<object> MenuAction, int iIndex)
+        public void AddMenuItem(string sButtonName, string sButtonSelectName, Action<object> callbackFunction, int iIndex)
         {
             CCSprite spriteButton = new CCSprite(sButtonName);
             CCSprite spriteButtonSelected = new CCSprite(sButtonSelectName);
-            CCMenuItemImage buttonImage = new CCMenuItemImage(spriteButton, spriteButtonSelected, MenuAction);
+            CCMenuItemImage buttonImage = new CCMenuItemImage(spriteButton, spriteButtonSelected, callbackFunction);
             
             CCLabel labelButton = new CCLabel(sButtonName, "Chicken Butt", 10, CCLabelFormat.SystemFont);
           
-            CCMenuItem newMenuItem = new CCMenuItemImage(spriteButton, spriteButtonSelected, MenuAction);
+            CCMenuItem newMenuItem = new CCMenuItemImage(spriteButton, spriteButtonSelected, callbackFunction);
             newMenuItem.Tag = iIndex;
             m_Menu.AddChild(newMenuItem,100,iIndex);
 

@@ -41,28 +41,28 @@ namespace Jeepers.Classes
 			AddChild (firstStageBackgroundSprite);
 			firstStageBackgroundSprite.Position = new CCPoint (winSize.Width / 2f, winSize.Height / 2f);
 
-			List<CCMenu> list = new List<CCMenu> ();
+			List<CCMenu> stageMenus = new List<CCMenu> ();
 
 			int stageIndexer = 0;
-			list.Add (this.CreateStage ((int)stageIndexer, GameVars.levelSelectionStageOneName, this.GetNextStageLevelIndex (), new string[] {
+			stageMenus.Add (this.CreateStage ((int)stageIndexer, GameVars.levelSelectionStageOneName, this.GetNextStageLevelIndex (), new string[] {
 					GameVars.levelSelectionStageOneGraphic,
 					GameVars.levelSelectionStageOneGraphic,
 					GameVars.levelSelectionStageOneGraphic,
 					GameVars.levelSelectionStageOneGraphic},
 				winSize, GameVars.levelSelectionBackgroundOneGraphic));
-			list.Add (this.CreateStage ((int)stageIndexer + 4, GameVars.levelSelectionStageTwoName, this.GetNextStageLevelIndex (), new string[] {
+			stageMenus.Add (this.CreateStage ((int)stageIndexer + 4, GameVars.levelSelectionStageTwoName, this.GetNextStageLevelIndex (), new string[] {
 					GameVars.levelSelectionStageTwoGraphic,
 					GameVars.levelSelectionStageTwoGraphic,
 					GameVars.levelSelectionStageTwoGraphic,
 					GameVars.levelSelectionStageTwoGraphic},
 				winSize, GameVars.levelSelectionBackgroundTwoGraphic));
-			list.Add (this.CreateStage ((int)stageIndexer + 8, GameVars.levelSelectionStageThreeName, this.GetNextStageLevelIndex (), new string[] {
+			stageMenus.Add (this.CreateStage ((int)stageIndexer + 8, GameVars.levelSelectionStageThreeName, this.GetNextStageLevelIndex (), new string[] {
 					GameVars.levelSelectionStageThreeGraphic,
 					GameVars.levelSelectionStageThreeGraphic,
 					GameVars.levelSelectionStageThreeGraphic,
 					GameVars.levelSelectionStageThreeGraphic},
 				winSize, GameVars.levelSelectionBackgroundThreeGraphic));
-			list.Add (this.CreateStage ((int)stageIndexer + 12, GameVars.levelSelectionStageFourName, this.GetNextStageLevelIndex (), new string[] {
+			stageMenus.Add (this.CreateStage ((int)stageIndexer + 12, GameVars.levelSelectionStageFourName, this.GetNextStageLevelIndex (), new string[] {
 					GameVars.levelSelectionStageFourGraphic,
 					GameVars.levelSelectionStageFourGraphic,
 					GameVars.levelSelectionStageFourGraphic,
@@ -72,7 +72,7 @@ namespace Jeepers.Classes
 			int iColumns = 1;
 			CCPoint gameBoardCenter = GameVars.gameBoardCenter;
 			CCPoint position = new CCPoint (GameVars.gameBoardSize.Width, 100f);
-			this.levelSelectionMenu = new NormalSelectionMenu (list, iRows, iColumns, position);
+			this.levelSelectionMenu = new NormalSelectionMenu (stageMenus, iRows, iColumns, position);
 			AddChild ((CCNode)this.levelSelectionMenu, 5);
 			for (int i = 0; i < iStageIndex - 1; i++) {
 				this.levelSelectionMenu.forward ();
@@ -128,8 +128,8 @@ namespace Jeepers.Classes
 
 		private void GameStart (float dt)
 		{
-			Level levelIndex = new LevelEngine ().GenerateLevel (this.gotoLevel, GameVars.moneyDefault);
-			GameController.GoToSceneUsingLayer (new GameLayer (levelIndex, this.gamePack));
+			Level level = new LevelEngine ().GenerateLevel (this.gotoLevel, GameVars.moneyDefault);
+			GameController.GoToSceneUsingLayer (new GameLayer (level, this.gamePack));
 		}
 
 		public void menuNullCallback (object pSender)
@@ -165,22 +165,22 @@ namespace Jeepers.Classes
 			CCPoint topRight = new CCPoint (offsetX + (spacingX + spacingX + width), offsetY + (spacingY + spacingY + height) + 75f);
 			CCPoint bottomLeft = new CCPoint (offsetX + spacingX, offsetY + spacingY + 75f);
 			CCPoint bottomRight = new CCPoint (offsetX + (spacingX + spacingX + width), offsetY + spacingY + 75f);
-			List<CCPoint> list = new List<CCPoint> ();
-			list.Add (topLeft);
-			list.Add (topRight);
-			list.Add (bottomLeft);
-			list.Add (bottomRight);
+			List<CCPoint> levelPositions = new List<CCPoint> ();
+			levelPositions.Add (topLeft);
+			levelPositions.Add (topRight);
+			levelPositions.Add (bottomLeft);
+			levelPositions.Add (bottomRight);
 			CCMenu stageMenu = new CCMenu (new CCMenuItem[0]);
 			for (int i = 0; i < arrayLevelImageFileNames.Length; i++) {
-				string text = (string)arrayLevelImageFileNames.GetValue (i);
-				CCSprite normalSprite = new CCSprite (text, default(CCRect?));
-				CCSprite selectedSprite = new CCSprite (text, default(CCRect?));
+				string levelImageFileName = (string)arrayLevelImageFileNames.GetValue (i);
+				CCSprite normalSprite = new CCSprite (levelImageFileName, default(CCRect?));
+				CCSprite selectedSprite = new CCSprite (levelImageFileName, default(CCRect?));
 				((CCNode)selectedSprite).Color = new CCColor3B (128, 128, 128);
-				CCSprite disabledSprite = new CCSprite (text, default(CCRect?));
+				CCSprite disabledSprite = new CCSprite (levelImageFileName, default(CCRect?));
 				((CCNode)disabledSprite).Color = new CCColor3B (64, 64, 64);
 
 				CCMenuItem levelItem = new CCMenuItemImage (normalSprite, selectedSprite, disabledSprite, this.menuCallback);
-				((CCNode)levelItem).Position = list [i];
+				((CCNode)levelItem).Position = levelPositions [i];
 				((CCNode)levelItem).Tag = iFirstLevelOfStage + i;
 
 				stageMenu.AddChild (levelItem, 1, 0);
@@ -202,12 +202,12 @@ namespace Jeepers.Classes
 				float iXStarPoint = normalSprite.ContentSize.Width / 2;
 				float iYStarPoint = normalSprite.ContentSize.Height;
 
-				CCSprite cCStarPlate = new CCSprite (GameVars.levelSelectionAchievementPlate);
-				cCStarPlate.Position = new CCPoint (iXStarPoint, iYStarPoint);
-				levelItem.AddChild (cCStarPlate, 5);
+				CCSprite starPlate = new CCSprite (GameVars.levelSelectionAchievementPlate);
+				starPlate.Position = new CCPoint (iXStarPoint, iYStarPoint);
+				levelItem.AddChild (starPlate, 5);
 
 				float iStarPosX = normalSprite.ContentSize.Width / 2;
-				float iStarPosY = cCStarPlate.Position.Y;
+				float iStarPosY = starPlate.Position.Y;
 
 				int iCurrentLevelIndex = iStageIndexer + i + 1;
 

@@ -133,11 +133,11 @@ namespace Jeepers.Classes
 							CCSprite headphones = new CCSprite(GameVars.headphonesSmall);
 							headphones.Position = new CCPoint(windowSize.Width / 2 - 280, 40);
 
-							CCLabel toolHintBomb = new CCLabel("(Best when played with headphones)", "ARIAL", 10, CCLabelFormat.SystemFont);
-							toolHintBomb.Position = new CCPoint(windowSize.Width / 2 + 40, 40);
-							toolHintBomb.Tag = 123;
+							CCLabel headphonesHint = new CCLabel("(Best when played with headphones)", "ARIAL", 10, CCLabelFormat.SystemFont);
+							headphonesHint.Position = new CCPoint(windowSize.Width / 2 + 40, 40);
+							headphonesHint.Tag = 123;
 
-							AddChild(toolHintBomb, 100);
+							AddChild(headphonesHint, 100);
 
 							headphones.Tag = 124;
 							AddChild(headphones, 100);
@@ -174,11 +174,11 @@ namespace Jeepers.Classes
 							CCSprite headphones = new CCSprite(GameVars.headphonesSmall);
 							headphones.Position = new CCPoint(windowSize.Width / 2 - 280, 60);
 
-							CCLabel toolHintBomb = new CCLabel("(Best when played with headphones)", "ARIAL", 10, CCLabelFormat.SystemFont);
-							toolHintBomb.Position = new CCPoint(windowSize.Width / 2 + 40, 60);
-							toolHintBomb.Tag = 123;
+							CCLabel headphonesHint = new CCLabel("(Best when played with headphones)", "ARIAL", 10, CCLabelFormat.SystemFont);
+							headphonesHint.Position = new CCPoint(windowSize.Width / 2 + 40, 60);
+							headphonesHint.Tag = 123;
 
-							AddChild(toolHintBomb, 100);
+							AddChild(headphonesHint, 100);
 
 							headphones.Tag = 124;
 							AddChild(headphones, 100);
@@ -235,11 +235,11 @@ namespace Jeepers.Classes
 							CCSprite headphones = new CCSprite(GameVars.	headphonesSmall);
 							headphones.Position = new CCPoint(windowSize.Width / 2 - 280, 40);
 
-							CCLabel toolHintBomb = new CCLabel("(Best when played with headphones)", GameVars.standardLabelFontE, 10);
-							toolHintBomb.Position = new CCPoint(windowSize.Width / 2 + 40, 40);
-							toolHintBomb.Tag = 123;
+							CCLabel headphonesHint = new CCLabel("(Best when played with headphones)", GameVars.standardLabelFontE, 10);
+							headphonesHint.Position = new CCPoint(windowSize.Width / 2 + 40, 40);
+							headphonesHint.Tag = 123;
 
-							AddChild(toolHintBomb, 100);
+							AddChild(headphonesHint, 100);
 
 							headphones.Tag = 124;
 							AddChild(headphones, 100);

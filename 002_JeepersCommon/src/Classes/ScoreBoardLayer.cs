@@ -98,9 +98,9 @@ namespace Jeepers.Classes
 
 			if (GameVars.gamePack == "JeepersChristmas")
 			{
-				CCSprite eff = new CCSprite ("snow_top_for_menu");
-				AddChild (eff, 1000);
-				eff.Position = new CCPoint (GameVars.gameBoardSize.Width / 2, GameVars.gameBoardSize.Height / 2);
+				CCSprite snowTop = new CCSprite ("snow_top_for_menu");
+				AddChild (snowTop, 1000);
+				snowTop.Position = new CCPoint (GameVars.gameBoardSize.Width / 2, GameVars.gameBoardSize.Height / 2);
 
 				Effects ef = new Effects();
 
@@ -132,16 +132,16 @@ namespace Jeepers.Classes
 			string sCongratulations;
 			sCongratulations = "Congratulations!!!";
 
-			CCLabel CCBigTitleLabel = ShowTitle (sCongratulations);
+			CCLabel bigTitleLabel = ShowTitle (sCongratulations);
 
 			if (iCallerLevel >= GameStateManager.highestLevelAchieved)
 			{
-				CCLabel CCNewLevelLabel = new CCLabel("New Level Unlocked!", GameVars.standardLabelFontB, 24, CCLabelFormat.SystemFont);
-				CCNewLevelLabel.HorizontalAlignment = CCTextAlignment.Center;
-				CCNewLevelLabel.Color = new CCColor3B (255, 255, 0);
+				CCLabel newLevelLabel = new CCLabel("New Level Unlocked!", GameVars.standardLabelFontB, 24, CCLabelFormat.SystemFont);
+				newLevelLabel.HorizontalAlignment = CCTextAlignment.Center;
+				newLevelLabel.Color = new CCColor3B (255, 255, 0);
 
-				AddChild (CCNewLevelLabel, 1000);
-				CCNewLevelLabel.Position = new CCPoint (CCBigTitleLabel.Position.X, CCBigTitleLabel.Position.Y - 30);
+				AddChild (newLevelLabel, 1000);
+				newLevelLabel.Position = new CCPoint (bigTitleLabel.Position.X, bigTitleLabel.Position.Y - 30);
 			}
 
 			double dBaseScore = dScore;
@@ -191,9 +191,9 @@ namespace Jeepers.Classes
 			CCMenuItemImage btnItem3 =
 				new CCMenuItemImage (ccsButton, ccsSelectedButton, ccsButton, callbackFunction);
 
-			CCMenuItem CCPlayButton = new CCMenuItemImage (ccsButton, ccsSelectedButton, ccsButton, callbackFunction); 
-			CCPlayButton.Tag = iIndex;
-			m_Menu.AddChild (CCPlayButton, 100, 0);
+			CCMenuItem menuItem = new CCMenuItemImage (ccsButton, ccsSelectedButton, ccsButton, callbackFunction); 
+			menuItem.Tag = iIndex;
+			m_Menu.AddChild (menuItem, 100, 0);
 		}
 
 		//Animate Code
@@ -208,26 +208,26 @@ namespace Jeepers.Classes
 			m_Menu.GetChildByTag(iIndex).RunAction(action);
 		}
 
-		public void md_AddScoreValue (string sLabel, double iValue, ScoreBoardItemPosition scorePosition, bool bAchievement)
+		public void md_AddScoreValue (string sLabel, double dValue, ScoreBoardItemPosition scorePosition, bool bAchievement)
 		{
 			CCSize CCsMaxSize = GameVars.gameBoardSize;
 
-			CCLabel CCScoreLabel = new CCLabel(sLabel, GameVars.standardLabelFontA, 24, CCLabelFormat.SystemFont);
-			CCScoreLabel.HorizontalAlignment = CCTextAlignment.Left;
+			CCLabel scoreLabel = new CCLabel(sLabel, GameVars.standardLabelFontA, 24, CCLabelFormat.SystemFont);
+			scoreLabel.HorizontalAlignment = CCTextAlignment.Left;
 
-			AddChild(CCScoreLabel, 1000);
+			AddChild(scoreLabel, 1000);
 
-			CCScoreLabel.Position = scorePosition.labelPosition;
-			CCScoreLabel.Color = new CCColor3B(255, 255, 0);
+			scoreLabel.Position = scorePosition.labelPosition;
+			scoreLabel.Color = new CCColor3B(255, 255, 0);
 
 			if (!bAchievement) //Regular score: white value, no flashing
 			{
-				CCLabel CCScoreValue = new CCLabel(iValue.ToString(), GameVars.standardLabelFontA, 24, CCLabelFormat.SystemFont);
-				CCScoreValue.HorizontalAlignment = CCTextAlignment.Right;
-				AddChild(CCScoreValue, 1000);
+				CCLabel scoreValueLabel = new CCLabel(dValue.ToString(), GameVars.standardLabelFontA, 24, CCLabelFormat.SystemFont);
+				scoreValueLabel.HorizontalAlignment = CCTextAlignment.Right;
+				AddChild(scoreValueLabel, 1000);
 
-				CCScoreValue.Position = scorePosition.valuePosition;
-				CCScoreValue.Color = new CCColor3B(255, 255, 255);
+				scoreValueLabel.Position = scorePosition.valuePosition;
+				scoreValueLabel.Color = new CCColor3B(255, 255, 255);
 			}
             else // Achievement time
             {
@@ -236,21 +236,21 @@ namespace Jeepers.Classes
 					GameStateManager.SetAchievement (callerLevel, 9060);
 				}
 
-				CCSprite s = new CCSprite (GameVars.achievementScoreStarGold);
-				AddChild (s, 1000);
-				s.Position = scorePosition.valuePosition;
+				CCSprite starSprite = new CCSprite (GameVars.achievementScoreStarGold);
+				AddChild (starSprite, 1000);
+				starSprite.Position = scorePosition.valuePosition;
 
 				CCFiniteTimeAction colorActionDark =   new CCTintTo(0.5f, 128, 128, 0);
 				CCFiniteTimeAction colorActionLight =   new CCTintTo(0.5f, 255, 255, 0);
 
-				CCTintTo yfadeOut = new CCTintTo(0.5f,128,128,0);
-				CCFiniteTimeAction yfadeIn = new CCTintTo(0.5f,255,255,0);
+				CCTintTo starTintDark = new CCTintTo(0.5f,128,128,0);
+				CCFiniteTimeAction starTintLight = new CCTintTo(0.5f,255,255,0);
 
 				CCAction action = new CCRepeatForever( new CCSequence(colorActionDark, colorActionLight));
-				CCAction action2 = new CCRepeatForever( new CCSequence(yfadeOut, yfadeIn));
+				CCAction action2 = new CCRepeatForever( new CCSequence(starTintDark, starTintLight));
 
-				CCScoreLabel.RunAction(action);
-				s.RunAction (action2);
+				scoreLabel.RunAction(action);
+				starSprite.RunAction (action2);
 			}
 		}
 
@@ -329,11 +329,11 @@ namespace Jeepers.Classes
 				CCFiniteTimeAction colorActionDark =   new CCTintTo(0.5f, 128, 128, 128);
 				CCFiniteTimeAction colorActionLight =   new CCTintTo(0.5f, 255, 255, 255);
 
-				CCTintTo yfadeOut = new CCTintTo(0.5f,128,128,128);
-				CCFiniteTimeAction yfadeIn = new CCTintTo(0.5f,255,255,255);
+				CCTintTo starTintDark = new CCTintTo(0.5f,128,128,128);
+				CCFiniteTimeAction starTintLight = new CCTintTo(0.5f,255,255,255);
 
 				CCAction action = new CCRepeatForever( new CCSequence(colorActionDark, colorActionLight));
-				CCAction action2 = new CCRepeatForever( new CCSequence(yfadeOut, yfadeIn));
+				CCAction action2 = new CCRepeatForever( new CCSequence(starTintDark, starTintLight));
 
 				m_lblAchievementLabel.RunAction(action);
 				m_spriteStar.RunAction (action2);
@@ -346,14 +346,14 @@ namespace Jeepers.Classes
 						{
 							if (callerLevel >= GameVars.cheatCodes[i].m_iLevelRestrictor && canUnlockCheatCode)
 							{
-								string sM1 = GameVars.cheatCodes[i].congratulationsMessageTitle;
-								string sM2 = GameVars.cheatCodes[i].congratulationsMessage;
+								string sMessageTitle = GameVars.cheatCodes[i].congratulationsMessageTitle;
+								string sMessage = GameVars.cheatCodes[i].congratulationsMessage;
 								string sCheatCode = GameVars.cheatCodes[i].cheatCode;
 
 								GameVars.cheatCodes[i].m_bIssued = true;
 
-								GameController.PushSceneUsingLayer (new InGameMessageLayer (sM1,
-									sM2 + "\n\nCheat Code: " + sCheatCode));
+								GameController.PushSceneUsingLayer (new InGameMessageLayer (sMessageTitle,
+									sMessage + "\n\nCheat Code: " + sCheatCode));
 								
 								return;
 							}

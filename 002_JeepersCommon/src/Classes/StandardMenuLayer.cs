@@ -36,52 +36,52 @@ namespace Jeepers.Classes
 
 		public void AddMenuItem(string sButtonName, string sButtonSelectName, Action<object> callbackFunction, int iIndex)
 		{
-			var ccsprite = new CCSprite(sButtonName);
-			var ccsprite2 = new CCSprite(sButtonSelectName);
-			CCMenuItem cCMenuItem = new CCMenuItemImage(ccsprite, ccsprite2, ccsprite, callbackFunction);
-			cCMenuItem.Tag = iIndex;
-			menu.AddChild(cCMenuItem, 100);
+			var spriteNormal = new CCSprite(sButtonName);
+			var spriteSelected = new CCSprite(sButtonSelectName);
+			CCMenuItem menuItem = new CCMenuItemImage(spriteNormal, spriteSelected, spriteNormal, callbackFunction);
+			menuItem.Tag = iIndex;
+			menu.AddChild(menuItem, 100);
 		}
 
 		public void AddTextMenuItem(string buttonText, int fontHeight, Action<object> callbackFunction, object userData, int iIndex)
 		{
-			CCLabel cCLabel = new CCLabel(buttonText, "Chicken Butt.ttf", fontHeight, CCLabelFormat.SystemFont);
-			CCMenuItem cCMenuItem = new CCMenuItemLabel(cCLabel, callbackFunction);
-			cCLabel.RunAction(new CCTintTo(1f, byte.MaxValue, byte.MaxValue, 0));
-			cCMenuItem.Tag = iIndex;
-			cCMenuItem.UserData = userData;
-			menu.AddChild(cCMenuItem, 100);
+			CCLabel label = new CCLabel(buttonText, "Chicken Butt.ttf", fontHeight, CCLabelFormat.SystemFont);
+			CCMenuItem menuItem = new CCMenuItemLabel(label, callbackFunction);
+			label.RunAction(new CCTintTo(1f, byte.MaxValue, byte.MaxValue, 0));
+			menuItem.Tag = iIndex;
+			menuItem.UserData = userData;
+			menu.AddChild(menuItem, 100);
 		}
 
 		public void AnimateMenuItem(int iIndex)
 		{
-			var cCFiniteTimeAction = new CCEaseInOut(new CCScaleTo(1f, 1f, 1f), 2f);
-			var cCFiniteTimeAction2 = new CCEaseInOut(new CCScaleTo(0.5f, 0.95f, 0.95f), 2f);
+			var scaleUp = new CCEaseInOut(new CCScaleTo(1f, 1f, 1f), 2f);
+			var scaleDown = new CCEaseInOut(new CCScaleTo(0.5f, 0.95f, 0.95f), 2f);
 			var action = new CCRepeatForever(
 				new CCSequence(
-				cCFiniteTimeAction,
-				cCFiniteTimeAction2));
+				scaleUp,
+				scaleDown));
 			menu.GetChildByTag(iIndex).AnchorPoint = new CCPoint(0.5f, 0.5f);
 			menu.GetChildByTag(iIndex).RunAction(action);
 		}
 
 		public void AddBackground(bool fade)
 		{
-			var ccsprite = new CCSprite(backgroundFile);
-			AddChild(ccsprite, 5);
-			ccsprite.Position = new CCPoint(GameVars.gameBoardSize.Width / 2f, GameVars.gameBoardSize.Height / 2f);
+			var background = new CCSprite(backgroundFile);
+			AddChild(background, 5);
+			background.Position = new CCPoint(GameVars.gameBoardSize.Width / 2f, GameVars.gameBoardSize.Height / 2f);
 			if (fade)
 			{
-				ccsprite.RunAction(new CCTintTo(3f, 100, 100, 100));
+				background.RunAction(new CCTintTo(3f, 100, 100, 100));
 			}
 		}
 
 		public void AddAndPositionMenu(CCPoint offset)
 		{
 			menu.AlignItemsVertically(0f);
-			var ccpoint = new CCPoint(GameVars.gameBoardSize.Width / 2f + offset.X, GameVars.gameBoardSize.Height / 2f - 50f + offset.Y);
+			var menuPosition = new CCPoint(GameVars.gameBoardSize.Width / 2f + offset.X, GameVars.gameBoardSize.Height / 2f - 50f + offset.Y);
 			AddChild(menu, 100);
-			menu.Position = ccpoint;
+			menu.Position = menuPosition;
 		}
 
 		public void ShowResumeRetryLevelButtons()
@@ -119,60 +119,60 @@ namespace Jeepers.Classes
 
 		public virtual void ShowOKButton()
 		{
-			var ccsprite = OKButton();
-			var ccsprite2 = OKButton();
-			var ccsprite3 = OKButton();
-			var cCMenuItemImage = new CCMenuItemImage(ccsprite, ccsprite2, ccsprite3, ActionOK);
-			cCMenuItemImage.Tag = 1;
-			var cCMenu = new CCMenu();
-			cCMenu.AddChild(cCMenuItemImage, 1050);
-			AddChild(cCMenu, 1000);
-			cCMenu.Position = new CCPoint(GameVars.gameBoardCenter.X, GameVars.gameBoardCenter.Y - 130f);
+			var normalSprite = OKButton();
+			var selectedSprite = OKButton();
+			var disabledSprite = OKButton();
+			var okItem = new CCMenuItemImage(normalSprite, selectedSprite, disabledSprite, ActionOK);
+			okItem.Tag = 1;
+			var okMenu = new CCMenu();
+			okMenu.AddChild(okItem, 1050);
+			AddChild(okMenu, 1000);
+			okMenu.Position = new CCPoint(GameVars.gameBoardCenter.X, GameVars.gameBoardCenter.Y - 130f);
 		}
 
 		public void AddMessage(string message, CCPoint menuTitlePosition, int menuTitleHeight)
 		{
-			var cCLabel = new CCLabel(message, GameVars.standardLabelFontB, 20f, CCLabelFormat.SystemFont);
-			cCLabel.Dimensions = new CCSize(390f, 50f);
-			cCLabel.HorizontalAlignment = CCTextAlignment.Center;
-			cCLabel.Color = new CCColor3B(byte.MaxValue, byte.MaxValue, 0);
-			AddChild(cCLabel, 1000);
-			float num = 20f;
-			float num2 = (float)(menuTitleHeight / 2) + cCLabel.Dimensions.Height + num;
-			cCLabel.Position = new CCPoint(GameVars.gameBoardCenter.X, menuTitlePosition.Y - num2);
+			var messageLabel = new CCLabel(message, GameVars.standardLabelFontB, 20f, CCLabelFormat.SystemFont);
+			messageLabel.Dimensions = new CCSize(390f, 50f);
+			messageLabel.HorizontalAlignment = CCTextAlignment.Center;
+			messageLabel.Color = new CCColor3B(byte.MaxValue, byte.MaxValue, 0);
+			AddChild(messageLabel, 1000);
+			float margin = 20f;
+			float offsetY = (float)(menuTitleHeight / 2) + messageLabel.Dimensions.Height + margin;
+			messageLabel.Position = new CCPoint(GameVars.gameBoardCenter.X, menuTitlePosition.Y - offsetY);
 		}
 
 		public void AddCenteredMessage(string message, float fontHeight, int messageWidth, int messageHeight)
 		{
-			var cCLabel = new CCLabel(message, GameVars.standardLabelFontB, fontHeight, CCLabelFormat.SystemFont);
-			cCLabel.Dimensions = new CCSize(messageWidth, 0f);
-			cCLabel.HorizontalAlignment = CCTextAlignment.Center;
-			cCLabel.Color = new CCColor3B(byte.MaxValue, byte.MaxValue, 0);
-			AddChild(cCLabel, 1000);
-			cCLabel.Position = new CCPoint(GameVars.gameBoardCenter.X, GameVars.gameBoardCenter.Y);
+			var messageLabel = new CCLabel(message, GameVars.standardLabelFontB, fontHeight, CCLabelFormat.SystemFont);
+			messageLabel.Dimensions = new CCSize(messageWidth, 0f);
+			messageLabel.HorizontalAlignment = CCTextAlignment.Center;
+			messageLabel.Color = new CCColor3B(byte.MaxValue, byte.MaxValue, 0);
+			AddChild(messageLabel, 1000);
+			messageLabel.Position = new CCPoint(GameVars.gameBoardCenter.X, GameVars.gameBoardCenter.Y);
 		}
 
 		public void AddCenteredMessageWithIcons(string message, float fontHeight, int messageWidth, int messageHeight, string icon, string activatorIcon)
 		{
-			var flag = !string.IsNullOrEmpty(activatorIcon);
-			var cCLabel = new CCLabel(message, GameVars.standardLabelFontB, fontHeight, CCLabelFormat.SystemFont);
-			cCLabel.Dimensions = new CCSize(messageWidth, 0f);
-			cCLabel.HorizontalAlignment = CCTextAlignment.Center;
-			cCLabel.Color = new CCColor3B(byte.MaxValue, byte.MaxValue, 0);
-			AddChild(cCLabel, 1000);
-			cCLabel.Position = new CCPoint(GameVars.gameBoardCenter.X, GameVars.gameBoardCenter.Y);
-			var ccsprite = new CCSprite(icon);
-			var ccpoint = new CCPoint(GameVars.gameBoardCenter.X - (flag ? ccsprite.ContentSize.Width : 0f), GameVars.gameBoardCenter.Y);
-			ccsprite.Position = ccpoint;
-			AddChild(ccsprite, 500);
-			ccsprite.RunAction(new Animator().glowBlockAction(1f));
-			if (flag)
+			var hasActivatorIcon = !string.IsNullOrEmpty(activatorIcon);
+			var messageLabel = new CCLabel(message, GameVars.standardLabelFontB, fontHeight, CCLabelFormat.SystemFont);
+			messageLabel.Dimensions = new CCSize(messageWidth, 0f);
+			messageLabel.HorizontalAlignment = CCTextAlignment.Center;
+			messageLabel.Color = new CCColor3B(byte.MaxValue, byte.MaxValue, 0);
+			AddChild(messageLabel, 1000);
+			messageLabel.Position = new CCPoint(GameVars.gameBoardCenter.X, GameVars.gameBoardCenter.Y);
+			var iconSprite = new CCSprite(icon);
+			var iconPosition = new CCPoint(GameVars.gameBoardCenter.X - (hasActivatorIcon ? iconSprite.ContentSize.Width : 0f), GameVars.gameBoardCenter.Y);
+			iconSprite.Position = iconPosition;
+			AddChild(iconSprite, 500);
+			iconSprite.RunAction(new Animator().glowBlockAction(1f));
+			if (hasActivatorIcon)
 			{
-				var ccsprite2 = new CCSprite(activatorIcon);
-				var ccpoint2 = new CCPoint(GameVars.gameBoardCenter.X + ccsprite.ContentSize.Width, ccpoint.Y);
-				ccsprite2.Position = ccpoint2;
-				AddChild(ccsprite2, 500);
-				ccsprite2.RunAction(new Animator().GetPulseAction());
+				var activatorSprite = new CCSprite(activatorIcon);
+				var activatorPosition = new CCPoint(GameVars.gameBoardCenter.X + iconSprite.ContentSize.Width, iconPosition.Y);
+				activatorSprite.Position = activatorPosition;
+				AddChild(activatorSprite, 500);
+				activatorSprite.RunAction(new Animator().GetPulseAction());
 			}
 		}
 
@@ -180,10 +180,10 @@ namespace Jeepers.Classes
 		{
 			if (GameVars.gamePack == "JeepersChristmas")
 			{
-				var ccsprite = new CCSprite("snow_top_for_menu");
-				AddChild(ccsprite, 1000);
-				var ccpoint = new CCPoint(GameVars.gameBoardSize.Width / 2f, GameVars.gameBoardSize.Height / 2f);
-				ccsprite.Position = ccpoint;
+				var snowTop = new CCSprite("snow_top_for_menu");
+				AddChild(snowTop, 1000);
+				var snowTopPosition = new CCPoint(GameVars.gameBoardSize.Width / 2f, GameVars.gameBoardSize.Height / 2f);
+				snowTop.Position = snowTopPosition;
 				var effects = new Effects();
 				effects.Snow(this);
 			}
@@ -191,47 +191,47 @@ namespace Jeepers.Classes
 
 		public CCPoint ShowMenuTitle(string title, int fontSize)
 		{
-			var cCLabel = new CCLabel(title, GameVars.standardLabelFontB, fontSize, CCLabelFormat.SystemFont);
-			cCLabel.Color = new CCColor3B(byte.MaxValue, byte.MaxValue, byte.MaxValue);
-			AddChild(cCLabel, 1000);
-			var num = 0;
+			var titleLabel = new CCLabel(title, GameVars.standardLabelFontB, fontSize, CCLabelFormat.SystemFont);
+			titleLabel.Color = new CCColor3B(byte.MaxValue, byte.MaxValue, byte.MaxValue);
+			AddChild(titleLabel, 1000);
+			var titleOffset = 0;
 			if (fontSize < 60)
 			{
-				num = fontSize / 2;
+				titleOffset = fontSize / 2;
 			}
-			cCLabel.Position = new CCPoint(GameVars.gameBoardSize.Width / 2f, GameVars.gameBoardSize.Height / 2f + (float)(125 + num));
-			return cCLabel.Position;
+			titleLabel.Position = new CCPoint(GameVars.gameBoardSize.Width / 2f, GameVars.gameBoardSize.Height / 2f + (float)(125 + titleOffset));
+			return titleLabel.Position;
 		}
 
 		public void ShowHomeMenuIcon()
 		{
 			var spriteNormal = new CCSprite(GameVars.homeMenuIcon);
-			var ccsprite = new CCSprite(GameVars.homeMenuIcon);
-			ccsprite.Color = new CCColor3B(128, 128, 128);
-			CCMenuItem cCMenuItem = new CCMenuItemImage(spriteNormal, ccsprite, spriteNormal, ActionMainMenu);
-			var cCMenu = new CCMenu();
-			cCMenu.AddChild(cCMenuItem, 10);
-			cCMenu.Position = new CCPoint(GameVars.gameBoardSize.Width - 44f, GameVars.gameBoardSize.Height - 44f);
-			cCMenu.Tag = 310;
-			AddChild(cCMenu, 1000);
+			var spriteSelected = new CCSprite(GameVars.homeMenuIcon);
+			spriteSelected.Color = new CCColor3B(128, 128, 128);
+			CCMenuItem homeItem = new CCMenuItemImage(spriteNormal, spriteSelected, spriteNormal, ActionMainMenu);
+			var homeMenu = new CCMenu();
+			homeMenu.AddChild(homeItem, 10);
+			homeMenu.Position = new CCPoint(GameVars.gameBoardSize.Width - 44f, GameVars.gameBoardSize.Height - 44f);
+			homeMenu.Tag = 310;
+			AddChild(homeMenu, 1000);
 		}
 
 		public void ShowTowerFlags()
 		{
 			var animator = new Animator();
-			var ccsprite = animator.AddAnimatedGameObject("yellow_flag_anim", 2, 1f, new CCPoint(136f, 327f), 600, true);
-			AddChild(ccsprite, 600);
-			var ccsprite2 = animator.AddAnimatedGameObject("blue_flag_anim", 2, 1f, new CCPoint(658f, 328f), 600, true);
-			AddChild(ccsprite2, 601);
+			var yellowFlag = animator.AddAnimatedGameObject("yellow_flag_anim", 2, 1f, new CCPoint(136f, 327f), 600, true);
+			AddChild(yellowFlag, 600);
+			var blueFlag = animator.AddAnimatedGameObject("blue_flag_anim", 2, 1f, new CCPoint(658f, 328f), 600, true);
+			AddChild(blueFlag, 601);
 		}
 
 		public void ShowTowerWindowDistress()
 		{
 			var animator = new Animator();
-			var ccsprite = animator.AddAnimatedGameObject("distress_left_anim", 5, 2f, new CCPoint(162f, 270f), 600, true);
-			AddChild(ccsprite, 602);
-			var ccsprite2 = animator.AddAnimatedGameObject("distress_right_anim", 5, 2f, new CCPoint(638f, 270f), 600, true);
-			AddChild(ccsprite2, 603);
+			var distressLeft = animator.AddAnimatedGameObject("distress_left_anim", 5, 2f, new CCPoint(162f, 270f), 600, true);
+			AddChild(distressLeft, 602);
+			var distressRight = animator.AddAnimatedGameObject("distress_right_anim", 5, 2f, new CCPoint(638f, 270f), 600, true);
+			AddChild(distressRight, 603);
 		}
 
 		public void ActionResume(object caller)
@@ -252,9 +252,9 @@ namespace Jeepers.Classes
 				return;
 			}
 			CCLayer layer = new GameLayer(new LevelEngine().GenerateLevel(GameVars.currentLevel, GameVars.moneyDefault), GameVars.gamePack);
-			var cCScene = new CCScene(GameView);
-			cCScene.AddChild(layer);
-			Director.ReplaceScene(cCScene);
+			var scene = new CCScene(GameView);
+			scene.AddChild(layer);
+			Director.ReplaceScene(scene);
 		}
 
 		public virtual void ActionYes(object caller)
@@ -291,15 +291,15 @@ namespace Jeepers.Classes
 			{
 				return;
 			}
-			var num = GameVars.currentLevel;
-			if (num % 4 == 0)
+			var level = GameVars.currentLevel;
+			if (level % 4 == 0)
 			{
-				num--;
+				level--;
 			}
-			CCLayer layer = new LevelSelectionLayer(GameUtils.GetStageIndex(num), GameVars.gamePack);
-			var cCScene = new CCScene(GameView);
-			cCScene.AddChild(layer);
-			Director.ReplaceScene(cCScene);
+			CCLayer layer = new LevelSelectionLayer(GameUtils.GetStageIndex(level), GameVars.gamePack);
+			var scene = new CCScene(GameView);
+			scene.AddChild(layer);
+			Director.ReplaceScene(scene);
 		}
 
 		public void ActionNextLevel(object pSender)
@@ -332,9 +332,9 @@ namespace Jeepers.Classes
 				soundBoard.PlayMusic(GameVars.homeScreenMusic, GameVars.inGameMusicVolume, true);
 			}
 			CCLayer layer = new MainMenuLayer();
-			var cCScene = new CCScene(GameView);
-			cCScene.AddChild(layer);
-			Director.ReplaceScene(cCScene);
+			var scene = new CCScene(GameView);
+			scene.AddChild(layer);
+			Director.ReplaceScene(scene);
 		}
 
 		public override void OnEnter()
@@ -349,11 +349,11 @@ namespace Jeepers.Classes
 
 		public void AddInputBox(CCPoint offset)
 		{
-			var cCTextField = new CCTextField("this is a test", GameVars.standardLabelFontB, 20f, CCLabelFormat.SystemFont);
-			cCTextField.HorizontalAlignment = CCTextAlignment.Left;
-			cCTextField.PlaceHolderText = "Enter Cheat Code Here";
-			AddChild(cCTextField, 1000);
-			cCTextField.Position = new CCPoint(GameVars.gameBoardCenter.X, GameVars.gameBoardCenter.Y);
+			var textField = new CCTextField("this is a test", GameVars.standardLabelFontB, 20f, CCLabelFormat.SystemFont);
+			textField.HorizontalAlignment = CCTextAlignment.Left;
+			textField.PlaceHolderText = "Enter Cheat Code Here";
+			AddChild(textField, 1000);
+			textField.Position = new CCPoint(GameVars.gameBoardCenter.X, GameVars.gameBoardCenter.Y);
 		}
 
 		public CCSprite OKButton()
