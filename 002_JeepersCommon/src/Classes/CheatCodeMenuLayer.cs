@@ -16,7 +16,7 @@ namespace Jeepers.Classes
             soundBoard = new SoundControllerAdvanced();
 
             spinnerValues = new List<CCLabel>();
-            cheatMenu = new CCMenu(new CCMenuItem[] { });
+            cheatMenu = new CCMenu();
             AddChild(cheatMenu, 100);
             cheatMenu.Position = new CCPoint(0, 0);
 
@@ -43,11 +43,11 @@ namespace Jeepers.Classes
 
             List<CCPoint> buttonPoints = getHorizontalButtonLayoutPoints(start, itemSize.Width, spinnerCount);
 
-            AddSpinner(spriteFile, true, 0.5f, buttonPoints[0],  new Action<object>(ActionSpinner));
-            AddSpinner(spriteFile, true, 0.5f, buttonPoints[1],  new Action<object>(ActionSpinner));
-            AddSpinner(spriteFile, true, 0.5f, buttonPoints[2],  new Action<object>(ActionSpinner));
-            AddSpinner(spriteFile, true, 0.5f, buttonPoints[3],  new Action<object>(ActionSpinner));
-            AddSpinner(spriteFile, true, 0.5f, buttonPoints[4],  new Action<object>(ActionSpinner));
+            AddSpinner(spriteFile, true, 0.5f, buttonPoints[0],  ActionSpinner);
+            AddSpinner(spriteFile, true, 0.5f, buttonPoints[1],  ActionSpinner);
+            AddSpinner(spriteFile, true, 0.5f, buttonPoints[2],  ActionSpinner);
+            AddSpinner(spriteFile, true, 0.5f, buttonPoints[3],  ActionSpinner);
+            AddSpinner(spriteFile, true, 0.5f, buttonPoints[4],  ActionSpinner);
 
         }
 
@@ -91,21 +91,21 @@ namespace Jeepers.Classes
             CCMenuItem menuItem = new CCMenuItemImage(sprite, sprite, sprite, action);
             cheatMenu.AddChild(menuItem, 500, 0);
 
-            ((CCNode)menuItem).Scale = scale;
-            ((CCNode)menuItem).Position = position;
+            menuItem.Scale = scale;
+            menuItem.Position = position;
 
 			if (up)
 			{
-                ((CCNode)menuItem).Rotation = 90;
+                menuItem.Rotation = 90;
 			}
             else   
             {                         
-                ((CCNode)menuItem).Rotation =-90;
+                menuItem.Rotation =-90;
             }
 
             spinnerValues.Add(new CCLabel("0", GameVars.standardLabelFontA, 50, CCLabelFormat.SystemFont));
 
-            ((CCNode)cheatMenu).AddChild(spinnerValues[spinnerValues.Count-1],500);
+            cheatMenu.AddChild(spinnerValues[spinnerValues.Count-1],500);
             spinnerValues[spinnerValues.Count-1].Position = new CCPoint(position.X, position.Y + sprite.ContentSize.Height/2);
 
             menuItem.UserData = (spinnerValues.Count-1);
@@ -114,7 +114,7 @@ namespace Jeepers.Classes
         public override void ShowOKButton ()
 		{
 		    //Add the ok button in
-			CCMenuItem okItem = new CCMenuItemImage (OKButton(), OKButton(), OKButton(), new Action<object>(customOKAction));
+			CCMenuItem okItem = new CCMenuItemImage (OKButton(), OKButton(), OKButton(), customOKAction);
 			okItem.Tag = (int)MenuButtonIDs.OK;
 
 			CCMenu okMenu = new CCMenu ();

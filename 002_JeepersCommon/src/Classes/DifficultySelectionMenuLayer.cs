@@ -13,21 +13,21 @@ namespace Jeepers.Classes
         public int m_iCurrentLevel;
         public string m_sCurrentGamePack;
 
-        Jeepers.Control.SoundControllerAdvanced soundBoard = new SoundControllerAdvanced ();
+        SoundControllerAdvanced soundBoard = new SoundControllerAdvanced ();
         public DifficultySelectionMenuLayer(int iCallerLevel, string sCurrentGamePack)
         { 
             m_sCurrentGamePack = sCurrentGamePack;
             base.OnEnter(); 
 
-            var screenSize = Jeepers.Model.GameVars.gameBoardSize;
+            var screenSize = GameVars.gameBoardSize;
             m_Menu = new CCMenu();
 
             //Setup background
-            m_background = new CCSprite (Jeepers.Model.GameVars.emptyMenuWithGraphicsGrahic);
+            m_background = new CCSprite (GameVars.emptyMenuWithGraphicsGrahic);
             this.AddChild(m_background, 5);
             m_background.Position = new CCPoint(screenSize.Width / 2, screenSize.Height / 2);
 
-            if (Jeepers.Model.GameVars.gamePack == "JeepersChristmas") 
+            if (GameVars.gamePack == "JeepersChristmas") 
             {
                 var snowTop = new CCSprite("snow_top_for_menu");
                 this.AddChild(snowTop, 1000);
@@ -41,9 +41,9 @@ namespace Jeepers.Classes
 
             }
 
-            AddMenuItem (Jeepers.Model.GameVars.buttonEasyNormal, Jeepers.Model.GameVars.buttonEasySelected, ActionGameEasy, 1);
-            AddMenuItem (Jeepers.Model.GameVars.buttonMediumNormal, Jeepers.Model.GameVars.buttonMediumSelected,ActionGameMedium, 2);
-            AddMenuItem (Jeepers.Model.GameVars.buttonHardNormal, Jeepers.Model.GameVars.buttonHardSelected, ActionGameHard, 3);
+            AddMenuItem (GameVars.buttonEasyNormal, GameVars.buttonEasySelected, ActionGameEasy, 1);
+            AddMenuItem (GameVars.buttonMediumNormal, GameVars.buttonMediumSelected,ActionGameMedium, 2);
+            AddMenuItem (GameVars.buttonHardNormal, GameVars.buttonHardSelected, ActionGameHard, 3);
 
             m_Menu.AlignItemsVertically(5.0f);
             CCPoint posMenu = new CCPoint(screenSize.Width / 2, screenSize.Height / 2.2f);
@@ -56,8 +56,8 @@ namespace Jeepers.Classes
             AddChild(difficultyLabel, 1000);
             difficultyLabel.Position = new CCPoint(screenSize.Width / 2, screenSize.Height / 2 + 140);
             //Setup Home Menu Button
-            var homeMenuIcon = new CCSprite(Jeepers.Model.GameVars.homeMenuIcon);
-            var homeMenuIconSelected = new CCSprite(Jeepers.Model.GameVars.homeMenuIcon);
+            var homeMenuIcon = new CCSprite(GameVars.homeMenuIcon);
+            var homeMenuIconSelected = new CCSprite(GameVars.homeMenuIcon);
             // Select
             homeMenuIconSelected.Color = new CCColor3B(128, 128, 128);
             var homeMenuItem = new CCMenuItemImage(homeMenuIcon, homeMenuIconSelected, ActionGameHome);
@@ -115,7 +115,7 @@ namespace Jeepers.Classes
         {
             soundBoard.PlaySoundEffect (GameVars.startGameMenuSound);
 
-            GameController.GoToSceneUsingLayer(new LevelSelectionLayer(1, Jeepers.Model.GameVars.gamePack));
+            GameController.GoToSceneUsingLayer(new LevelSelectionLayer(1, GameVars.gamePack));
         }
         public void ActionGameHome(object pSender)
         {
@@ -129,24 +129,24 @@ namespace Jeepers.Classes
         }
         public void ActionGameEasy(object pSender)
         {
-            Jeepers.Model.GameVars.levelHardnessIncrementor = 0.03125f;
-            Jeepers.Model.GameVars.levelHardnessStart = 0.75f;
+            GameVars.levelHardnessIncrementor = 0.03125f;
+            GameVars.levelHardnessStart = 0.75f;
                
             GoLevelSelection();
 
         }
         public void ActionGameMedium(object pSender)
         {
-            Jeepers.Model.GameVars.levelHardnessIncrementor = 0.046875f;
-            Jeepers.Model.GameVars.levelHardnessStart = 1.5f;
+            GameVars.levelHardnessIncrementor = 0.046875f;
+            GameVars.levelHardnessStart = 1.5f;
        
             GoLevelSelection();
         }
         public void ActionGameHard(object pSender)
         {
             
-            Jeepers.Model.GameVars.levelHardnessIncrementor = 0.0625f;
-            Jeepers.Model.GameVars.levelHardnessStart = 2.25f;
+            GameVars.levelHardnessIncrementor = 0.0625f;
+            GameVars.levelHardnessStart = 2.25f;
        
             GoLevelSelection();
         }

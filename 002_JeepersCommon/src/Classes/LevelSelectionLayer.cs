@@ -27,10 +27,10 @@ namespace Jeepers.Classes
 		{
 			OnEnter ();
 
-			AddChild ((CCNode)new NavigationLayer (new Action<object> (this.menuCallbackMainMenu), new Action<object> (this.menuCallbackLeftArrow), new Action<object> (this.menuCallbackRightArrow), "BLUE"), 1000);
+			AddChild (new NavigationLayer (this.menuCallbackMainMenu, this.menuCallbackLeftArrow, this.menuCallbackRightArrow, "BLUE"), 1000);
 			if (GameVars.gamePack == "JeepersChristmas") {
 				Effects effects = new Effects ();
-				effects.Snow ((CCLayer)this);
+				effects.Snow (this);
 			}
 			this.m_iRunningLevelIndex = 1;
 			this.gamePack = sGamePack;
@@ -44,25 +44,25 @@ namespace Jeepers.Classes
 			List<CCMenu> stageMenus = new List<CCMenu> ();
 
 			int stageIndexer = 0;
-			stageMenus.Add (this.CreateStage ((int)stageIndexer, GameVars.levelSelectionStageOneName, this.GetNextStageLevelIndex (), new string[] {
+			stageMenus.Add (this.CreateStage (stageIndexer, GameVars.levelSelectionStageOneName, this.GetNextStageLevelIndex (), new string[] {
 					GameVars.levelSelectionStageOneGraphic,
 					GameVars.levelSelectionStageOneGraphic,
 					GameVars.levelSelectionStageOneGraphic,
 					GameVars.levelSelectionStageOneGraphic},
 				winSize, GameVars.levelSelectionBackgroundOneGraphic));
-			stageMenus.Add (this.CreateStage ((int)stageIndexer + 4, GameVars.levelSelectionStageTwoName, this.GetNextStageLevelIndex (), new string[] {
+			stageMenus.Add (this.CreateStage (stageIndexer + 4, GameVars.levelSelectionStageTwoName, this.GetNextStageLevelIndex (), new string[] {
 					GameVars.levelSelectionStageTwoGraphic,
 					GameVars.levelSelectionStageTwoGraphic,
 					GameVars.levelSelectionStageTwoGraphic,
 					GameVars.levelSelectionStageTwoGraphic},
 				winSize, GameVars.levelSelectionBackgroundTwoGraphic));
-			stageMenus.Add (this.CreateStage ((int)stageIndexer + 8, GameVars.levelSelectionStageThreeName, this.GetNextStageLevelIndex (), new string[] {
+			stageMenus.Add (this.CreateStage (stageIndexer + 8, GameVars.levelSelectionStageThreeName, this.GetNextStageLevelIndex (), new string[] {
 					GameVars.levelSelectionStageThreeGraphic,
 					GameVars.levelSelectionStageThreeGraphic,
 					GameVars.levelSelectionStageThreeGraphic,
 					GameVars.levelSelectionStageThreeGraphic},
 				winSize, GameVars.levelSelectionBackgroundThreeGraphic));
-			stageMenus.Add (this.CreateStage ((int)stageIndexer + 12, GameVars.levelSelectionStageFourName, this.GetNextStageLevelIndex (), new string[] {
+			stageMenus.Add (this.CreateStage (stageIndexer + 12, GameVars.levelSelectionStageFourName, this.GetNextStageLevelIndex (), new string[] {
 					GameVars.levelSelectionStageFourGraphic,
 					GameVars.levelSelectionStageFourGraphic,
 					GameVars.levelSelectionStageFourGraphic,
@@ -73,7 +73,7 @@ namespace Jeepers.Classes
 			CCPoint gameBoardCenter = GameVars.gameBoardCenter;
 			CCPoint position = new CCPoint (GameVars.gameBoardSize.Width, 100f);
 			this.levelSelectionMenu = new NormalSelectionMenu (stageMenus, iRows, iColumns, position);
-			AddChild ((CCNode)this.levelSelectionMenu, 5);
+			AddChild (this.levelSelectionMenu, 5);
 			for (int i = 0; i < iStageIndex - 1; i++) {
 				this.levelSelectionMenu.forward ();
 			}
@@ -96,9 +96,9 @@ namespace Jeepers.Classes
 		private void menuCallbackMainMenu (object pSender)
 		{
 			this.soundBoard.PlaySoundEffect (GameVars.standardMenuSound);
-			CCLayer layer = (CCLayer)new MainMenuLayer ();
+			CCLayer layer = new MainMenuLayer ();
 			CCScene scene = new CCScene (this.GameView);
-			scene.AddChild ((CCNode)layer, 0);
+			scene.AddChild (layer, 0);
 			this.Director.ReplaceScene (scene);
 		}
 
@@ -117,9 +117,9 @@ namespace Jeepers.Classes
 		public void menuCallback (object pSender)
 		{
 			CCSprite blackoutSprite = new CCSprite (GameVars.blackBackgroundGraphic);
-			AddChild ((CCNode)blackoutSprite, 10000);
-			((CCNode)blackoutSprite).Position = GameVars.gameBoardCenter;
-			this.gotoLevel = (int)((CCNode)(CCMenuItem)pSender).Tag;
+			AddChild (blackoutSprite, 10000);
+			blackoutSprite.Position = GameVars.gameBoardCenter;
+			this.gotoLevel = ((CCMenuItem)pSender).Tag;
 			base.Schedule (GameStart, 0f, 0u, 0f);
 			this.currentStage = GameUtils.GetStageIndex (this.gotoLevel);
 
@@ -170,24 +170,24 @@ namespace Jeepers.Classes
 			levelPositions.Add (topRight);
 			levelPositions.Add (bottomLeft);
 			levelPositions.Add (bottomRight);
-			CCMenu stageMenu = new CCMenu (new CCMenuItem[0]);
+			CCMenu stageMenu = new CCMenu ();
 			for (int i = 0; i < arrayLevelImageFileNames.Length; i++) {
 				string levelImageFileName = (string)arrayLevelImageFileNames.GetValue (i);
-				CCSprite normalSprite = new CCSprite (levelImageFileName, default(CCRect?));
-				CCSprite selectedSprite = new CCSprite (levelImageFileName, default(CCRect?));
-				((CCNode)selectedSprite).Color = new CCColor3B (128, 128, 128);
-				CCSprite disabledSprite = new CCSprite (levelImageFileName, default(CCRect?));
-				((CCNode)disabledSprite).Color = new CCColor3B (64, 64, 64);
+				CCSprite normalSprite = new CCSprite (levelImageFileName);
+				CCSprite selectedSprite = new CCSprite (levelImageFileName);
+				selectedSprite.Color = new CCColor3B (128, 128, 128);
+				CCSprite disabledSprite = new CCSprite (levelImageFileName);
+				disabledSprite.Color = new CCColor3B (64, 64, 64);
 
 				CCMenuItem levelItem = new CCMenuItemImage (normalSprite, selectedSprite, disabledSprite, this.menuCallback);
-				((CCNode)levelItem).Position = levelPositions [i];
-				((CCNode)levelItem).Tag = iFirstLevelOfStage + i;
+				levelItem.Position = levelPositions [i];
+				levelItem.Tag = iFirstLevelOfStage + i;
 
 				stageMenu.AddChild (levelItem, 1, 0);
 
 				CCSprite badgeSprite =
 					new CCSprite (GameVars.levelSelectionBadgeNumberRoot + (i + 1).ToString ());
-				((CCNode)badgeSprite).Position = new CCPoint (84f, 80f);
+				badgeSprite.Position = new CCPoint (84f, 80f);
 				levelItem.AddChild (badgeSprite, 0);
 
 				if (isLevelLocked (iFirstLevelOfStage + i) == true) {
@@ -215,9 +215,6 @@ namespace Jeepers.Classes
 					CCSprite starSprite = new CCSprite (GameVars.levelSelectionAchievementStarYellow);
 					starSprite.Position = new CCPoint (iStarPosX - 50, iStarPosY);
 
-					new CCScaleTo (0.25f, 1.25f);
-					new CCScaleTo (0.5f, 1f);
-
 					starSprite.Tag = 9050 + i;
 					levelItem.AddChild (starSprite, 11);
 				} else {
@@ -231,9 +228,6 @@ namespace Jeepers.Classes
 					CCSprite starSprite = new CCSprite (GameVars.levelSelectionAchievementStarBlue);
 					starSprite.Position = new CCPoint (iStarPosX, iStarPosY + 6);
 
-					new CCScaleTo (0.25f, 1.25f);
-					new CCScaleTo (0.5f, 1f);
-
 					starSprite.Tag = 9060 + i;
 					levelItem.AddChild (starSprite, 11);
 				} else {
@@ -246,9 +240,6 @@ namespace Jeepers.Classes
 				if (GameStateManager.GetAchievement (iCurrentLevelIndex, 9070)) {
 					CCSprite starSprite = new CCSprite (GameVars.levelSelectionAchievementStarRed);
 					starSprite.Position = new CCPoint (iStarPosX + 50, iStarPosY);
-
-					new CCScaleTo (0.25f, 1.25f);
-					new CCScaleTo (0.5f, 1f);
 
 					starSprite.Tag = 9070 + i;
 					levelItem.AddChild (starSprite, 11);

@@ -232,7 +232,7 @@ namespace Jeepers.Classes
 							subMnuTheStory.Position = new CCPoint(windowSize.Width - 128, windowSize.Height - 208);
 							subMnuCheatCode.Position = new CCPoint(windowSize.Width - 128, windowSize.Height - 296);
 
-							CCSprite headphones = new CCSprite(GameVars.	headphonesSmall);
+							CCSprite headphones = new CCSprite(GameVars.headphonesSmall);
 							headphones.Position = new CCPoint(windowSize.Width / 2 - 280, 40);
 
 							CCLabel headphonesHint = new CCLabel("(Best when played with headphones)", GameVars.standardLabelFontE, 10);

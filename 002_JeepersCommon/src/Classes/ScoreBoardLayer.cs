@@ -427,7 +427,7 @@ namespace Jeepers.Classes
 		/// <param name="dt">Delta time.</param>
 		public void ShowSecretAchievement(float dt)
 		{
-			if (secretCountdown <= 0 && !waitHighScoreAchievement && !waitHighScoreAchievement)
+			if (secretCountdown <= 0 && !waitHighScoreAchievement)
 			{
 				Unschedule (ShowSecretAchievement);
 				CCSize size = GameVars.gameBoardSize;

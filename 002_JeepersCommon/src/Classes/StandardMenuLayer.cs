@@ -47,7 +47,7 @@ namespace Jeepers.Classes
 		{
 			CCLabel label = new CCLabel(buttonText, "Chicken Butt.ttf", fontHeight, CCLabelFormat.SystemFont);
 			CCMenuItem menuItem = new CCMenuItemLabel(label, callbackFunction);
-			label.RunAction(new CCTintTo(1f, byte.MaxValue, byte.MaxValue, 0));
+			label.RunAction(new CCTintTo(1f, 255, 255, 0));
 			menuItem.Tag = iIndex;
 			menuItem.UserData = userData;
 			menu.AddChild(menuItem, 100);
@@ -135,10 +135,10 @@ namespace Jeepers.Classes
 			var messageLabel = new CCLabel(message, GameVars.standardLabelFontB, 20f, CCLabelFormat.SystemFont);
 			messageLabel.Dimensions = new CCSize(390f, 50f);
 			messageLabel.HorizontalAlignment = CCTextAlignment.Center;
-			messageLabel.Color = new CCColor3B(byte.MaxValue, byte.MaxValue, 0);
+			messageLabel.Color = new CCColor3B(255, 255, 0);
 			AddChild(messageLabel, 1000);
 			float margin = 20f;
-			float offsetY = (float)(menuTitleHeight / 2) + messageLabel.Dimensions.Height + margin;
+			float offsetY = menuTitleHeight / 2 + messageLabel.Dimensions.Height + margin;
 			messageLabel.Position = new CCPoint(GameVars.gameBoardCenter.X, menuTitlePosition.Y - offsetY);
 		}
 
@@ -147,7 +147,7 @@ namespace Jeepers.Classes
 			var messageLabel = new CCLabel(message, GameVars.standardLabelFontB, fontHeight, CCLabelFormat.SystemFont);
 			messageLabel.Dimensions = new CCSize(messageWidth, 0f);
 			messageLabel.HorizontalAlignment = CCTextAlignment.Center;
-			messageLabel.Color = new CCColor3B(byte.MaxValue, byte.MaxValue, 0);
+			messageLabel.Color = new CCColor3B(255, 255, 0);
 			AddChild(messageLabel, 1000);
 			messageLabel.Position = new CCPoint(GameVars.gameBoardCenter.X, GameVars.gameBoardCenter.Y);
 		}
@@ -158,7 +158,7 @@ namespace Jeepers.Classes
 			var messageLabel = new CCLabel(message, GameVars.standardLabelFontB, fontHeight, CCLabelFormat.SystemFont);
 			messageLabel.Dimensions = new CCSize(messageWidth, 0f);
 			messageLabel.HorizontalAlignment = CCTextAlignment.Center;
-			messageLabel.Color = new CCColor3B(byte.MaxValue, byte.MaxValue, 0);
+			messageLabel.Color = new CCColor3B(255, 255, 0);
 			AddChild(messageLabel, 1000);
 			messageLabel.Position = new CCPoint(GameVars.gameBoardCenter.X, GameVars.gameBoardCenter.Y);
 			var iconSprite = new CCSprite(icon);
@@ -192,14 +192,14 @@ namespace Jeepers.Classes
 		public CCPoint ShowMenuTitle(string title, int fontSize)
 		{
 			var titleLabel = new CCLabel(title, GameVars.standardLabelFontB, fontSize, CCLabelFormat.SystemFont);
-			titleLabel.Color = new CCColor3B(byte.MaxValue, byte.MaxValue, byte.MaxValue);
+			titleLabel.Color = new CCColor3B(255, 255, 255);
 			AddChild(titleLabel, 1000);
 			var titleOffset = 0;
 			if (fontSize < 60)
 			{
 				titleOffset = fontSize / 2;
 			}
-			titleLabel.Position = new CCPoint(GameVars.gameBoardSize.Width / 2f, GameVars.gameBoardSize.Height / 2f + (float)(125 + titleOffset));
+			titleLabel.Position = new CCPoint(GameVars.gameBoardSize.Width / 2f, GameVars.gameBoardSize.Height / 2f + (125 + titleOffset));
 			return titleLabel.Position;
 		}
 
