@@ -70,7 +70,6 @@ namespace Jeepers.Classes
 				winSize, GameVars.levelSelectionBackgroundFourGraphic));
 			int iRows = 1;
 			int iColumns = 1;
-			CCPoint gameBoardCenter = GameVars.gameBoardCenter;
 			CCPoint position = new CCPoint (GameVars.gameBoardSize.Width, 100f);
 			this.levelSelectionMenu = new NormalSelectionMenu (stageMenus, iRows, iColumns, position);
 			AddChild (this.levelSelectionMenu, 5);
@@ -255,7 +254,6 @@ namespace Jeepers.Classes
 			}, this.menuNullCallback);
 			stageMenu.AddChild (stageLabelItem, 1, 0);
 			stageLabelItem.Position = new CCPoint (0f, -(szWinSize.Height / 2f - 40f));
-			CCSize boardSize = GameVars.gameBoardSize;
 			CCSprite backgroundNormal = new CCSprite (sBackgroundFileName);
 			CCSprite backgroundSelected = new CCSprite (sBackgroundFileName);
 			CCSprite backgroundDisabled = new CCSprite (sBackgroundFileName);

@@ -53,8 +53,6 @@ namespace Jeepers.Classes
 				var playButtonSelect = new CCSprite(GameVars.homeScreenPlayButtonGraphic);
 
 
-				CCTintTo oColour = new CCTintTo(1, 128, 128, 128);
-
 
 
 				CCMenuItem oPlayItem = new CCMenuItemImage(playButton, playButtonSelect, playButtonSelect, menuCallbackStartGame);
@@ -118,8 +116,6 @@ namespace Jeepers.Classes
 							oPlayItem.Tag = 100;
 							oMenu.AddChild(oPlayItem, 100);
 							oMenu.Enabled = true;
-
-							var p1 = new CCPoint(contentSize.Width / 2, contentSize.Height / 2.5f);
 
 							AddChild(oMenu, 100);
 							oMenu.Position = animatePos;
@@ -193,7 +189,6 @@ namespace Jeepers.Classes
 							oPlayItem.Tag = 100;
 							oMenu.AddChild(oPlayItem, 500);
 
-							var ap = new CCPoint(0.5f, 0.5f);
 							oMenu.GetChildByTag(100).RunAction(oAnimator.GetPulseActionEase());
 
 							var animatePos2 = new CCPoint(contentSize.Width / 2 - 55, contentSize.Height / 2.4f + 90);
@@ -220,8 +215,6 @@ namespace Jeepers.Classes
 							oPlayItem.Tag = 100;
 							oMenu.AddChild(oPlayItem, 100);
 
-
-							var p1 = new CCPoint(contentSize.Width / 2, contentSize.Height / 2.5f);
 
 							AddChild(oMenu, 100);
 							oMenu.Position = animatePos;

@@ -210,8 +210,6 @@ namespace Jeepers.Classes
 
 		public void md_AddScoreValue (string sLabel, double dValue, ScoreBoardItemPosition scorePosition, bool bAchievement)
 		{
-			CCSize CCsMaxSize = GameVars.gameBoardSize;
-
 			CCLabel scoreLabel = new CCLabel(sLabel, GameVars.standardLabelFontA, 24, CCLabelFormat.SystemFont);
 			scoreLabel.HorizontalAlignment = CCTextAlignment.Left;
 
@@ -268,8 +266,6 @@ namespace Jeepers.Classes
 			int offset, string achievement, bool cheated, bool canUnlockCheatCode)
 		{
 			bool bAchFound = true;
-
-			CCSize CCsMaxSize = GameVars.gameBoardSize;
 
 			if (GetChildByTag(m_iAchievementBadgeIndex + 1) != null)
 			{
@@ -386,8 +382,6 @@ namespace Jeepers.Classes
 			if (m_iPerfectCountdown <= 0)
 			{
 				Unschedule (ShowPerfectAchievement);
-				CCSize size = GameVars.gameBoardSize;
-				CCPoint place = new CCPoint (size.Width / 2 - 40, size.Height / 2 + 60);
 
 				soundBoard.PlaySoundEffect (GameVars.bigAchievementSound);
 		
@@ -406,8 +400,6 @@ namespace Jeepers.Classes
 			if (m_iHighScoreCountdown <= 0 && !m_bWaitPerfectAchievement)
 			{
 				Unschedule (md_ShowHighScoreAchievement);
-				CCSize size = GameVars.gameBoardSize;
-				CCPoint place = new CCPoint (size.Width / 2 - 40, size.Height / 2 + 60);
 
 				soundBoard.PlaySoundEffect (GameVars.bigAchievementSound);
 
@@ -430,8 +422,6 @@ namespace Jeepers.Classes
 			if (secretCountdown <= 0 && !waitHighScoreAchievement)
 			{
 				Unschedule (ShowSecretAchievement);
-				CCSize size = GameVars.gameBoardSize;
-				CCPoint place = new CCPoint (size.Width / 2 - 40, size.Height / 2 + 60);
 
 				soundBoard.PlaySoundEffect (GameVars.bigAchievementSound);
 
