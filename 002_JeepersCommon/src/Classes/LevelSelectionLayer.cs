@@ -6,6 +6,7 @@ using Jeepers.GameEffects;
 using Jeepers.Layers;
 using Jeepers.Model;
 using Jeepers.Utils;
+using static Jeepers.Enums.JeepersEnum;
 
 namespace Jeepers.Classes
 {
@@ -210,11 +211,11 @@ namespace Jeepers.Classes
 
 				int iCurrentLevelIndex = iStageIndexer + i + 1;
 
-				if (GameStateManager.GetAchievement (iCurrentLevelIndex, 9050)) {
+				if (GameStateManager.GetAchievement (iCurrentLevelIndex, (int)GameProperty.ACHIEVEMENT_BADGE_HIGH_SCORE)) {
 					CCSprite starSprite = new CCSprite (GameVars.levelSelectionAchievementStarYellow);
 					starSprite.Position = new CCPoint (iStarPosX - 50, iStarPosY);
 
-					starSprite.Tag = 9050 + i;
+					starSprite.Tag = (int)GameProperty.ACHIEVEMENT_BADGE_HIGH_SCORE + i;
 					levelItem.AddChild (starSprite, 11);
 				} else {
 					CCSprite starSprite = new CCSprite (GameVars.levelSelectionAchievementStarYellowEmpty);
@@ -223,11 +224,11 @@ namespace Jeepers.Classes
 					levelItem.AddChild (starSprite, 10);
 				}
 
-				if (GameStateManager.GetAchievement (iCurrentLevelIndex, 9060)) {
+				if (GameStateManager.GetAchievement (iCurrentLevelIndex, (int)GameProperty.ACHIEVEMENT_BADGE_PERFECT_SCORE)) {
 					CCSprite starSprite = new CCSprite (GameVars.levelSelectionAchievementStarBlue);
 					starSprite.Position = new CCPoint (iStarPosX, iStarPosY + 6);
 
-					starSprite.Tag = 9060 + i;
+					starSprite.Tag = (int)GameProperty.ACHIEVEMENT_BADGE_PERFECT_SCORE + i;
 					levelItem.AddChild (starSprite, 11);
 				} else {
 					CCSprite starSprite = new CCSprite (GameVars.levelSelectionAchievementStarBlueEmpty);
@@ -236,11 +237,11 @@ namespace Jeepers.Classes
 					levelItem.AddChild (starSprite, 10);
 				}
 
-				if (GameStateManager.GetAchievement (iCurrentLevelIndex, 9070)) {
+				if (GameStateManager.GetAchievement (iCurrentLevelIndex, (int)GameProperty.ACHIEVEMENT_BADGE_ALL_SECRETS_UNLOCKED)) {
 					CCSprite starSprite = new CCSprite (GameVars.levelSelectionAchievementStarRed);
 					starSprite.Position = new CCPoint (iStarPosX + 50, iStarPosY);
 
-					starSprite.Tag = 9070 + i;
+					starSprite.Tag = (int)GameProperty.ACHIEVEMENT_BADGE_ALL_SECRETS_UNLOCKED + i;
 					levelItem.AddChild (starSprite, 11);
 				} else {
 					CCSprite starSprite = new CCSprite (GameVars.levelSelectionAchievementStarRedEmpty);

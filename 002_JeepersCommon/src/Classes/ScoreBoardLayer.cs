@@ -9,6 +9,7 @@ using Jeepers.Model;
 using Jeepers.Model.ScoreBoard;
 using Jeepers.Control;
 using Jeepers.GameEffects;
+using static Jeepers.Enums.JeepersEnum;
 
 namespace Jeepers.Classes
 {
@@ -231,7 +232,7 @@ namespace Jeepers.Classes
             {
 				if (callerLevel - 1 >= 0)
 				{
-					GameStateManager.SetAchievement (callerLevel, 9060);
+					GameStateManager.SetAchievement (callerLevel, (int)GameProperty.ACHIEVEMENT_BADGE_PERFECT_SCORE);
 				}
 
 				CCSprite starSprite = new CCSprite (GameVars.achievementScoreStarGold);
@@ -282,7 +283,7 @@ namespace Jeepers.Classes
 
 					if (callerLevel - 1 >= 0 && !cheated)
 					{
-						GameStateManager.SetAchievement (callerLevel, 9060);
+						GameStateManager.SetAchievement (callerLevel, (int)GameProperty.ACHIEVEMENT_BADGE_PERFECT_SCORE);
 					}
 
 					m_spriteStar = new CCSprite (GameVars.achievementScoreStarRed);
@@ -292,7 +293,7 @@ namespace Jeepers.Classes
 
 					if (callerLevel - 1 >= 0 && !cheated)
 					{
-						GameStateManager.SetAchievement (callerLevel, 9050);
+						GameStateManager.SetAchievement (callerLevel, (int)GameProperty.ACHIEVEMENT_BADGE_HIGH_SCORE);
 					}
 
 					m_spriteStar = new CCSprite (GameVars.achievementScoreStarYellow);
@@ -302,7 +303,7 @@ namespace Jeepers.Classes
 
 					if (callerLevel - 1 >= 0 && !cheated)
 					{
-						GameStateManager.SetAchievement (callerLevel, 9070);
+						GameStateManager.SetAchievement (callerLevel, (int)GameProperty.ACHIEVEMENT_BADGE_ALL_SECRETS_UNLOCKED);
 					}
 
 					m_spriteStar = new CCSprite (GameVars.achievementScoreStarBlue);

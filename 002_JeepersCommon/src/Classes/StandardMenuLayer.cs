@@ -123,10 +123,10 @@ namespace Jeepers.Classes
 			var selectedSprite = OKButton();
 			var disabledSprite = OKButton();
 			var okItem = new CCMenuItemImage(normalSprite, selectedSprite, disabledSprite, ActionOK);
-			okItem.Tag = 1;
+			okItem.Tag = (int)MenuButtonIDs.OK;
 			var okMenu = new CCMenu();
 			okMenu.AddChild(okItem, 1050);
-			AddChild(okMenu, 1000);
+			AddChild(okMenu, topLayer);
 			okMenu.Position = new CCPoint(GameVars.gameBoardCenter.X, GameVars.gameBoardCenter.Y - 130f);
 		}
 
@@ -136,7 +136,7 @@ namespace Jeepers.Classes
 			messageLabel.Dimensions = new CCSize(390f, 50f);
 			messageLabel.HorizontalAlignment = CCTextAlignment.Center;
 			messageLabel.Color = new CCColor3B(255, 255, 0);
-			AddChild(messageLabel, 1000);
+			AddChild(messageLabel, topLayer);
 			float margin = 20f;
 			float offsetY = menuTitleHeight / 2 + messageLabel.Dimensions.Height + margin;
 			messageLabel.Position = new CCPoint(GameVars.gameBoardCenter.X, menuTitlePosition.Y - offsetY);
@@ -148,7 +148,7 @@ namespace Jeepers.Classes
 			messageLabel.Dimensions = new CCSize(messageWidth, 0f);
 			messageLabel.HorizontalAlignment = CCTextAlignment.Center;
 			messageLabel.Color = new CCColor3B(255, 255, 0);
-			AddChild(messageLabel, 1000);
+			AddChild(messageLabel, topLayer);
 			messageLabel.Position = new CCPoint(GameVars.gameBoardCenter.X, GameVars.gameBoardCenter.Y);
 		}
 
@@ -159,7 +159,7 @@ namespace Jeepers.Classes
 			messageLabel.Dimensions = new CCSize(messageWidth, 0f);
 			messageLabel.HorizontalAlignment = CCTextAlignment.Center;
 			messageLabel.Color = new CCColor3B(255, 255, 0);
-			AddChild(messageLabel, 1000);
+			AddChild(messageLabel, topLayer);
 			messageLabel.Position = new CCPoint(GameVars.gameBoardCenter.X, GameVars.gameBoardCenter.Y);
 			var iconSprite = new CCSprite(icon);
 			var iconPosition = new CCPoint(GameVars.gameBoardCenter.X - (hasActivatorIcon ? iconSprite.ContentSize.Width : 0f), GameVars.gameBoardCenter.Y);
@@ -181,7 +181,7 @@ namespace Jeepers.Classes
 			if (GameVars.gamePack == "JeepersChristmas")
 			{
 				var snowTop = new CCSprite("snow_top_for_menu");
-				AddChild(snowTop, 1000);
+				AddChild(snowTop, topLayer);
 				var snowTopPosition = new CCPoint(GameVars.gameBoardSize.Width / 2f, GameVars.gameBoardSize.Height / 2f);
 				snowTop.Position = snowTopPosition;
 				var effects = new Effects();
@@ -193,7 +193,7 @@ namespace Jeepers.Classes
 		{
 			var titleLabel = new CCLabel(title, GameVars.standardLabelFontB, fontSize, CCLabelFormat.SystemFont);
 			titleLabel.Color = new CCColor3B(255, 255, 255);
-			AddChild(titleLabel, 1000);
+			AddChild(titleLabel, topLayer);
 			var titleOffset = 0;
 			if (fontSize < 60)
 			{
@@ -213,7 +213,7 @@ namespace Jeepers.Classes
 			homeMenu.AddChild(homeItem, 10);
 			homeMenu.Position = new CCPoint(GameVars.gameBoardSize.Width - 44f, GameVars.gameBoardSize.Height - 44f);
 			homeMenu.Tag = 310;
-			AddChild(homeMenu, 1000);
+			AddChild(homeMenu, topLayer);
 		}
 
 		public void ShowTowerFlags()
@@ -352,7 +352,7 @@ namespace Jeepers.Classes
 			var textField = new CCTextField("this is a test", GameVars.standardLabelFontB, 20f, CCLabelFormat.SystemFont);
 			textField.HorizontalAlignment = CCTextAlignment.Left;
 			textField.PlaceHolderText = "Enter Cheat Code Here";
-			AddChild(textField, 1000);
+			AddChild(textField, topLayer);
 			textField.Position = new CCPoint(GameVars.gameBoardCenter.X, GameVars.gameBoardCenter.Y);
 		}
 
