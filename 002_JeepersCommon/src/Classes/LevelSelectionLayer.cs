@@ -6,6 +6,7 @@ using Jeepers.GameEffects;
 using Jeepers.Layers;
 using Jeepers.Model;
 using Jeepers.Utils;
+using static Jeepers.Enums.JeepersEnum;
 
 namespace Jeepers.Classes
 {
@@ -27,10 +28,10 @@ namespace Jeepers.Classes
 		{
 			OnEnter ();
 
-			AddChild ((CCNode)new NavigationLayer (new Action<object> (this.menuCallbackMainMenu), new Action<object> (this.menuCallbackLeftArrow), new Action<object> (this.menuCallbackRightArrow), "BLUE"), 1000);
+			AddChild (new NavigationLayer (this.menuCallbackMainMenu, this.menuCallbackLeftArrow, this.menuCallbackRightArrow, "BLUE"), 1000);
 			if (GameVars.gamePack == "JeepersChristmas") {
 				Effects effects = new Effects ();
-				effects.Snow ((CCLayer)this);
+				effects.Snow (this);
 			}
 			this.m_iRunningLevelIndex = 1;
 			this.gamePack = sGamePack;
@@ -41,28 +42,28 @@ namespace Jeepers.Classes
 			AddChild (firstStageBackgroundSprite);
 			firstStageBackgroundSprite.Position = new CCPoint (winSize.Width / 2f, winSize.Height / 2f);
 
-			List<CCMenu> list = new List<CCMenu> ();
+			List<CCMenu> stageMenus = new List<CCMenu> ();
 
 			int stageIndexer = 0;
-			list.Add (this.CreateStage ((int)stageIndexer, GameVars.levelSelectionStageOneName, this.GetNextStageLevelIndex (), new string[] {
+			stageMenus.Add (this.CreateStage (stageIndexer, GameVars.levelSelectionStageOneName, this.GetNextStageLevelIndex (), new string[] {
 					GameVars.levelSelectionStageOneGraphic,
 					GameVars.levelSelectionStageOneGraphic,
 					GameVars.levelSelectionStageOneGraphic,
 					GameVars.levelSelectionStageOneGraphic},
 				winSize, GameVars.levelSelectionBackgroundOneGraphic));
-			list.Add (this.CreateStage ((int)stageIndexer + 4, GameVars.levelSelectionStageTwoName, this.GetNextStageLevelIndex (), new string[] {
+			stageMenus.Add (this.CreateStage (stageIndexer + 4, GameVars.levelSelectionStageTwoName, this.GetNextStageLevelIndex (), new string[] {
 					GameVars.levelSelectionStageTwoGraphic,
 					GameVars.levelSelectionStageTwoGraphic,
 					GameVars.levelSelectionStageTwoGraphic,
 					GameVars.levelSelectionStageTwoGraphic},
 				winSize, GameVars.levelSelectionBackgroundTwoGraphic));
-			list.Add (this.CreateStage ((int)stageIndexer + 8, GameVars.levelSelectionStageThreeName, this.GetNextStageLevelIndex (), new string[] {
+			stageMenus.Add (this.CreateStage (stageIndexer + 8, GameVars.levelSelectionStageThreeName, this.GetNextStageLevelIndex (), new string[] {
 					GameVars.levelSelectionStageThreeGraphic,
 					GameVars.levelSelectionStageThreeGraphic,
 					GameVars.levelSelectionStageThreeGraphic,
 					GameVars.levelSelectionStageThreeGraphic},
 				winSize, GameVars.levelSelectionBackgroundThreeGraphic));
-			list.Add (this.CreateStage ((int)stageIndexer + 12, GameVars.levelSelectionStageFourName, this.GetNextStageLevelIndex (), new string[] {
+			stageMenus.Add (this.CreateStage (stageIndexer + 12, GameVars.levelSelectionStageFourName, this.GetNextStageLevelIndex (), new string[] {
 					GameVars.levelSelectionStageFourGraphic,
 					GameVars.levelSelectionStageFourGraphic,
 					GameVars.levelSelectionStageFourGraphic,
@@ -70,10 +71,9 @@ namespace Jeepers.Classes
 				winSize, GameVars.levelSelectionBackgroundFourGraphic));
 			int iRows = 1;
 			int iColumns = 1;
-			CCPoint gameBoardCenter = GameVars.gameBoardCenter;
 			CCPoint position = new CCPoint (GameVars.gameBoardSize.Width, 100f);
-			this.levelSelectionMenu = new NormalSelectionMenu (list, iRows, iColumns, position);
-			AddChild ((CCNode)this.levelSelectionMenu, 5);
+			this.levelSelectionMenu = new NormalSelectionMenu (stageMenus, iRows, iColumns, position);
+			AddChild (this.levelSelectionMenu, 5);
 			for (int i = 0; i < iStageIndex - 1; i++) {
 				this.levelSelectionMenu.forward ();
 			}
@@ -96,9 +96,9 @@ namespace Jeepers.Classes
 		private void menuCallbackMainMenu (object pSender)
 		{
 			this.soundBoard.PlaySoundEffect (GameVars.standardMenuSound);
-			CCLayer layer = (CCLayer)new MainMenuLayer ();
+			CCLayer layer = new MainMenuLayer ();
 			CCScene scene = new CCScene (this.GameView);
-			scene.AddChild ((CCNode)layer, 0);
+			scene.AddChild (layer, 0);
 			this.Director.ReplaceScene (scene);
 		}
 
@@ -117,9 +117,9 @@ namespace Jeepers.Classes
 		public void menuCallback (object pSender)
 		{
 			CCSprite blackoutSprite = new CCSprite (GameVars.blackBackgroundGraphic);
-			AddChild ((CCNode)blackoutSprite, 10000);
-			((CCNode)blackoutSprite).Position = GameVars.gameBoardCenter;
-			this.gotoLevel = (int)((CCNode)(CCMenuItem)pSender).Tag;
+			AddChild (blackoutSprite, 10000);
+			blackoutSprite.Position = GameVars.gameBoardCenter;
+			this.gotoLevel = ((CCMenuItem)pSender).Tag;
 			base.Schedule (GameStart, 0f, 0u, 0f);
 			this.currentStage = GameUtils.GetStageIndex (this.gotoLevel);
 
@@ -128,8 +128,8 @@ namespace Jeepers.Classes
 
 		private void GameStart (float dt)
 		{
-			Level levelIndex = new LevelEngine ().GenerateLevel (this.gotoLevel, GameVars.moneyDefault);
-			GameController.GoToSceneUsingLayer (new GameLayer (levelIndex, this.gamePack));
+			Level level = new LevelEngine ().GenerateLevel (this.gotoLevel, GameVars.moneyDefault);
+			GameController.GoToSceneUsingLayer (new GameLayer (level, this.gamePack));
 		}
 
 		public void menuNullCallback (object pSender)
@@ -165,29 +165,29 @@ namespace Jeepers.Classes
 			CCPoint topRight = new CCPoint (offsetX + (spacingX + spacingX + width), offsetY + (spacingY + spacingY + height) + 75f);
 			CCPoint bottomLeft = new CCPoint (offsetX + spacingX, offsetY + spacingY + 75f);
 			CCPoint bottomRight = new CCPoint (offsetX + (spacingX + spacingX + width), offsetY + spacingY + 75f);
-			List<CCPoint> list = new List<CCPoint> ();
-			list.Add (topLeft);
-			list.Add (topRight);
-			list.Add (bottomLeft);
-			list.Add (bottomRight);
-			CCMenu stageMenu = new CCMenu (new CCMenuItem[0]);
+			List<CCPoint> levelPositions = new List<CCPoint> ();
+			levelPositions.Add (topLeft);
+			levelPositions.Add (topRight);
+			levelPositions.Add (bottomLeft);
+			levelPositions.Add (bottomRight);
+			CCMenu stageMenu = new CCMenu ();
 			for (int i = 0; i < arrayLevelImageFileNames.Length; i++) {
-				string text = (string)arrayLevelImageFileNames.GetValue (i);
-				CCSprite normalSprite = new CCSprite (text, default(CCRect?));
-				CCSprite selectedSprite = new CCSprite (text, default(CCRect?));
-				((CCNode)selectedSprite).Color = new CCColor3B (128, 128, 128);
-				CCSprite disabledSprite = new CCSprite (text, default(CCRect?));
-				((CCNode)disabledSprite).Color = new CCColor3B (64, 64, 64);
+				string levelImageFileName = (string)arrayLevelImageFileNames.GetValue (i);
+				CCSprite normalSprite = new CCSprite (levelImageFileName);
+				CCSprite selectedSprite = new CCSprite (levelImageFileName);
+				selectedSprite.Color = new CCColor3B (128, 128, 128);
+				CCSprite disabledSprite = new CCSprite (levelImageFileName);
+				disabledSprite.Color = new CCColor3B (64, 64, 64);
 
 				CCMenuItem levelItem = new CCMenuItemImage (normalSprite, selectedSprite, disabledSprite, this.menuCallback);
-				((CCNode)levelItem).Position = list [i];
-				((CCNode)levelItem).Tag = iFirstLevelOfStage + i;
+				levelItem.Position = levelPositions [i];
+				levelItem.Tag = iFirstLevelOfStage + i;
 
 				stageMenu.AddChild (levelItem, 1, 0);
 
 				CCSprite badgeSprite =
 					new CCSprite (GameVars.levelSelectionBadgeNumberRoot + (i + 1).ToString ());
-				((CCNode)badgeSprite).Position = new CCPoint (84f, 80f);
+				badgeSprite.Position = new CCPoint (84f, 80f);
 				levelItem.AddChild (badgeSprite, 0);
 
 				if (isLevelLocked (iFirstLevelOfStage + i) == true) {
@@ -202,23 +202,20 @@ namespace Jeepers.Classes
 				float iXStarPoint = normalSprite.ContentSize.Width / 2;
 				float iYStarPoint = normalSprite.ContentSize.Height;
 
-				CCSprite cCStarPlate = new CCSprite (GameVars.levelSelectionAchievementPlate);
-				cCStarPlate.Position = new CCPoint (iXStarPoint, iYStarPoint);
-				levelItem.AddChild (cCStarPlate, 5);
+				CCSprite starPlate = new CCSprite (GameVars.levelSelectionAchievementPlate);
+				starPlate.Position = new CCPoint (iXStarPoint, iYStarPoint);
+				levelItem.AddChild (starPlate, 5);
 
 				float iStarPosX = normalSprite.ContentSize.Width / 2;
-				float iStarPosY = cCStarPlate.Position.Y;
+				float iStarPosY = starPlate.Position.Y;
 
 				int iCurrentLevelIndex = iStageIndexer + i + 1;
 
-				if (GameStateManager.GetAchievement (iCurrentLevelIndex, 9050)) {
+				if (GameStateManager.GetAchievement (iCurrentLevelIndex, (int)GameProperty.ACHIEVEMENT_BADGE_HIGH_SCORE)) {
 					CCSprite starSprite = new CCSprite (GameVars.levelSelectionAchievementStarYellow);
 					starSprite.Position = new CCPoint (iStarPosX - 50, iStarPosY);
 
-					new CCScaleTo (0.25f, 1.25f);
-					new CCScaleTo (0.5f, 1f);
-
-					starSprite.Tag = 9050 + i;
+					starSprite.Tag = (int)GameProperty.ACHIEVEMENT_BADGE_HIGH_SCORE + i;
 					levelItem.AddChild (starSprite, 11);
 				} else {
 					CCSprite starSprite = new CCSprite (GameVars.levelSelectionAchievementStarYellowEmpty);
@@ -227,14 +224,11 @@ namespace Jeepers.Classes
 					levelItem.AddChild (starSprite, 10);
 				}
 
-				if (GameStateManager.GetAchievement (iCurrentLevelIndex, 9060)) {
+				if (GameStateManager.GetAchievement (iCurrentLevelIndex, (int)GameProperty.ACHIEVEMENT_BADGE_PERFECT_SCORE)) {
 					CCSprite starSprite = new CCSprite (GameVars.levelSelectionAchievementStarBlue);
 					starSprite.Position = new CCPoint (iStarPosX, iStarPosY + 6);
 
-					new CCScaleTo (0.25f, 1.25f);
-					new CCScaleTo (0.5f, 1f);
-
-					starSprite.Tag = 9060 + i;
+					starSprite.Tag = (int)GameProperty.ACHIEVEMENT_BADGE_PERFECT_SCORE + i;
 					levelItem.AddChild (starSprite, 11);
 				} else {
 					CCSprite starSprite = new CCSprite (GameVars.levelSelectionAchievementStarBlueEmpty);
@@ -243,14 +237,11 @@ namespace Jeepers.Classes
 					levelItem.AddChild (starSprite, 10);
 				}
 
-				if (GameStateManager.GetAchievement (iCurrentLevelIndex, 9070)) {
+				if (GameStateManager.GetAchievement (iCurrentLevelIndex, (int)GameProperty.ACHIEVEMENT_BADGE_ALL_SECRETS_UNLOCKED)) {
 					CCSprite starSprite = new CCSprite (GameVars.levelSelectionAchievementStarRed);
 					starSprite.Position = new CCPoint (iStarPosX + 50, iStarPosY);
 
-					new CCScaleTo (0.25f, 1.25f);
-					new CCScaleTo (0.5f, 1f);
-
-					starSprite.Tag = 9070 + i;
+					starSprite.Tag = (int)GameProperty.ACHIEVEMENT_BADGE_ALL_SECRETS_UNLOCKED + i;
 					levelItem.AddChild (starSprite, 11);
 				} else {
 					CCSprite starSprite = new CCSprite (GameVars.levelSelectionAchievementStarRedEmpty);
@@ -264,7 +255,6 @@ namespace Jeepers.Classes
 			}, this.menuNullCallback);
 			stageMenu.AddChild (stageLabelItem, 1, 0);
 			stageLabelItem.Position = new CCPoint (0f, -(szWinSize.Height / 2f - 40f));
-			CCSize boardSize = GameVars.gameBoardSize;
 			CCSprite backgroundNormal = new CCSprite (sBackgroundFileName);
 			CCSprite backgroundSelected = new CCSprite (sBackgroundFileName);
 			CCSprite backgroundDisabled = new CCSprite (sBackgroundFileName);

@@ -53,8 +53,6 @@ namespace Jeepers.Classes
 				var playButtonSelect = new CCSprite(GameVars.homeScreenPlayButtonGraphic);
 
 
-				CCTintTo oColour = new CCTintTo(1, 128, 128, 128);
-
 
 
 				CCMenuItem oPlayItem = new CCMenuItemImage(playButton, playButtonSelect, playButtonSelect, menuCallbackStartGame);
@@ -119,8 +117,6 @@ namespace Jeepers.Classes
 							oMenu.AddChild(oPlayItem, 100);
 							oMenu.Enabled = true;
 
-							var p1 = new CCPoint(contentSize.Width / 2, contentSize.Height / 2.5f);
-
 							AddChild(oMenu, 100);
 							oMenu.Position = animatePos;
 
@@ -133,11 +129,11 @@ namespace Jeepers.Classes
 							CCSprite headphones = new CCSprite(GameVars.headphonesSmall);
 							headphones.Position = new CCPoint(windowSize.Width / 2 - 280, 40);
 
-							CCLabel toolHintBomb = new CCLabel("(Best when played with headphones)", "ARIAL", 10, CCLabelFormat.SystemFont);
-							toolHintBomb.Position = new CCPoint(windowSize.Width / 2 + 40, 40);
-							toolHintBomb.Tag = 123;
+							CCLabel headphonesHint = new CCLabel("(Best when played with headphones)", "ARIAL", 10, CCLabelFormat.SystemFont);
+							headphonesHint.Position = new CCPoint(windowSize.Width / 2 + 40, 40);
+							headphonesHint.Tag = 123;
 
-							AddChild(toolHintBomb, 100);
+							AddChild(headphonesHint, 100);
 
 							headphones.Tag = 124;
 							AddChild(headphones, 100);
@@ -174,11 +170,11 @@ namespace Jeepers.Classes
 							CCSprite headphones = new CCSprite(GameVars.headphonesSmall);
 							headphones.Position = new CCPoint(windowSize.Width / 2 - 280, 60);
 
-							CCLabel toolHintBomb = new CCLabel("(Best when played with headphones)", "ARIAL", 10, CCLabelFormat.SystemFont);
-							toolHintBomb.Position = new CCPoint(windowSize.Width / 2 + 40, 60);
-							toolHintBomb.Tag = 123;
+							CCLabel headphonesHint = new CCLabel("(Best when played with headphones)", "ARIAL", 10, CCLabelFormat.SystemFont);
+							headphonesHint.Position = new CCPoint(windowSize.Width / 2 + 40, 60);
+							headphonesHint.Tag = 123;
 
-							AddChild(toolHintBomb, 100);
+							AddChild(headphonesHint, 100);
 
 							headphones.Tag = 124;
 							AddChild(headphones, 100);
@@ -193,7 +189,6 @@ namespace Jeepers.Classes
 							oPlayItem.Tag = 100;
 							oMenu.AddChild(oPlayItem, 500);
 
-							var ap = new CCPoint(0.5f, 0.5f);
 							oMenu.GetChildByTag(100).RunAction(oAnimator.GetPulseActionEase());
 
 							var animatePos2 = new CCPoint(contentSize.Width / 2 - 55, contentSize.Height / 2.4f + 90);
@@ -221,8 +216,6 @@ namespace Jeepers.Classes
 							oMenu.AddChild(oPlayItem, 100);
 
 
-							var p1 = new CCPoint(contentSize.Width / 2, contentSize.Height / 2.5f);
-
 							AddChild(oMenu, 100);
 							oMenu.Position = animatePos;
 
@@ -232,14 +225,14 @@ namespace Jeepers.Classes
 							subMnuTheStory.Position = new CCPoint(windowSize.Width - 128, windowSize.Height - 208);
 							subMnuCheatCode.Position = new CCPoint(windowSize.Width - 128, windowSize.Height - 296);
 
-							CCSprite headphones = new CCSprite(GameVars.	headphonesSmall);
+							CCSprite headphones = new CCSprite(GameVars.headphonesSmall);
 							headphones.Position = new CCPoint(windowSize.Width / 2 - 280, 40);
 
-							CCLabel toolHintBomb = new CCLabel("(Best when played with headphones)", GameVars.standardLabelFontE, 10);
-							toolHintBomb.Position = new CCPoint(windowSize.Width / 2 + 40, 40);
-							toolHintBomb.Tag = 123;
+							CCLabel headphonesHint = new CCLabel("(Best when played with headphones)", GameVars.standardLabelFontE, 10);
+							headphonesHint.Position = new CCPoint(windowSize.Width / 2 + 40, 40);
+							headphonesHint.Tag = 123;
 
-							AddChild(toolHintBomb, 100);
+							AddChild(headphonesHint, 100);
 
 							headphones.Tag = 124;
 							AddChild(headphones, 100);
