@@ -12,7 +12,7 @@ namespace Jeepers.Classes
 	{
 
         #region "Automatic"
-        public void AutoUpgradeTowerA(int iTowerListIndex, int iCurrentTowerType)
+        public void AutoUpgradeTower(int iTowerListIndex, int iCurrentTowerType)
         {
             try
             {
@@ -45,7 +45,7 @@ namespace Jeepers.Classes
             }
             catch (Exception e)
             {
-                GameVars.LogError("AutoUpgradeTowerA", e.Message);
+                GameVars.LogError("AutoUpgradeTower", e.Message);
                 CancelTowerPlacement();
                 this.placingTower = false;
             }
@@ -169,15 +169,15 @@ namespace Jeepers.Classes
                 spriteSmoke.Position = new CCPoint(size.Width / 2, size.Height / 2);
                 spriteSmoke.Tag = poofIndex;
                 this.GetChildByTag(iSpriteTag).AddChild(spriteSmoke, iZorder + 1);
-                AnimCleanupInfo d = new AnimCleanupInfo();
-                d.m_iParentTag = iSpriteTag;
-                d.m_iChildTag = spriteSmoke.Tag;
+                AnimCleanupInfo cleanupInfo = new AnimCleanupInfo();
+                cleanupInfo.m_iParentTag = iSpriteTag;
+                cleanupInfo.m_iChildTag = spriteSmoke.Tag;
                 CCAnimation animation = new CCAnimation(spriteSheet, fDuration);
 
                 spriteSmoke.RunAction(
                      new CCSequence(
                      new CCAnimate(animation),
-                     new CCCallFuncND(CleanUpSpriteA, d)
+                     new CCCallFuncND(CleanUpSpriteA, cleanupInfo)
                     )
                  );
                 animation = null;
@@ -213,13 +213,13 @@ namespace Jeepers.Classes
                 spriteSmoke.Tag = poofIndex;
                 this.GetChildByTag(iSpriteTag).AddChild(spriteSmoke, iZorder + 1);
                 CCAnimation animation = new CCAnimation(spriteSheet, fDuration);
-                AnimCleanupInfo d = new AnimCleanupInfo();
-                d.m_iParentTag = iSpriteTag;
-                d.m_iChildTag = spriteSmoke.Tag;
+                AnimCleanupInfo cleanupInfo = new AnimCleanupInfo();
+                cleanupInfo.m_iParentTag = iSpriteTag;
+                cleanupInfo.m_iChildTag = spriteSmoke.Tag;
                 spriteSmoke.RunAction(
                     new CCSequence(
                     new CCAnimate(animation),
-                    new CCCallFuncND(CleanUpSpriteA, d)
+                    new CCCallFuncND(CleanUpSpriteA, cleanupInfo)
                     )
                 );
             }
@@ -294,23 +294,23 @@ namespace Jeepers.Classes
                     }
                 }
 
-                double width = (ptCreature.X - ptTower.X);
-                double height = (ptCreature.Y - ptTower.Y);
+                double dDeltaX = (ptCreature.X - ptTower.X);
+                double dDeltaY = (ptCreature.Y - ptTower.Y);
                 double thetaRadians = Math.Atan((double)(ptTower.Y - ptCreature.Y) / (ptTower.X - ptCreature.X));
                 double degrees = -90;
-                if (width >= 0 && height >= 0)
+                if (dDeltaX >= 0 && dDeltaY >= 0)
                 {
                     degrees = 90 /*using sine or cosine*/ - (0/*only tan*/ + 57.29577951308232 /*180/pi = radiansToDegrees*/ * thetaRadians); // s>0 c>0
                 }
-                if (width <= 0 && height >= 0)
+                if (dDeltaX <= 0 && dDeltaY >= 0)
                 {
                     degrees = -90/*using sine or cosine */ - (0 /*only tan*/ + 57.29577951308232 /*180/pi = radiansToDegrees*/ * thetaRadians); //s>0,c<0
                 }
-                if (width <= 0 && height <= 0)
+                if (dDeltaX <= 0 && dDeltaY <= 0)
                 {
                     degrees = 270/*using sine or cosine*/ - (0/*only tan*/ + 57.29577951308232/*180/pi = radiansToDegrees*/ * thetaRadians); // s<0,c<0
                 }
-                if (width >= 0 && height <= 0)
+                if (dDeltaX >= 0 && dDeltaY <= 0)
                 {
                     degrees = -270 /*using sine or cosine*/ - (360 /*only tan*/ + 57.29577951308232  /*180/pi = radiansToDegrees*/ * thetaRadians);  //s<0,c>0
                 }
@@ -355,19 +355,19 @@ namespace Jeepers.Classes
                 {
                   return false;
                 }
-                int a = level.gameBoard.pathwayTileIndices[iPathwayIndex + 1].m_iPwGB_Index;
-                int b = level.gameBoard.pathwayTileIndices[iPathwayIndex].m_iPwGB_Index;
-                int c = level.gameBoard.pathwayTileIndices[iPathwayIndex - 1].m_iPwGB_Index;
-                if ((((((((((a - b) == 11) && ((b - c) == 1)) ||
-                    (((a - b) == -1) && ((b - c) == 11))) ||
-                    (((a - b) == -1) && ((b - c) == -11))) ||
-                    (((a - b) == 11) && ((b - c) == -1))) ||
-                    (((a - b) == 1) && ((b - c) == 11))) ||
-                    (((a - b) == -11) && ((b - c) == 1))) ||
-                    (((a - b) == -11) && ((b - c) == -1))) ||
-                    (((a - b) == 1) && ((b - c) == -11)))
+                int iNextGBIndex = level.gameBoard.pathwayTileIndices[iPathwayIndex + 1].m_iPwGB_Index;
+                int iThisGBIndex = level.gameBoard.pathwayTileIndices[iPathwayIndex].m_iPwGB_Index;
+                int iPrevGBIndex = level.gameBoard.pathwayTileIndices[iPathwayIndex - 1].m_iPwGB_Index;
+                if ((((((((((iNextGBIndex - iThisGBIndex) == 11) && ((iThisGBIndex - iPrevGBIndex) == 1)) ||
+                    (((iNextGBIndex - iThisGBIndex) == -1) && ((iThisGBIndex - iPrevGBIndex) == 11))) ||
+                    (((iNextGBIndex - iThisGBIndex) == -1) && ((iThisGBIndex - iPrevGBIndex) == -11))) ||
+                    (((iNextGBIndex - iThisGBIndex) == 11) && ((iThisGBIndex - iPrevGBIndex) == -1))) ||
+                    (((iNextGBIndex - iThisGBIndex) == 1) && ((iThisGBIndex - iPrevGBIndex) == 11))) ||
+                    (((iNextGBIndex - iThisGBIndex) == -11) && ((iThisGBIndex - iPrevGBIndex) == 1))) ||
+                    (((iNextGBIndex - iThisGBIndex) == -11) && ((iThisGBIndex - iPrevGBIndex) == -1))) ||
+                    (((iNextGBIndex - iThisGBIndex) == 1) && ((iThisGBIndex - iPrevGBIndex) == -11)))
                 {
-                    if ((a - b) == 11 && (b - c) == 1)
+                    if ((iNextGBIndex - iThisGBIndex) == 11 && (iThisGBIndex - iPrevGBIndex) == 1)
                     {
                         CCSprite tile_corner = new CCSprite();
                         tile_corner = new CCSprite(level.stageCornerStoneTileGraphic);
@@ -375,7 +375,7 @@ namespace Jeepers.Classes
                         this.AddChild(tile_corner, 10);
                         return true;
                     }
-                    if ((a - b) == -1 && (b - c) == 11)
+                    if ((iNextGBIndex - iThisGBIndex) == -1 && (iThisGBIndex - iPrevGBIndex) == 11)
                     {
                         CCSprite tile_corner = new CCSprite();
                         tile_corner = new CCSprite(level.stageCornerStoneTileGraphic);
@@ -384,7 +384,7 @@ namespace Jeepers.Classes
                         this.AddChild(tile_corner, 10);
                         return true;
                     }
-                    if ((a - b) == 11 && (b - c) == -1)
+                    if ((iNextGBIndex - iThisGBIndex) == 11 && (iThisGBIndex - iPrevGBIndex) == -1)
                     {
                         CCSprite tile_corner = new CCSprite();
                         tile_corner = new CCSprite(level.stageCornerStoneTileGraphic);
@@ -393,26 +393,7 @@ namespace Jeepers.Classes
                         this.AddChild(tile_corner, 10);
                         return true;
                     }
-                    if ((a - b) == 1 && (b - c) == 11)
-                    {
-                        CCSprite tile_corner = new CCSprite();
-                        tile_corner = new CCSprite(level.stageCornerStoneTileGraphic);
-                        tile_corner.FlipY = true;
-                        tile_corner.FlipX = true;
-                        tile_corner.Position = level.gameBoard.gameBoardObjects[iPathwayTileIndex].pos;
-                        this.AddChild(tile_corner, 10);
-                        return true;
-                    }
-                    if ((a - b) == -11 && (b - c) == 1)
-                    {
-                        CCSprite tile_corner = new CCSprite();
-                        tile_corner = new CCSprite(level.stageCornerStoneTileGraphic);
-                        tile_corner.FlipY = true;
-                        tile_corner.Position = level.gameBoard.gameBoardObjects[iPathwayTileIndex].pos;
-                        this.AddChild(tile_corner, 10);
-                        return true;
-                    }
-                    if ((a - b) == -11 && (b - c) == -1)
+                    if ((iNextGBIndex - iThisGBIndex) == 1 && (iThisGBIndex - iPrevGBIndex) == 11)
                     {
                         CCSprite tile_corner = new CCSprite();
                         tile_corner = new CCSprite(level.stageCornerStoneTileGraphic);
@@ -422,7 +403,26 @@ namespace Jeepers.Classes
                         this.AddChild(tile_corner, 10);
                         return true;
                     }
-                    if ((a - b) == 1 && (b - c) == -11)
+                    if ((iNextGBIndex - iThisGBIndex) == -11 && (iThisGBIndex - iPrevGBIndex) == 1)
+                    {
+                        CCSprite tile_corner = new CCSprite();
+                        tile_corner = new CCSprite(level.stageCornerStoneTileGraphic);
+                        tile_corner.FlipY = true;
+                        tile_corner.Position = level.gameBoard.gameBoardObjects[iPathwayTileIndex].pos;
+                        this.AddChild(tile_corner, 10);
+                        return true;
+                    }
+                    if ((iNextGBIndex - iThisGBIndex) == -11 && (iThisGBIndex - iPrevGBIndex) == -1)
+                    {
+                        CCSprite tile_corner = new CCSprite();
+                        tile_corner = new CCSprite(level.stageCornerStoneTileGraphic);
+                        tile_corner.FlipY = true;
+                        tile_corner.FlipX = true;
+                        tile_corner.Position = level.gameBoard.gameBoardObjects[iPathwayTileIndex].pos;
+                        this.AddChild(tile_corner, 10);
+                        return true;
+                    }
+                    if ((iNextGBIndex - iThisGBIndex) == 1 && (iThisGBIndex - iPrevGBIndex) == -11)
                     {
                         CCSprite tile_corner = new CCSprite();
                         tile_corner = new CCSprite(level.stageCornerStoneTileGraphic);
@@ -431,7 +431,7 @@ namespace Jeepers.Classes
                         this.AddChild(tile_corner, 10);
                         return true;
                     }
-                    if ((a - b) == -1 && (b - c) == -11)
+                    if ((iNextGBIndex - iThisGBIndex) == -1 && (iThisGBIndex - iPrevGBIndex) == -11)
                     {
                         CCSprite tile_corner = new CCSprite();
                         tile_corner = new CCSprite(level.stageCornerStoneTileGraphic);
@@ -465,12 +465,12 @@ namespace Jeepers.Classes
 
                 for (int c = 1, a = 0; c < level.gameBoard.creaturePathIndices.Count; c++, a++)
                 {
-                    CCPoint m_src = level.gameBoard.gameBoardObjects[level.gameBoard.creaturePathIndices[c - 1]].pos;
-                    CCPoint m_dest = level.gameBoard.gameBoardObjects[level.gameBoard.creaturePathIndices[c]].pos;
-                    m_src = new CCPoint(m_src.X, m_src.Y + gameCreatures[spawnIndex].creature.ContentSize.Height / 3f);
-                    m_dest = new CCPoint(m_dest.X, m_dest.Y + gameCreatures[spawnIndex].creature.ContentSize.Height / 3f);
+                    CCPoint ptSrc = level.gameBoard.gameBoardObjects[level.gameBoard.creaturePathIndices[c - 1]].pos;
+                    CCPoint ptDest = level.gameBoard.gameBoardObjects[level.gameBoard.creaturePathIndices[c]].pos;
+                    ptSrc = new CCPoint(ptSrc.X, ptSrc.Y + gameCreatures[spawnIndex].creature.ContentSize.Height / 3f);
+                    ptDest = new CCPoint(ptDest.X, ptDest.Y + gameCreatures[spawnIndex].creature.ContentSize.Height / 3f);
                     gameCreatures[spawnIndex].m_fSpeed = level.waves[iWave].m_fSpeed * (1f / GameVars.speedMultiplier);
-                    actions[a] = GetNextFiniteAction(gameCreatures[spawnIndex].creature, m_dest, level.waves[iWave].m_fSpeed, m_src.X, m_src.Y, m_dest.X, m_dest.Y);
+                    actions[a] = GetNextFiniteAction(gameCreatures[spawnIndex].creature, ptDest, level.waves[iWave].m_fSpeed, ptSrc.X, ptSrc.Y, ptDest.X, ptDest.Y);
 
                 }
 
@@ -500,9 +500,9 @@ namespace Jeepers.Classes
                 this.AddChild(gameCreatures[spawnIndex].creature, 5002);
 
                 gameCreatures[spawnIndex].creature.Position = ptFrom;
-                CCFiniteTimeAction fAction = new CCMoveTo(2f, ptTo);
+                CCFiniteTimeAction moveAction = new CCMoveTo(2f, ptTo);
                
-                gameCreatures[spawnIndex].creature.RunAction(fAction);
+                gameCreatures[spawnIndex].creature.RunAction(moveAction);
 
                 spawnIndex++;
 
@@ -514,11 +514,11 @@ namespace Jeepers.Classes
 
         }
 
-        public void SpawnFreeCreature(string m_sCreatureSpriteFileName, float fStrength, CCPoint ptLoc)
+        public void SpawnFreeCreature(string sCreatureSpriteFileName, float fStrength, CCPoint ptLoc)
         {
             try
             {
-                Creature creature = new Creature(m_sCreatureSpriteFileName, fStrength, GameVars.roadBlockExplosionNormalSound);
+                Creature creature = new Creature(sCreatureSpriteFileName, fStrength, GameVars.roadBlockExplosionNormalSound);
 
                 gameCreatures.Add(creature);
 
@@ -544,11 +544,11 @@ namespace Jeepers.Classes
 
                 for (int c = 1, a = 0; c < lstPathwayIndices.Count; c++, a++)
                 {
-                    CCPoint m_src = level.gameBoard.gameBoardObjects[lstPathwayIndices[c - 1]].pos;
-                    CCPoint m_dest = level.gameBoard.gameBoardObjects[lstPathwayIndices[c]].pos;
-                    m_src = new CCPoint(m_src.X, m_src.Y + gameCreatures[iCreatureIndex].creature.ContentSize.Height / 3f);
-                    m_dest = new CCPoint(m_dest.X, m_dest.Y + gameCreatures[iCreatureIndex].creature.ContentSize.Height / 3f);
-                    actions[a] = GetNextFiniteAction(gameCreatures[iCreatureIndex].creature, m_dest, (gameCreatures[iCreatureIndex].m_fSpeed) * (fSpeedMultiplier), m_src.X, m_src.Y, m_dest.X, m_dest.Y);
+                    CCPoint ptSrc = level.gameBoard.gameBoardObjects[lstPathwayIndices[c - 1]].pos;
+                    CCPoint ptDest = level.gameBoard.gameBoardObjects[lstPathwayIndices[c]].pos;
+                    ptSrc = new CCPoint(ptSrc.X, ptSrc.Y + gameCreatures[iCreatureIndex].creature.ContentSize.Height / 3f);
+                    ptDest = new CCPoint(ptDest.X, ptDest.Y + gameCreatures[iCreatureIndex].creature.ContentSize.Height / 3f);
+                    actions[a] = GetNextFiniteAction(gameCreatures[iCreatureIndex].creature, ptDest, (gameCreatures[iCreatureIndex].m_fSpeed) * (fSpeedMultiplier), ptSrc.X, ptSrc.Y, ptDest.X, ptDest.Y);
 
                 }
 
@@ -621,18 +621,18 @@ namespace Jeepers.Classes
 
         }
 
-        void ShowMoneyUp(CCPoint location, int money, bool positive)
+        void ShowMoneyUp(CCPoint location, int amount, bool positive)
         {
             try
             {
-                string displayLabel = "";
+                string moneySymbol = "";
                 if (positive)
                 {
-                    displayLabel = "+";
+                    moneySymbol = "+";
                 }
                 else
                 {
-                    displayLabel = "-";
+                    moneySymbol = "-";
                 }
 
                 int currentIndex = moneyIndex++;
@@ -651,7 +651,7 @@ namespace Jeepers.Classes
 
                 CCPoint pt = new CCPoint(location.X, location.Y + 32);
 
-                var label = new CCLabel(displayLabel + money.ToString(), GameVars.standardLabelFontA, 16, CCLabelFormat.SystemFont);
+                var label = new CCLabel(moneySymbol + amount.ToString(), GameVars.standardLabelFontA, 16, CCLabelFormat.SystemFont);
                 label.Color = new CCColor3B(255, 255, 255);
 
                 sprite.AddChild(label);

@@ -14,12 +14,12 @@ namespace Jeepers.Classes
 		{
 			try
 			{
-				var num = gameBullets.Count();
+				var bulletCount = gameBullets.Count();
 				var i = 0;
 				while (i < spawnIndex)
 				{
 					var j = 0;
-					while (j < num)
+					while (j < bulletCount)
 					{
 						if (!gameBullets[j].isSpent && gameCreatures[i].creature.Visible)
 						{
@@ -27,30 +27,30 @@ namespace Jeepers.Classes
 							{
 								if (!gameCreatures[i].m_bIsRoadBlockType || !gameBullets[j].ammoName.ToUpper().Contains("GAMMA") || creatureFocus)
 								{
-									var bounds = gameCreatures[i].creature.BoundingBox;
+									var creatureBounds = gameCreatures[i].creature.BoundingBox;
 									if (gameCreatures[i].m_bIsRoadBlockType)
 									{
-										bounds.Size.Width = bounds.Size.Width*0.5f;
-										bounds.Size.Height = bounds.Size.Height*0.5f;
+										creatureBounds.Size.Width = creatureBounds.Size.Width*0.5f;
+										creatureBounds.Size.Height = creatureBounds.Size.Height*0.5f;
 									}
-									var BoundingBox = gameBullets[j].sprite.BoundingBox;
-									BoundingBox.Size.Width = 24f;
-									if (CCRect.IntersetsRect(ref BoundingBox, ref bounds) || gameCreatures[i].m_bIsElectrifying)
+									var bulletBounds = gameBullets[j].sprite.BoundingBox;
+									bulletBounds.Size.Width = 24f;
+									if (CCRect.IntersetsRect(ref bulletBounds, ref creatureBounds) || gameCreatures[i].m_bIsElectrifying)
 									{
-										var m_fStrength = gameCreatures[i].m_fStrength;
-										var num2 = 0f;
+										var creatureStrength = gameCreatures[i].m_fStrength;
+										var healthDecrement = 0f;
 										if (gameCreatures[i].m_bIsElectrifying)
 										{
 											gameCreatures[i].m_bIsElectrifying = false;
 											var strength = gameBullets[j].strength;
-											m_fStrength = gameCreatures[i].m_fElectrifyingIntensity;
-											num2 = strength/m_fStrength*0.1f;
+											creatureStrength = gameCreatures[i].m_fElectrifyingIntensity;
+											healthDecrement = strength/creatureStrength*0.1f;
 										}
 										else
 										{
-											var strength2 = gameBullets[j].strength;
-											m_fStrength = gameCreatures[i].m_fStrength;
-											num2 = strength2/m_fStrength*0.1f;
+											var strength = gameBullets[j].strength;
+											creatureStrength = gameCreatures[i].m_fStrength;
+											healthDecrement = strength/creatureStrength*0.1f;
 										}
 										if (gameBullets[j].isGlue && !gameCreatures[i].m_bGlued && !gameCreatures[i].m_bFrozen && !gameCreatures[i].m_bIsRoadBlockType)
 										{
@@ -64,10 +64,10 @@ namespace Jeepers.Classes
 												var contentSize = gameCreatures[i].creature.ContentSize;
 												gameCreatures[i].m_bGlued = true;
 												AddSpriteAnimEffect("glue_bottom_anim", 12, 3f, gameCreatures[i].creature.ZOrder + 5, gameCreatures[i].creature, GLUE_BOTTOM_INDEX);
-												var cCSprite = new CCSprite(GameVars.creatureSplatGraphic);
-												cCSprite.Tag = GLUE_BLOTCH_INDEX;
-												gameCreatures[i].creature.AddChild(cCSprite, 10);
-												cCSprite.Position = new CCPoint(contentSize.Width/2f, contentSize.Height/2f);
+												var glueBlotch = new CCSprite(GameVars.creatureSplatGraphic);
+												glueBlotch.Tag = GLUE_BLOTCH_INDEX;
+												gameCreatures[i].creature.AddChild(glueBlotch, 10);
+												glueBlotch.Position = new CCPoint(contentSize.Width/2f, contentSize.Height/2f);
 												gameCreatures[i].m_iGlueCounter = (int)(1f/gameBullets[j].strength*30f);
 											}
 										}
@@ -89,8 +89,8 @@ namespace Jeepers.Classes
 													Poof("photon_hit_anim", PoofDurationNormal(), gameCreatures[i].creature.Position, gameCreatures[i].creature.ZOrder);
 													if (gameCreatures[i].creature.ScaleX >= 0.5f)
 													{
-														gameCreatures[i].creature.ScaleX -= num2;
-														gameCreatures[i].creature.ScaleY -= num2;
+														gameCreatures[i].creature.ScaleX -= healthDecrement;
+														gameCreatures[i].creature.ScaleY -= healthDecrement;
 														AdjustCreatureSpeed(i, gameCreatures[i].creature.ScaleX);
 													}
 												}
@@ -118,12 +118,12 @@ namespace Jeepers.Classes
 											{
 												if (level.key)
 												{
-													((CCSprite)((CCSprite)((CCNode)gameCreatures[i].creature.GetChildByTag(99)).GetChildByTag(100))).ScaleX -= num2;
+													((CCSprite)((CCSprite)((CCNode)gameCreatures[i].creature.GetChildByTag(99)).GetChildByTag(100))).ScaleX -= healthDecrement;
 												}
 											}
 											else
 											{
-												((CCSprite)((CCSprite)((CCNode)gameCreatures[i].creature.GetChildByTag(99)).GetChildByTag(100))).ScaleX -= num2;
+												((CCSprite)((CCSprite)((CCNode)gameCreatures[i].creature.GetChildByTag(99)).GetChildByTag(100))).ScaleX -= healthDecrement;
 											}
 											var width = ((CCNode)((CCSprite)((CCNode)gameCreatures[i].creature.GetChildByTag(99)).GetChildByTag(100))).ScaledContentSize.Width;
 											var position = ((CCNode)((CCSprite)((CCNode)gameCreatures[i].creature.GetChildByTag(99)).GetChildByTag(100))).Position;
@@ -149,7 +149,7 @@ namespace Jeepers.Classes
 													level.gameBoard.ReInitializeGameObjects();
 													DrawTowerPositionGlowSquares();
 												}
-												var res = "boom_smoke_anim";
+												var smokeAnimName = "boom_smoke_anim";
 												if (level.gameBoard.m_lstSpecialYellowRoadblockIndices.Contains(gameCreatures[i].m_iStationaryGameBoardIndex) ||
 												    level.gameBoard.m_lstSpecialSecretRoadblockIndices.Contains(gameCreatures[i].m_iStationaryGameBoardIndex) ||
 												    level.gameBoard.m_lstSpecialIceBlueRoadblockIndices.Contains(gameCreatures[i].m_iStationaryGameBoardIndex) ||
@@ -160,7 +160,7 @@ namespace Jeepers.Classes
 												    level.gameBoard.m_lstSpecialChestRoadblockIndices.Contains(gameCreatures[i].m_iStationaryGameBoardIndex) ||
 												    level.gameBoard.m_lstSpecialHeartLifeUpRoadblockIndices.Contains(gameCreatures[i].m_iStationaryGameBoardIndex))
 												{
-													var position2 = new CCPoint(GameVars.gameBoardSize.Width/2f, GameVars.gameBoardSize.Height/2f);
+													var boardCenter = new CCPoint(GameVars.gameBoardSize.Width/2f, GameVars.gameBoardSize.Height/2f);
 													if (level.gameBoard.m_lstSpecialKeyRoadblockIndices.Contains(gameCreatures[i].m_iStationaryGameBoardIndex))
 													{
 														HandleSpecialKeyRoadblockExplosion();
@@ -171,11 +171,11 @@ namespace Jeepers.Classes
 													}
 													if (level.gameBoard.m_lstSpecialYellowRoadblockIndices.Contains(gameCreatures[i].m_iStationaryGameBoardIndex))
 													{
-														HandleMoneyRoadblockExplosion(position2, 1000);
+														HandleMoneyRoadblockExplosion(boardCenter, 1000);
 													}
 													if (level.gameBoard.m_lstSpecialSecretRoadblockIndices.Contains(gameCreatures[i].m_iStationaryGameBoardIndex))
 													{
-														HandleSpecialSecretRoadblockExplosion(position2);
+														HandleSpecialSecretRoadblockExplosion(boardCenter);
 													}
 													if (level.gameBoard.m_lstSpecialRedRoadblockIndices.Contains(gameCreatures[i].m_iStationaryGameBoardIndex))
 													{
@@ -191,24 +191,24 @@ namespace Jeepers.Classes
 													}
 													if (level.gameBoard.m_lstSpecialBlueRoadblockIndices.Contains(gameCreatures[i].m_iStationaryGameBoardIndex))
 													{
-														HandleTowerUpRoadblockExplosion(position2);
+														HandleTowerUpRoadblockExplosion(boardCenter);
 													}
 													if (level.gameBoard.m_lstSpecialHeartLifeUpRoadblockIndices.Contains(gameCreatures[i].m_iStationaryGameBoardIndex))
 													{
-														HandleHealthRoadblockExplosion(position2);
+														HandleHealthRoadblockExplosion(boardCenter);
 													}
 												}
 												else
 												{
 													if (level.gameBoard.m_lstLargeRoadblockIndices.Contains(gameCreatures[i].m_iStationaryGameBoardIndex))
 													{
-														res = "boom_smoke_anim_large";
+														smokeAnimName = "boom_smoke_anim_large";
 													}
 													else
 													{
-														res = "boom_smoke_anim";
+														smokeAnimName = "boom_smoke_anim";
 													}
-													Poof(res, PoofDurationNormal(), gameCreatures[i].creature.Position, gameCreatures[i].creature.ZOrder + 20000);
+													Poof(smokeAnimName, PoofDurationNormal(), gameCreatures[i].creature.Position, gameCreatures[i].creature.ZOrder + 20000);
 												}
 												if (!gameCreatures[i].m_bIsBullet)
 												{
@@ -217,16 +217,16 @@ namespace Jeepers.Classes
 													{
 														file = GameVars.openSecretChestGraphic;
 													}
-													var cCSprite2 = new CCSprite(file);
-													cCSprite2.Position = gameCreatures[i].creature.Position;
-													AddChild(cCSprite2, ((CCNode)gameBackground).ZOrder + 1);
+													var craterSprite = new CCSprite(file);
+													craterSprite.Position = gameCreatures[i].creature.Position;
+													AddChild(craterSprite, ((CCNode)gameBackground).ZOrder + 1);
 												}
 											}
-											var num4 = (int)((25f*gameCreatures[i].m_fStrength)/10f);
-											var val = (int)((250f*gameCreatures[i].m_fStrength)/10f);
-											score += val;
-											money += num4;
-											ShowMoneyUp(gameCreatures[i].creature.Position, num4, true);
+											var moneyEarned = (int)((25f*gameCreatures[i].m_fStrength)/10f);
+											var pointsEarned = (int)((250f*gameCreatures[i].m_fStrength)/10f);
+											score += pointsEarned;
+											money += moneyEarned;
+											ShowMoneyUp(gameCreatures[i].creature.Position, moneyEarned, true);
 											gameCreatures[i].m_bDestroyed = true;
 											gameCreatures[i].creature.Visible = false;
 											scoreLabel.Text = score.ToString();
@@ -428,21 +428,21 @@ namespace Jeepers.Classes
 
 		private void RefreshAndCleanUpBullets()
 		{
-			var list = new List<Bullet>();
-			var list2 = new List<Bullet>();
+			var activeBullets = new List<Bullet>();
+			var spentBullets = new List<Bullet>();
 			for (var i = 0; i < gameBullets.Count(); i++)
 			{
 				if (!gameBullets[i].isSpent || gameBullets[i].sprite.Visible)
 				{
-					list.Add(gameBullets[i]);
+					activeBullets.Add(gameBullets[i]);
 				}
 				else
 				{
-					list2.Add(gameBullets[i]);
+					spentBullets.Add(gameBullets[i]);
 				}
 			}
-			gameBullets = list;
-			foreach (var bullet in list2)
+			gameBullets = activeBullets;
+			foreach (var bullet in spentBullets)
 			{
 				try
 				{
@@ -459,20 +459,20 @@ namespace Jeepers.Classes
 		{
 			try
 			{
-				var list = new List<Creature>();
+				var destroyedCreatures = new List<Creature>();
 				foreach (var creature in gameCreatures)
 				{
 					if (creature.m_bDestroyed)
 					{
-						list.Add(creature);
+						destroyedCreatures.Add(creature);
 					}
 				}
-				foreach (var creature2 in list)
+				foreach (var destroyedCreature in destroyedCreatures)
 				{
-					creature2.creature.StopAllActions();
-					RemoveChild(GetChildByTag(creature2.creature.Tag), true);
+					destroyedCreature.creature.StopAllActions();
+					RemoveChild(GetChildByTag(destroyedCreature.creature.Tag), true);
 				}
-				list.Clear();
+				destroyedCreatures.Clear();
 			}
 			catch (Exception ex)
 			{
@@ -508,11 +508,11 @@ namespace Jeepers.Classes
 						processedCreatures++;
 					}
 					Poof("boom_smoke_anim", PoofDurationNormal(), gameCreatures[i].creature.Position, gameCreatures[i].creature.ZOrder + 20000);
-					var num3 = (int)((25f*gameCreatures[i].m_fStrength)/10f);
-					var val = (int)((250f*gameCreatures[i].m_fStrength)/10f);
-					score += val;
-					money += num3;
-					ShowMoneyUp(gameCreatures[i].creature.Position, num3, true);
+					var moneyEarned = (int)((25f*gameCreatures[i].m_fStrength)/10f);
+					var pointsEarned = (int)((250f*gameCreatures[i].m_fStrength)/10f);
+					score += pointsEarned;
+					money += moneyEarned;
+					ShowMoneyUp(gameCreatures[i].creature.Position, moneyEarned, true);
 					gameCreatures[i].m_bDestroyed = true;
 					gameCreatures[i].creature.Visible = false;
 					scoreLabel.Text = score.ToString();
@@ -534,9 +534,9 @@ namespace Jeepers.Classes
 				{
 					if (gameCreatures[i].creature.Visible && !gameCreatures[i].m_bIsRoadBlockType)
 					{
-						var bLastPosition = gameCreatures[i].m_bLastPosition;
+						var lastPosition = gameCreatures[i].m_bLastPosition;
 						var position = gameCreatures[i].creature.Position;
-						if (bLastPosition.X - position.X > 0f)
+						if (lastPosition.X - position.X > 0f)
 						{
 							gameCreatures[i].creature.FlipX = true;
 						}

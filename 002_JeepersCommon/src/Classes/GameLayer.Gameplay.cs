@@ -189,26 +189,26 @@ namespace Jeepers.Classes
 
                 CCPoint touchPoint = arg1[0].Location;
 
-                bool bPerformEmptySpaceCheck = false;
+                bool bCreatureTouched = false;
 
-                for (int i = 0; i < spawnIndex && !bPerformEmptySpaceCheck;i++)
+                for (int i = 0; i < spawnIndex && !bCreatureTouched;i++)
                 {
                     CCRect creatureRect = gameCreatures[i].creature.BoundingBox;
 
-                    bPerformEmptySpaceCheck = CCRect.ContainsPoint(ref creatureRect, ref touchPoint);
+                    bCreatureTouched = CCRect.ContainsPoint(ref creatureRect, ref touchPoint);
 
                     // Just in case.
                     if (gameCreatures[i].m_bIsRoadBlockType && gameCreatures[i].m_bDestroyed)
                     {
-                        bPerformEmptySpaceCheck = false;
+                        bCreatureTouched = false;
                     }
 
                     if (gameCreatures[i].m_bDestroyed || !gameCreatures[i].creature.Visible)
                     {
-                        bPerformEmptySpaceCheck = false;
+                        bCreatureTouched = false;
                     }
 
-                    if (bPerformEmptySpaceCheck)
+                    if (bCreatureTouched)
                     {
                         creatureFocus = true;
 
@@ -266,7 +266,7 @@ namespace Jeepers.Classes
                     }
                 }
 
-                if (!bPerformEmptySpaceCheck)
+                if (!bCreatureTouched)
                 {
                     towerCheck = true;
 
@@ -289,7 +289,7 @@ namespace Jeepers.Classes
                                 }
                                 else
                                 {
-                                    for (int i = 0;i < towerIndex && !bPerformEmptySpaceCheck;i++)
+                                    for (int i = 0;i < towerIndex && !bCreatureTouched;i++)
                                     {
                                         CCRect towerRect = gameTowers[i].towerSprite.BoundingBox;
 
@@ -336,7 +336,7 @@ namespace Jeepers.Classes
 
                 CCPoint pos = level.gameBoard.gameBoardObjects[level.gameBoard.pathwayTileIndices[0].m_iPwGB_Index].pos;
 
-                CCRect princessExitRect = new CCRect(pos.X - 32, pos.Y - 32, 64, 64);
+                CCRect portalRect = new CCRect(pos.X - 32, pos.Y - 32, 64, 64);
 
                 for (int i = 0; i < gameBullets.Count(); i++)
                 {
@@ -353,9 +353,9 @@ namespace Jeepers.Classes
                             gameBullets[i].isSpent = true;
                         }
                     }
-                    CCPoint creaturePosition = new CCPoint(gameBullets[i].sprite.Position);
+                    CCPoint bulletPosition = new CCPoint(gameBullets[i].sprite.Position);
 
-                    if (CCRect.ContainsPoint(ref princessExitRect, ref creaturePosition))
+                    if (CCRect.ContainsPoint(ref portalRect, ref bulletPosition))
                     {
                         gameBullets[i].sprite.Visible = false;
                         gameBullets[i].isSpent = true;
@@ -373,18 +373,18 @@ namespace Jeepers.Classes
         {
             try
             {
-                for (int wavenum = 0; wavenum < spawnIndex; wavenum++)
+                for (int creatureIndex = 0; creatureIndex < spawnIndex; creatureIndex++)
                 {
-                    if (!gameCreatures[wavenum].m_bDestroyed)
+                    if (!gameCreatures[creatureIndex].m_bDestroyed)
                     {
-                        if (!gameCreatures[wavenum].m_bIsRoadBlockType)
+                        if (!gameCreatures[creatureIndex].m_bIsRoadBlockType)
                         {
-                            if (gameCreatures[wavenum].m_bIsShooter)
+                            if (gameCreatures[creatureIndex].m_bIsShooter)
                             {
-                                if (!gameCreatures[wavenum].m_bFrozen)
+                                if (!gameCreatures[creatureIndex].m_bFrozen)
                                 {
-                                    SpawnFreeCreature(gameCreatures[wavenum].m_sBulletToShoot, gameCreatures[wavenum].m_sBulletSound,
-                                        gameCreatures[wavenum].m_fStrengthOfBullet, gameCreatures[wavenum].creature.Position, homeBaseAnchorPoint);
+                                    SpawnFreeCreature(gameCreatures[creatureIndex].m_sBulletToShoot, gameCreatures[creatureIndex].m_sBulletSound,
+                                        gameCreatures[creatureIndex].m_fStrengthOfBullet, gameCreatures[creatureIndex].creature.Position, homeBaseAnchorPoint);
                                 }
                             }
                         }
@@ -632,12 +632,12 @@ namespace Jeepers.Classes
         {
             bool ret = false;
 
-            int tmp = 0;
+            int remainingCreatures = 0;
             for(int i = 0;i < level.waves.Count;i++)
             {
-                tmp += level.waves[i].creatureCount;
+                remainingCreatures += level.waves[i].creatureCount;
             }
-            ret = tmp > 0;
+            ret = remainingCreatures > 0;
 
             return ret;
         }
@@ -664,13 +664,13 @@ namespace Jeepers.Classes
         
         public bool AllCreaturesSpawned()
         {
-            int tmp = 0;
+            int remainingCreatures = 0;
             for(int i = 0; i < level.waves.Count();i++)
             {
-                tmp += level.waves[i].creatureCount;
+                remainingCreatures += level.waves[i].creatureCount;
             }
 
-            return tmp == 0;
+            return remainingCreatures == 0;
         }
 
         public bool AllCreaturesDestroyed()
@@ -775,10 +775,10 @@ namespace Jeepers.Classes
             try
             {
                 GameVars.LoadAds();
-                var mainLayer = new LoseMenuLayer(level.levelNumber, currentGamePack);
+                var loseMenuLayer = new LoseMenuLayer(level.levelNumber, currentGamePack);
 
                 var scene = new CCScene(GameView);
-                scene.AddChild(mainLayer, 0);
+                scene.AddChild(loseMenuLayer, 0);
  
                 Director.ReplaceScene(scene);
             }

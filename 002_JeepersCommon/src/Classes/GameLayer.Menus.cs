@@ -37,12 +37,12 @@ namespace Jeepers.Classes
                 menuGameOptions.AlignItemsHorizontally(20);
 
                 CCSize gameBoardSize = GameVars.gameBoardSize;
-                CCPoint MenubarBottomPosition = new CCPoint(gameBoardSize.Width - 65, gameBoardSize.Height - 30);
+                CCPoint menuBarPosition = new CCPoint(gameBoardSize.Width - 65, gameBoardSize.Height - 30);
                 this.AddChild(gameMenuBar, 6000);
                 this.AddChild(menuGameOptions, 6001);
 
-                gameMenuBar.Position = MenubarBottomPosition;
-                menuGameOptions.Position = MenubarBottomPosition;
+                gameMenuBar.Position = menuBarPosition;
+                menuGameOptions.Position = menuBarPosition;
             }
             catch (Exception ex)
             {
@@ -117,11 +117,11 @@ namespace Jeepers.Classes
                 menuGamePowerUps.AlignItemsHorizontally(25);
 
                 CCSize gameBoardSize = GameVars.gameBoardSize;
-                CCPoint MenubarBottomPosition = new CCPoint(gameBoardSize.Width - 240, gameBoardSize.Height - 30);
+                CCPoint menuBarPosition = new CCPoint(gameBoardSize.Width - 240, gameBoardSize.Height - 30);
                 this.AddChild(gameMenuBar, 6000);
                 this.AddChild(menuGamePowerUps, 6001);
-                menuGamePowerUps.Position = MenubarBottomPosition;
-                gameMenuBar.Position = MenubarBottomPosition;
+                menuGamePowerUps.Position = menuBarPosition;
+                gameMenuBar.Position = menuBarPosition;
             }
             catch (Exception ex)
             {
@@ -160,7 +160,7 @@ namespace Jeepers.Classes
                             if (money > price)
                             {
 
-                                AutoUpgradeTowerA(i, gameTowers[i].typeTag);
+                                AutoUpgradeTower(i, gameTowers[i].typeTag);
                                 bSuccess = true;
                             }
                         }
@@ -280,7 +280,7 @@ namespace Jeepers.Classes
         {
             try
             {
-                bool bSoundPlayed = false;
+                bool bUpgradeAvailable = false;
                 level.gameBoard.ReInitializeGameObjects();
                 for (int i = 0; i < level.gameBoard.m_lstTowerIndices.Count; i++)
                 {
@@ -293,14 +293,14 @@ namespace Jeepers.Classes
                         int price = gameTowers[i].GetNextUpgradeCost();
                         if (bItemCanUpgrade == true && money >= price)
                         {
-                            bSoundPlayed = true;
+                            bUpgradeAvailable = true;
                         }
                     }
                 }
 
                 if (GameStateManager.firstAutoUpgrade)
                 {
-                    bSoundPlayed = false;
+                    bUpgradeAvailable = false;
                     if (money > 3000)
                     {
 
@@ -308,11 +308,11 @@ namespace Jeepers.Classes
                         string strTitle = "First Auto Upgrade!!!";
                         string strBody = "You've earned an Auto Upgrade by collecting coins.  Tap the red Auto Upgrade button in the lower left of the gameboard to upgrade towers quickly.";
                         GameUtils.ShowInGameMessage(strTitle, strBody);
-                        bSoundPlayed = true;
+                        bUpgradeAvailable = true;
                     }
                 }
 
-                return bSoundPlayed;
+                return bUpgradeAvailable;
             }
             catch (Exception ex)
             {
@@ -333,11 +333,11 @@ namespace Jeepers.Classes
             soundBoard.PlaySoundEffect(GameVars.pauseGameSound);
 
             CCLayer pause = new PauseMenuLayer();
-            CCScene s = new CCScene(this.GameView);
-            s.AddChild(pause);
+            CCScene scene = new CCScene(this.GameView);
+            scene.AddChild(pause);
 
             // Push scene
-            Director.PushScene(s);
+            Director.PushScene(scene);
         }
 
         public void ActionShowHint(object pSender)
@@ -346,11 +346,11 @@ namespace Jeepers.Classes
             soundBoard.PlaySoundEffect(GameVars.pauseGameSound);
 
             CCLayer hint = new HintMenuLayer();
-            CCScene s = new CCScene(this.GameView);
-            s.AddChild(hint);
+            CCScene scene = new CCScene(this.GameView);
+            scene.AddChild(hint);
 
             // Push scene
-            Director.PushScene(s);
+            Director.PushScene(scene);
         }
 
         public void DoBombsPowerUp(object pSender)

@@ -242,7 +242,7 @@ namespace Jeepers.Classes
 		{
 			try
 			{
-				bool bBestLevelReached = true;
+				bool bAllFrozen = true;
 				for (int ii = 0; ii < gameCreatures.Count; ii++)
 				{
 					if (!gameCreatures[ii].m_bDestroyed)
@@ -263,7 +263,7 @@ namespace Jeepers.Classes
 						}
 					}
 				}
-				return bBestLevelReached;
+				return bAllFrozen;
 			}
 			catch (Exception e)
 			{
@@ -359,7 +359,7 @@ namespace Jeepers.Classes
 				//--for example-{ PlusX, MinusX, PlusY, MinusY
 				placingTower = true;
 				float fWidthThusFar = 0;
-				float fExtraXTraValue = 0;
+				float fExtraXValue = 0;
 				float fYTravel = 1;
 				//--Determine where to start (up or down, since it could fit on the side, but not on top
 				if (ptLocation.Y > 340.0f)
@@ -450,9 +450,9 @@ namespace Jeepers.Classes
 							towerMenuCounter.Enabled = false;
 						}
 						//--Create the Upgrade Sell labels for each...
-						CCSize szMoneyLabel = pTowerMenuNormal.BoundingBox.Size;
+						CCSize szPallet = pTowerMenuNormal.BoundingBox.Size;
 						CCSprite pMoneyLabel = AddMoneyLabel(tower[0].price, false, 1234);
-						pMoneyLabel.Position = new CCPoint(pTowerMenuTower.Position.X, pTowerMenuTower.Position.Y - szMoneyLabel.Height / 2.0f);
+						pMoneyLabel.Position = new CCPoint(pTowerMenuTower.Position.X, pTowerMenuTower.Position.Y - szPallet.Height / 2.0f);
 						towerMenuCounter.AddChild(pMoneyLabel, 20);
 						//--Remember that the outer loop cycles though tower types, and the inner loop cycles through the upgrade menus pallet
 						towerMenu.AddChild(towerMenuCounter, 100, 0);
@@ -467,12 +467,12 @@ namespace Jeepers.Classes
 				if (fWidthThusFar / 2.0f > ptLocation.X)
 				{
 					//--currently hanging off the left of the screen
-					fExtraXTraValue += fWidthThusFar / 2.0f - ptLocation.X;
+					fExtraXValue += fWidthThusFar / 2.0f - ptLocation.X;
 				}
 				if (ptLocation.X + (fWidthThusFar / 2.0f) > 800.0f)
 				{
 					//--currently hanging off the right of the screen
-					fExtraXTraValue -= (ptLocation.X + (fWidthThusFar / 2.0f)) - 800.0f;
+					fExtraXValue -= (ptLocation.X + (fWidthThusFar / 2.0f)) - 800.0f;
 				}
 				//--With this button, I know how many buttons are being used, so I can pass those params around
 				int iPosition = 1;
@@ -511,7 +511,7 @@ namespace Jeepers.Classes
 							child.Position = new CCPoint(ptChild.X, ptChild.Y - (20.0f * fYTravel));
 						}
 					}
-					CCPoint ptTemp = new CCPoint(child.Position.X + fExtraXTraValue, child.Position.Y);
+					CCPoint ptTemp = new CCPoint(child.Position.X + fExtraXValue, child.Position.Y);
 					child.Position = ptTemp;
 					iPosition += 1;
 				}

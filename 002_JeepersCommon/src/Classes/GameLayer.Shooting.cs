@@ -78,10 +78,10 @@ namespace Jeepers.Classes
 					{
 						ShowTrainingMenu ((int)TrainingMenuTypes.BasicTower); // basic tower
 
-						var creature = new Creature("training_pointer_anim", 10, "", 0.25f);
-						creature.creature.Tag = 595;
-						AddChild(creature.creature, 6000);
-						creature.creature.Position = level.gameBoard.gameBoardObjects[level.gameBoard.m_lstTowerIndices[0]].pos;
+						var trainingPointer = new Creature("training_pointer_anim", 10, "", 0.25f);
+						trainingPointer.creature.Tag = 595;
+						AddChild(trainingPointer.creature, 6000);
+						trainingPointer.creature.Position = level.gameBoard.gameBoardObjects[level.gameBoard.m_lstTowerIndices[0]].pos;
 					}
 					creatureLock = true;
 					SpawnNextCreature();
@@ -239,16 +239,16 @@ namespace Jeepers.Classes
 		{
 			try
 			{
-				BulletInfoForCallback bi = (BulletInfoForCallback)oData;
+				BulletInfoForCallback bulletInfo = (BulletInfoForCallback)oData;
 
-				if (gameTowers[bi.gameTowerIndex].isTowerSold)
+				if (gameTowers[bulletInfo.gameTowerIndex].isTowerSold)
 				{
 					return;
 				}
 
-				float pp = GetTapperPowerUpPercentage(0.75f);
+				float tapperPercentage = GetTapperPowerUpPercentage(0.75f);
 
-				bool canShoot = gameTowers[bi.gameTowerIndex].upgrades[gameTowers[bi.gameTowerIndex].upgradeIndex].CanShoot(bi.gameTowerIndex, pp);
+				bool canShoot = gameTowers[bulletInfo.gameTowerIndex].upgrades[gameTowers[bulletInfo.gameTowerIndex].upgradeIndex].CanShoot(bulletInfo.gameTowerIndex, tapperPercentage);
 
 				if (!canShoot)
 				{
@@ -257,34 +257,34 @@ namespace Jeepers.Classes
 
 				Bullet bullet = new Bullet();
 
-				bullet.sprite = new CCSprite(gameTowers[bi.gameTowerIndex].bulletFileName);
-				bullet.strength = gameTowers[bi.gameTowerIndex].upgrades[gameTowers[bi.gameTowerIndex].upgradeIndex].bulletStrength;
-				bullet.isGlue = gameTowers[bi.gameTowerIndex].upgrades[gameTowers[bi.gameTowerIndex].upgradeIndex].isGlue;
+				bullet.sprite = new CCSprite(gameTowers[bulletInfo.gameTowerIndex].bulletFileName);
+				bullet.strength = gameTowers[bulletInfo.gameTowerIndex].upgrades[gameTowers[bulletInfo.gameTowerIndex].upgradeIndex].bulletStrength;
+				bullet.isGlue = gameTowers[bulletInfo.gameTowerIndex].upgrades[gameTowers[bulletInfo.gameTowerIndex].upgradeIndex].isGlue;
 				bullet.isSpent = false;
 
 				bullet.tag = SafeTag(10000 + bulletIndex);
 
-				bullet.ptFrom = gameTowers[bi.gameTowerIndex].homePoint;
-				bullet.ptTo = (gameCreatures[bi.m_iCreatureIndex].creature).Position;
+				bullet.ptFrom = gameTowers[bulletInfo.gameTowerIndex].homePoint;
+				bullet.ptTo = (gameCreatures[bulletInfo.m_iCreatureIndex].creature).Position;
 				bullet.sprite.Position = bullet.ptFrom;
-				bullet.sprite.Rotation = bi.m_fRotationAngle;
+				bullet.sprite.Rotation = bulletInfo.m_fRotationAngle;
 
 				bullet.parentLayer = this;
 
-				bullet.ammoName = gameTowers[bi.gameTowerIndex].upgrades[gameTowers[bi.gameTowerIndex].upgradeIndex].bulletFileName;
+				bullet.ammoName = gameTowers[bulletInfo.gameTowerIndex].upgrades[gameTowers[bulletInfo.gameTowerIndex].upgradeIndex].bulletFileName;
 
-				bullet.isLightning = gameTowers[bi.gameTowerIndex].upgrades[gameTowers[bi.gameTowerIndex].upgradeIndex].isLightning;
-				bullet.isFire = gameTowers[bi.gameTowerIndex].upgrades[gameTowers[bi.gameTowerIndex].upgradeIndex].isFire;
+				bullet.isLightning = gameTowers[bulletInfo.gameTowerIndex].upgrades[gameTowers[bulletInfo.gameTowerIndex].upgradeIndex].isLightning;
+				bullet.isFire = gameTowers[bulletInfo.gameTowerIndex].upgrades[gameTowers[bulletInfo.gameTowerIndex].upgradeIndex].isFire;
 
-				bullet.zOrder = gameTowers[bi.gameTowerIndex].towerSprite.ZOrder - 1; // Always 1 BELOW the turret 
+				bullet.zOrder = gameTowers[bulletInfo.gameTowerIndex].towerSprite.ZOrder - 1; // Always 1 BELOW the turret 
 
 				Vector2 ptBulletFrom = new Vector2(bullet.ptFrom.X, bullet.ptFrom.Y);
 				Vector2 ptBulletTo = new Vector2(bullet.ptTo.X, bullet.ptTo.Y);
-				Vector2 offSet = Vector2.Normalize(ptBulletFrom - ptBulletTo) * -(gameTowers[bi.gameTowerIndex].towerSprite.ContentSize.Height / 2);
+				Vector2 offSet = Vector2.Normalize(ptBulletFrom - ptBulletTo) * -(gameTowers[bulletInfo.gameTowerIndex].towerSprite.ContentSize.Height / 2);
 				bullet.ptFrom = new CCPoint(offSet.X + bullet.ptFrom.X, bullet.ptFrom.Y + offSet.Y);
 
 				Vector2 recoilDistance = Vector2.Normalize(ptBulletFrom - ptBulletTo) * 6;
-				CCPoint towerPoint = gameTowers[bi.gameTowerIndex].homePoint;
+				CCPoint towerPoint = gameTowers[bulletInfo.gameTowerIndex].homePoint;
 				CCPoint recoilPoint = new CCPoint(towerPoint.X + recoilDistance.X, towerPoint.Y + recoilDistance.Y);
 
 				CCFiniteTimeAction action = new CCMoveTo(0.05f, recoilPoint);
@@ -296,16 +296,16 @@ namespace Jeepers.Classes
 					CCScaleTo scaleUp = new CCScaleTo(0.125f, 0.8f, 1.0f);
 					CCFiniteTimeAction scaleDown = new CCScaleTo(0.25f, 1.0f, 1.0f);
 					CCSequence seq = new CCSequence(scaleUp, scaleDown);
-					gameTowers[bi.gameTowerIndex].towerSprite.RunAction(seq);
+					gameTowers[bulletInfo.gameTowerIndex].towerSprite.RunAction(seq);
 				}
 
 
 				//lightning adjustments
-				if (gameTowers[bi.gameTowerIndex].isLightning)
+				if (gameTowers[bulletInfo.gameTowerIndex].isLightning)
 				{
 					//End point of lightning currently anchored to creature, check if on creature along with creature distance
 					//this allows bullet to be in flight until a new path is chosen
-					Vector2 sourcePoint = new Vector2((gameTowers[bi.gameTowerIndex].towerSprite.ContentSize.Width / 2), gameTowers[bi.gameTowerIndex].towerSprite.ContentSize.Height);
+					Vector2 sourcePoint = new Vector2((gameTowers[bulletInfo.gameTowerIndex].towerSprite.ContentSize.Width / 2), gameTowers[bulletInfo.gameTowerIndex].towerSprite.ContentSize.Height);
 					Vector2 locationPoint = new Vector2(bullet.ptFrom.X, bullet.ptFrom.Y);
 					Vector2 targetPoint = new Vector2(bullet.ptTo.X, bullet.ptTo.Y);
 
@@ -330,41 +330,41 @@ namespace Jeepers.Classes
 
 					if (creatureRayTraced)
 					{
-						gameTowers[bi.gameTowerIndex].doLightning(sourcePoint, dist, 50);
+						gameTowers[bulletInfo.gameTowerIndex].doLightning(sourcePoint, dist, 50);
 					}
 					else
 					{
-						gameTowers[bi.gameTowerIndex].endLightning();
+						gameTowers[bulletInfo.gameTowerIndex].endLightning();
 					}
 				}
 
 				CCCallFuncND shotFired = new CCCallFuncND(SendBullet, bullet);
-				if (gameTowers[bi.gameTowerIndex].upgrades[gameTowers[bi.gameTowerIndex].upgradeIndex].doRecoil)
+				if (gameTowers[bulletInfo.gameTowerIndex].upgrades[gameTowers[bulletInfo.gameTowerIndex].upgradeIndex].doRecoil)
 				{
-					gameTowers[bi.gameTowerIndex].towerSprite.RunAction(new CCSequence(shotFired, action, reversal));
+					gameTowers[bulletInfo.gameTowerIndex].towerSprite.RunAction(new CCSequence(shotFired, action, reversal));
 				}
 				else
 				{
-					gameTowers[bi.gameTowerIndex].towerSprite.RunAction(new CCSequence(shotFired));
+					gameTowers[bulletInfo.gameTowerIndex].towerSprite.RunAction(new CCSequence(shotFired));
 				}
 
-				int towerIndex = gameTowers[bi.gameTowerIndex].upgradeIndex;
-				int towerSender = bi.gameTowerIndex;
-				TowerUpgrade tu = gameTowers[towerSender].upgrades[towerIndex];
+				int upgradeIndex = gameTowers[bulletInfo.gameTowerIndex].upgradeIndex;
+				int gameTowerIndex = bulletInfo.gameTowerIndex;
+				TowerUpgrade towerUpgrade = gameTowers[gameTowerIndex].upgrades[upgradeIndex];
 
-				if (CanPlayEffect(tu))
+				if (CanPlayEffect(towerUpgrade))
 				{
-					gameTowers[towerSender].upgrades[towerIndex].playingEffect = true;
+					gameTowers[gameTowerIndex].upgrades[upgradeIndex].playingEffect = true;
 				}
 				else
 				{
-					gameTowers[towerSender].upgrades[towerIndex].playingEffect = false;
+					gameTowers[gameTowerIndex].upgrades[upgradeIndex].playingEffect = false;
 				}
 
 
-				if (GameStateManager.isSoundOn && gameTowers[towerSender].upgrades[towerIndex].playingEffect)
+				if (GameStateManager.isSoundOn && gameTowers[gameTowerIndex].upgrades[upgradeIndex].playingEffect)
 				{
-					soundBoard.PlaySoundEffect(tu.bulletSound);
+					soundBoard.PlaySoundEffect(towerUpgrade.bulletSound);
 				}
 
 				bulletIndex++;
@@ -377,14 +377,14 @@ namespace Jeepers.Classes
 			}
 		}
 
-		bool CanPlayEffect(TowerUpgrade currentTower)
+		bool CanPlayEffect(TowerUpgrade currentUpgrade)
 		{
-			foreach(Tower towers in gameTowers)
+			foreach(Tower tower in gameTowers)
 			{
-				foreach(TowerUpgrade upgrade in towers.upgrades)
+				foreach(TowerUpgrade upgrade in tower.upgrades)
 				{
 					//if both towers are same effect and this is not the current tower and the other tower is playing
-					if (currentTower.towerFileName == upgrade.towerFileName && currentTower.bulletSound == upgrade.bulletSound && currentTower.guid != upgrade.guid && upgrade.playingEffect)
+					if (currentUpgrade.towerFileName == upgrade.towerFileName && currentUpgrade.bulletSound == upgrade.bulletSound && currentUpgrade.guid != upgrade.guid && upgrade.playingEffect)
 					{
 						return false;
 					}
@@ -412,9 +412,9 @@ namespace Jeepers.Classes
 					gameTowers[iTowerIndex].allowableBulletsToFire--;
 				}
 
-				BulletInfoForCallback bi = new BulletInfoForCallback(iTowerIndex, iClosestCreatureIndex, fRotationAngle);
+				BulletInfoForCallback bulletInfo = new BulletInfoForCallback(iTowerIndex, iClosestCreatureIndex, fRotationAngle);
 				CCFiniteTimeAction action = new CCRotateTo(.1f, fRotationAngle);
-				CCCallFuncND callbackShootBullet = new CCCallFuncND(ShootBullet, bi);
+				CCCallFuncND callbackShootBullet = new CCCallFuncND(ShootBullet, bulletInfo);
 				gameTowers[iTowerIndex].currentAction = new CCSequence(action, callbackShootBullet);
 				gameTowers[iTowerIndex].towerSprite.RunActionAsync(gameTowers[iTowerIndex].currentAction);
 				action = null;
@@ -701,21 +701,21 @@ namespace Jeepers.Classes
 				{
 					if (gbo.towerAllowed && !gbo.hasGlowSquare)
 					{
-						CCSprite s1 = new CCSprite("white glow square");
+						CCSprite glowSquare = new CCSprite("white glow square");
 						CCSprite s2 = new CCSprite("white glow square");
 
-						s1.Scale = 0.9f;
+						glowSquare.Scale = 0.9f;
 						s2.Scale = 0.9f;
 
 						CCTintTo col128 = new CCTintTo(1.0f, 128, 128, 128);
 						CCFiniteTimeAction col255 = new CCTintTo(1.0f, 255, 255, 255);
 
 						CCAction pulse = new CCRepeatForever(new CCSequence(col128, col255));
-						s1.RunAction(pulse);
+						glowSquare.RunAction(pulse);
 
-						s1.Position = new CCPoint(gbo.pos.X, gbo.pos.Y);
+						glowSquare.Position = new CCPoint(gbo.pos.X, gbo.pos.Y);
 
-						AddChild(s1, 500);
+						AddChild(glowSquare, 500);
 
 
 						col255 = null;

@@ -149,7 +149,7 @@ namespace Jeepers.Classes
 				GameVars.currentLevel = level.levelNumber;
 				this.soundBoard = new SoundControllerAdvanced();
 				this.soundBoard.SetMusicVolume(GameVars.inGameMusicVolume);
-				CCSize cCSize = GameVars.gameBoardSize;
+				CCSize boardSize = GameVars.gameBoardSize;
 				this.gameTowers = new List<Tower>();
 				this.gameBullets = new List<Bullet>();
 				this.gameCreatures = new List<Creature>();
@@ -228,11 +228,11 @@ namespace Jeepers.Classes
 				this.hitsAllowedBadgeBackground = new CCSprite(GameVars.hitsRemainingBadgeBackgroundGraphic, null);
 				CCPoint pos = this.level.gameBoard.gameBoardObjects[this.level.gameBoard.pathwayTileIndices[0].m_iPwGB_Index].pos;
 				this.AddPortal(pos);
-				CCSprite cCSprite = new CCSprite(GameVars.moneyUpCoinGraphic, null);
+				CCSprite moneyCoinSprite = new CCSprite(GameVars.moneyUpCoinGraphic, null);
 				this.AnimateHomeBase(GameVars.homeBasePlist, GameVars.m_iHombebaseFrameCount, 0.75f, new CCPoint(this.level.homeBaseLocation.X + GameVars.m_iHomebase_X_Offset, this.level.homeBaseLocation.Y + 32f + GameVars.m_iHomebase_Y_Offset), 4999, true);
-				CCSprite cCSprite2 = new CCSprite(GameVars.homeBaseExtra, null);
-				cCSprite2.Position = new CCPoint(60f, 0f);
-				this.homeBaseSprite.AddChild(cCSprite2, 0);
+				CCSprite homeBaseExtraSprite = new CCSprite(GameVars.homeBaseExtra, null);
+				homeBaseExtraSprite.Position = new CCPoint(60f, 0f);
+				this.homeBaseSprite.AddChild(homeBaseExtraSprite, 0);
 				this.homeBaseRectangle = GameUtils.scaleRect(this.homeBaseSprite.BoundingBox);
 				this.hitsAllowedLabel.Position = this.level.homeBaseLocation;
 				this.hitsAllowedBadgeBackground.Position = this.level.homeBaseLocation;
@@ -249,17 +249,17 @@ namespace Jeepers.Classes
 				base.AddChild(this.hitsAllowedLabel, 6001);
 				this.moneyLabel.Tag = this.getSafeTag();
 				base.AddChild(this.moneyLabel, 6000);
-				cCSprite.Tag = this.getSafeTag();
-				base.AddChild(cCSprite, 6000);
+				moneyCoinSprite.Tag = this.getSafeTag();
+				base.AddChild(moneyCoinSprite, 6000);
 				this.scoreLabel.Tag = this.getSafeTag();
 				base.AddChild(this.scoreLabel, 6000);
-				cCSprite.Position = new CCPoint(25f, cCSize.Height - 20f);
-				this.moneyLabel.Position = new CCPoint(75f, cCSize.Height - 20f);
-				this.scoreLabel.Position = new CCPoint(cCSize.Width / 2f - 20f, cCSize.Height - 15f);
-                this.waveInfoLabel.Position = new CCPoint(cCSize.Width / 2f - 20f, cCSize.Height - 40f);
+				moneyCoinSprite.Position = new CCPoint(25f, boardSize.Height - 20f);
+				this.moneyLabel.Position = new CCPoint(75f, boardSize.Height - 20f);
+				this.scoreLabel.Position = new CCPoint(boardSize.Width / 2f - 20f, boardSize.Height - 15f);
+                this.waveInfoLabel.Position = new CCPoint(boardSize.Width / 2f - 20f, boardSize.Height - 40f);
 				this.gameBackground = new CCSprite(this.level.stageBackgroundGraphic, null);
 				base.AddChild(this.gameBackground, 5);
-				this.gameBackground.Position = new CCPoint(cCSize.Width / 2f, cCSize.Height / 2f);
+				this.gameBackground.Position = new CCPoint(boardSize.Width / 2f, boardSize.Height / 2f);
 			}
 			catch (Exception ex)
 			{
@@ -271,13 +271,13 @@ namespace Jeepers.Classes
 		{
 			try
 			{
-				foreach (List<TowerUpgrade> current in this.level.towersStack)
+				foreach (List<TowerUpgrade> towerUpgrades in this.level.towersStack)
 				{
-					if (current.Count > 0)
+					if (towerUpgrades.Count > 0)
 					{
 						CCSprite cCSprite = new CCSprite(GameVars.towerMenuPallet, null);
 						CCSprite cCSprite2 = new CCSprite(GameVars.towerMenuPallet, null);
-						new CCSprite(current[0].towerFileName, null);
+						new CCSprite(towerUpgrades[0].towerFileName, null);
 					}
 				}
 			}
@@ -311,22 +311,22 @@ namespace Jeepers.Classes
 
 		private int getSafeTag()
 		{
-			List<int> list = new List<int>();
-			foreach (CCNode current in base.Children)
+			List<int> childTags = new List<int>();
+			foreach (CCNode child in base.Children)
 			{
-				list.Add(current.Tag);
+				childTags.Add(child.Tag);
 			}
 			int result;
 			int tag = this.safeTagIndex += 1;
-			int num = 1000000000 + tag;
-			int num2 = 2000000000 + tag;
-			if (!list.Contains(num))
+			int primaryTag = 1000000000 + tag;
+			int fallbackTag = 2000000000 + tag;
+			if (!childTags.Contains(primaryTag))
 			{
-				result = num;
+				result = primaryTag;
 			}
 			else
 			{
-				result = num2;
+				result = fallbackTag;
 			}
 			return result;
 		}
@@ -348,62 +348,62 @@ namespace Jeepers.Classes
 
 		private void AddPortal(CCPoint portalPosition)
 		{
-			CCSprite cCSprite = new CCSprite(GameVars.portalGraphic, null);
-			CCSprite cCSprite2 = new CCSprite(GameVars.portalBackgroundGraphic, null);
+			CCSprite portalSprite = new CCSprite(GameVars.portalGraphic, null);
+			CCSprite portalBackgroundSprite = new CCSprite(GameVars.portalBackgroundGraphic, null);
 			CCAction action = new CCRepeatForever(new CCRotateBy(0.1f, 10f));
-			cCSprite.RunAction(action);
-			base.AddChild(cCSprite2, 99);
-			base.AddChild(cCSprite, 100);
-			cCSprite2.Position = portalPosition;
-			cCSprite.Position = portalPosition;
+			portalSprite.RunAction(action);
+			base.AddChild(portalBackgroundSprite, 99);
+			base.AddChild(portalSprite, 100);
+			portalBackgroundSprite.Position = portalPosition;
+			portalSprite.Position = portalPosition;
 		}
 
 		private void DrawPathway()
 		{
-			int num = 0;
-			foreach (Pathway current in this.level.gameBoard.pathwayTileIndices)
+			int pathwayIndex = 0;
+			foreach (Pathway pathway in this.level.gameBoard.pathwayTileIndices)
 			{
-				if (num < this.level.gameBoard.pathwayTileIndices.Count)
+				if (pathwayIndex < this.level.gameBoard.pathwayTileIndices.Count)
 				{
-					bool flag = this.IsCornerStone(num, current.m_iPwGB_Index);
+					bool flag = this.IsCornerStone(pathwayIndex, pathway.m_iPwGB_Index);
 					if (!flag)
 					{
-						CCSprite cCSprite = new CCSprite();
-						cCSprite = new CCSprite(this.level.stagePathwayTileGraphic, null);
-						cCSprite.Position = this.level.gameBoard.gameBoardObjects[current.m_iPwGB_Index].pos;
-						base.AddChild(cCSprite, 10);
-						if (current.m_bRotate)
+						CCSprite pathwayTileSprite = new CCSprite();
+						pathwayTileSprite = new CCSprite(this.level.stagePathwayTileGraphic, null);
+						pathwayTileSprite.Position = this.level.gameBoard.gameBoardObjects[pathway.m_iPwGB_Index].pos;
+						base.AddChild(pathwayTileSprite, 10);
+						if (pathway.m_bRotate)
 						{
-							cCSprite.Rotation = 90f;
+							pathwayTileSprite.Rotation = 90f;
 						}
 					}
-					num++;
+					pathwayIndex++;
 				}
 			}
 		}
 
 		private void DrawGameBoard()
 		{
-			int num = 0;
-			int num2 = 0;
-			foreach (GameBoardOjbect current in this.level.gameBoard.gameBoardObjects)
+			int skippedObjects = 0;
+			int nonPathwayIndex = 0;
+			foreach (GameBoardOjbect boardObject in this.level.gameBoard.gameBoardObjects)
 			{
-				if (num == 0)
+				if (skippedObjects == 0)
 				{
-					num++;
+					skippedObjects++;
 				}
-				else if (!current.m_bIsPathwayTile)
+				else if (!boardObject.m_bIsPathwayTile)
 				{
-					if (current.m_bIsRoadBlock)
+					if (boardObject.m_bIsRoadBlock)
 					{
 						string fileName = "";
 						float health;
-						if (this.level.gameBoard.m_lstHardRoadblockIndices.Contains(current.m_iIndexToGameBoard))
+						if (this.level.gameBoard.m_lstHardRoadblockIndices.Contains(boardObject.m_iIndexToGameBoard))
 						{
 							fileName = this.level.stageHardRoadBlockGraphic;
 							health = this.level.hardRoadblockStrength;
 						}
-						else if (this.level.gameBoard.m_lstLargeRoadblockIndices.Contains(current.m_iIndexToGameBoard))
+						else if (this.level.gameBoard.m_lstLargeRoadblockIndices.Contains(boardObject.m_iIndexToGameBoard))
 						{
 							fileName = this.level.stageLargeRoadBlockGraphic;
 							health = this.level.largeRoadblockStrength;
@@ -413,79 +413,79 @@ namespace Jeepers.Classes
 							fileName = this.level.stageRoadBlockGraphic;
 							health = this.level.roadBlockStrength;
 						}
-						string exploding = GameVars.roadBlockExplosionNormalSound;
+						string explosionSound = GameVars.roadBlockExplosionNormalSound;
 						if (fileName.Contains("bulb"))
 						{
-							exploding = "bulb_bust_01";
+							explosionSound = "bulb_bust_01";
 						}
 						else
 						{
-							exploding = GameVars.roadBlockExplosionNormalSound;
+							explosionSound = GameVars.roadBlockExplosionNormalSound;
 						}
-						if (this.level.gameBoard.m_lstSpecialYellowRoadblockIndices.Contains(current.m_iIndexToGameBoard) || this.level.gameBoard.m_lstSpecialIceBlueRoadblockIndices.Contains(current.m_iIndexToGameBoard) || this.level.gameBoard.m_lstSpecialWhiteRoadblockIndices.Contains(current.m_iIndexToGameBoard) || this.level.gameBoard.m_lstSpecialSecretRoadblockIndices.Contains(current.m_iIndexToGameBoard) || this.level.gameBoard.m_lstSpecialRedRoadblockIndices.Contains(current.m_iIndexToGameBoard) || this.level.gameBoard.m_lstSpecialBlueRoadblockIndices.Contains(current.m_iIndexToGameBoard) || this.level.gameBoard.m_lstSpecialKeyRoadblockIndices.Contains(current.m_iIndexToGameBoard) || this.level.gameBoard.m_lstSpecialChestRoadblockIndices.Contains(current.m_iIndexToGameBoard) || this.level.gameBoard.m_lstSpecialHeartLifeUpRoadblockIndices.Contains(current.m_iIndexToGameBoard))
+						if (this.level.gameBoard.m_lstSpecialYellowRoadblockIndices.Contains(boardObject.m_iIndexToGameBoard) || this.level.gameBoard.m_lstSpecialIceBlueRoadblockIndices.Contains(boardObject.m_iIndexToGameBoard) || this.level.gameBoard.m_lstSpecialWhiteRoadblockIndices.Contains(boardObject.m_iIndexToGameBoard) || this.level.gameBoard.m_lstSpecialSecretRoadblockIndices.Contains(boardObject.m_iIndexToGameBoard) || this.level.gameBoard.m_lstSpecialRedRoadblockIndices.Contains(boardObject.m_iIndexToGameBoard) || this.level.gameBoard.m_lstSpecialBlueRoadblockIndices.Contains(boardObject.m_iIndexToGameBoard) || this.level.gameBoard.m_lstSpecialKeyRoadblockIndices.Contains(boardObject.m_iIndexToGameBoard) || this.level.gameBoard.m_lstSpecialChestRoadblockIndices.Contains(boardObject.m_iIndexToGameBoard) || this.level.gameBoard.m_lstSpecialHeartLifeUpRoadblockIndices.Contains(boardObject.m_iIndexToGameBoard))
 						{
-							if (this.level.gameBoard.m_lstSpecialIceBlueRoadblockIndices.Contains(current.m_iIndexToGameBoard))
+							if (this.level.gameBoard.m_lstSpecialIceBlueRoadblockIndices.Contains(boardObject.m_iIndexToGameBoard))
 							{
-								Creature creature = new Creature(GameVars.blueStripedPowerUpRoadBlock, health, exploding, current.m_iIndexToGameBoard, false, false);
+								Creature creature = new Creature(GameVars.blueStripedPowerUpRoadBlock, health, explosionSound, boardObject.m_iIndexToGameBoard, false, false);
 								creature.creature.RunAction(new Animator().glowBlockAction(1f));
 								this.gameCreatures.Add(creature);
 							}
-							if (this.level.gameBoard.m_lstSpecialWhiteRoadblockIndices.Contains(current.m_iIndexToGameBoard))
+							if (this.level.gameBoard.m_lstSpecialWhiteRoadblockIndices.Contains(boardObject.m_iIndexToGameBoard))
 							{
-								Creature creature = new Creature(GameVars.whiteStripedPowerUpRoadBlock, health, exploding, current.m_iIndexToGameBoard, false, false);
+								Creature creature = new Creature(GameVars.whiteStripedPowerUpRoadBlock, health, explosionSound, boardObject.m_iIndexToGameBoard, false, false);
 								creature.creature.RunAction(new Animator().glowBlockAction(1f));
 								this.gameCreatures.Add(creature);
 							}
-							if (this.level.gameBoard.m_lstSpecialKeyRoadblockIndices.Contains(current.m_iIndexToGameBoard))
+							if (this.level.gameBoard.m_lstSpecialKeyRoadblockIndices.Contains(boardObject.m_iIndexToGameBoard))
 							{
-								Creature creature = new Creature(GameVars.keyRoadBlock, this.level.hardRoadblockStrength, exploding, current.m_iIndexToGameBoard, false, false);
+								Creature creature = new Creature(GameVars.keyRoadBlock, this.level.hardRoadblockStrength, explosionSound, boardObject.m_iIndexToGameBoard, false, false);
 								creature.creature.RunAction(new Animator().glowBlockAction(1f));
 								this.gameCreatures.Add(creature);
 							}
-							if (this.level.gameBoard.m_lstSpecialChestRoadblockIndices.Contains(current.m_iIndexToGameBoard))
+							if (this.level.gameBoard.m_lstSpecialChestRoadblockIndices.Contains(boardObject.m_iIndexToGameBoard))
 							{
-								Creature creature = new Creature(GameVars.chestRoadBlock, 1f, exploding, current.m_iIndexToGameBoard, false, true);
+								Creature creature = new Creature(GameVars.chestRoadBlock, 1f, explosionSound, boardObject.m_iIndexToGameBoard, false, true);
 								creature.creature.RunAction(new Animator().glowBlockAction(1f));
 								this.gameCreatures.Add(creature);
 							}
-							if (this.level.gameBoard.m_lstSpecialYellowRoadblockIndices.Contains(current.m_iIndexToGameBoard))
+							if (this.level.gameBoard.m_lstSpecialYellowRoadblockIndices.Contains(boardObject.m_iIndexToGameBoard))
 							{
-								Creature creature = new Creature(GameVars.yellowPowerUpRoadBlock, health, exploding, current.m_iIndexToGameBoard, false, false);
+								Creature creature = new Creature(GameVars.yellowPowerUpRoadBlock, health, explosionSound, boardObject.m_iIndexToGameBoard, false, false);
 								creature.creature.RunAction(new Animator().glowBlockAction(1f));
 								this.gameCreatures.Add(creature);
 							}
-							if (this.level.gameBoard.m_lstSpecialRedRoadblockIndices.Contains(current.m_iIndexToGameBoard))
+							if (this.level.gameBoard.m_lstSpecialRedRoadblockIndices.Contains(boardObject.m_iIndexToGameBoard))
 							{
-								Creature creature = new Creature(GameVars.redStripedPowerUpRoadBlock, health, exploding, current.m_iIndexToGameBoard, false, false);
+								Creature creature = new Creature(GameVars.redStripedPowerUpRoadBlock, health, explosionSound, boardObject.m_iIndexToGameBoard, false, false);
 								creature.creature.RunAction(new Animator().glowBlockAction(1f));
 								this.gameCreatures.Add(creature);
 							}
-							if (this.level.gameBoard.m_lstSpecialSecretRoadblockIndices.Contains(current.m_iIndexToGameBoard))
+							if (this.level.gameBoard.m_lstSpecialSecretRoadblockIndices.Contains(boardObject.m_iIndexToGameBoard))
 							{
 								CCFiniteTimeAction action = new CCTintTo(1f, 200, 200, 200);
-								Creature creature = new Creature(this.level.stageFillerTwoGraphic, health, exploding, current.m_iIndexToGameBoard, false, false);
+								Creature creature = new Creature(this.level.stageFillerTwoGraphic, health, explosionSound, boardObject.m_iIndexToGameBoard, false, false);
 								creature.creature.RunAction(action);
 								this.gameCreatures.Add(creature);
 							}
-							if (this.level.gameBoard.m_lstSpecialBlueRoadblockIndices.Contains(current.m_iIndexToGameBoard))
+							if (this.level.gameBoard.m_lstSpecialBlueRoadblockIndices.Contains(boardObject.m_iIndexToGameBoard))
 							{
-								Creature creature = new Creature(GameVars.bluePowerUpRoadBlock, health, exploding, current.m_iIndexToGameBoard, false, false);
+								Creature creature = new Creature(GameVars.bluePowerUpRoadBlock, health, explosionSound, boardObject.m_iIndexToGameBoard, false, false);
 								creature.creature.RunAction(new Animator().glowBlockAction(1f));
 								this.gameCreatures.Add(creature);
 							}
-							if (this.level.gameBoard.m_lstSpecialHeartLifeUpRoadblockIndices.Contains(current.m_iIndexToGameBoard))
+							if (this.level.gameBoard.m_lstSpecialHeartLifeUpRoadblockIndices.Contains(boardObject.m_iIndexToGameBoard))
 							{
-								CCScaleTo action2 = new CCScaleTo(1f, 1.25f);
-								CCFiniteTimeAction action3 = new CCScaleTo(1f, 1f);
-								CCAction action4 = new CCRepeatForever(new CCSequence(action2, action3));
-								Creature creature = new Creature(GameVars.heartPowerUpBlock, health, exploding, current.m_iIndexToGameBoard, false, false);
-								creature.creature.RunAction(action4);
+								CCScaleTo scaleUp = new CCScaleTo(1f, 1.25f);
+								CCFiniteTimeAction scaleDown = new CCScaleTo(1f, 1f);
+								CCAction pulse = new CCRepeatForever(new CCSequence(scaleUp, scaleDown));
+								Creature creature = new Creature(GameVars.heartPowerUpBlock, health, explosionSound, boardObject.m_iIndexToGameBoard, false, false);
+								creature.creature.RunAction(pulse);
 								this.gameCreatures.Add(creature);
 							}
 						}
 						else
 						{
-							Creature creature = new Creature(fileName, health, exploding, current.m_iIndexToGameBoard, false, false);
+							Creature creature = new Creature(fileName, health, explosionSound, boardObject.m_iIndexToGameBoard, false, false);
 							if (this.level.stageRoadBlockGraphic.Contains("torch"))
 							{
 								this.AddSpriteAnimEffect("torch_roadblock_anim", 6, 0.5f, creature.creature.ZOrder + 5, creature.creature, -1);
@@ -494,37 +494,37 @@ namespace Jeepers.Classes
 						}
 						this.gameCreatures[this.spawnIndex].creature.Tag = this.SafeTag(this.spawnIndex + 400);
 						base.AddChild(this.gameCreatures[this.spawnIndex].creature, 5002);
-						this.gameCreatures[this.spawnIndex].creature.Position = current.pos; 
+						this.gameCreatures[this.spawnIndex].creature.Position = boardObject.pos; 
 						this.spawnIndex++;
 					}
-					if (!current.towerAllowed && !current.m_bIsRoadBlock && !current.m_bIsPathwayTile)
+					if (!boardObject.towerAllowed && !boardObject.m_bIsRoadBlock && !boardObject.m_bIsPathwayTile)
 					{
-						CCSprite cCSprite;
-						if (num2 % 5 == 0)
+						CCSprite fillerSprite;
+						if (nonPathwayIndex % 5 == 0)
 						{
-							cCSprite = new CCSprite(this.level.stageFillerOneGraphic, null);
+							fillerSprite = new CCSprite(this.level.stageFillerOneGraphic, null);
 						}
-						else if (num2 % 4 == 0)
+						else if (nonPathwayIndex % 4 == 0)
 						{
-							cCSprite = new CCSprite(this.level.stageFillerTwoGraphic, null);
+							fillerSprite = new CCSprite(this.level.stageFillerTwoGraphic, null);
 						}
 						else
 						{
-							cCSprite = new CCSprite(this.level.stageFillerThreeGraphic, null);
+							fillerSprite = new CCSprite(this.level.stageFillerThreeGraphic, null);
 						}
-						cCSprite.Position = current.pos;
-						base.AddChild(cCSprite, 20);
+						fillerSprite.Position = boardObject.pos;
+						base.AddChild(fillerSprite, 20);
 					}
-					num2++;
+					nonPathwayIndex++;
 				}
 			}
 		}
 
 		private void CreateTouchListener()
 		{
-			CCEventListenerTouchAllAtOnce cCEventListenerTouchAllAtOnce = new CCEventListenerTouchAllAtOnce();
-			cCEventListenerTouchAllAtOnce.OnTouchesEnded = new Action<List<CCTouch>, CCEvent>(this.HandleTouchesEnded);
-			base.AddEventListener(cCEventListenerTouchAllAtOnce, null);
+			CCEventListenerTouchAllAtOnce touchListener = new CCEventListenerTouchAllAtOnce();
+			touchListener.OnTouchesEnded = new Action<List<CCTouch>, CCEvent>(this.HandleTouchesEnded);
+			base.AddEventListener(touchListener, null);
 		}
 
 		public void AddGameMenuItem(string sButtonSprite, Action<object> callbackFunction, int iIndex)
@@ -532,50 +532,50 @@ namespace Jeepers.Classes
 			CCSprite normalImage = new CCSprite(sButtonSprite, null);
 			CCSprite selectedImage = new CCSprite(sButtonSprite, null);
 			new CCTintTo(1f, 128, 128, 128);
-			CCMenuItem cCMenuItem = new CCMenuItemImage(normalImage, selectedImage, normalImage, callbackFunction);
-			cCMenuItem.Tag = iIndex;
-			this.menuGameOptions.AddChild(cCMenuItem, 100, 0);
+			CCMenuItem menuItem = new CCMenuItemImage(normalImage, selectedImage, normalImage, callbackFunction);
+			menuItem.Tag = iIndex;
+			this.menuGameOptions.AddChild(menuItem, 100, 0);
 		}
 
 		public void AddGamePowerUpMenuItem(string sButtonSprite, Action<object> callbackFunction, int iIndex)
 		{
 			CCSprite normalImage = new CCSprite(sButtonSprite, null);
 			CCSprite selectedImage = new CCSprite(sButtonSprite, null);
-			CCMenuItem cCMenuItem = new CCMenuItemImage(normalImage, selectedImage, normalImage, callbackFunction);
-			cCMenuItem.Tag = iIndex;
-			this.menuGamePowerUps.AddChild(cCMenuItem, 100, 0);
+			CCMenuItem menuItem = new CCMenuItemImage(normalImage, selectedImage, normalImage, callbackFunction);
+			menuItem.Tag = iIndex;
+			this.menuGamePowerUps.AddChild(menuItem, 100, 0);
 		}
 
 		public void AddGameAutoUpgradeButton()
 		{
 			this.menuAutoUpgrade = new CCMenu(new CCMenuItem[0]);
-			CCSprite cCSprite = new CCSprite(GameVars.powerUpBarGraphic, null);
-			cCSprite.Tag = 110;
-			CCSprite cCSprite2 = new CCSprite(GameVars.powerUpBarBackgroundGraphic, null);
-			cCSprite2.Tag = 109;
-			CCSprite cCSprite3 = new CCSprite(GameVars.powerUpTapperFastImage, null);
-			CCSprite cCSprite4 = new CCSprite(GameVars.powerUpTapperSlowImage, null);
-			cCSprite3.Scale = 0.5f;
-			cCSprite4.Scale = 0.5f;
-			base.AddChild(cCSprite3, 9502);
-			base.AddChild(cCSprite4, 9502);
-			base.AddChild(cCSprite, 9501);
-			base.AddChild(cCSprite2, 9500);
-			cCSprite.ScaleX = 3f;
-			cCSprite.ScaleY = 2f;
-			cCSprite2.ScaleX = 3f;
-			cCSprite2.ScaleY = 2f;
-			cCSprite.Rotation = 90f;
-			cCSprite2.Rotation = 90f;
-			cCSprite.Position = new CCPoint(GameVars.gameBoardSize.Width - 20f, 255f);
-			cCSprite2.Position = new CCPoint(GameVars.gameBoardSize.Width - 20f, 255f);
-			cCSprite4.Position = new CCPoint(cCSprite.Position.X - 5f, cCSprite.Position.Y + 25f - cCSprite.ScaledContentSize.Width / 2f);
-			cCSprite3.Position = new CCPoint(cCSprite.Position.X + 15f, cCSprite.Position.Y + cCSprite.ScaledContentSize.Width / 2f);
+			CCSprite powerUpBar = new CCSprite(GameVars.powerUpBarGraphic, null);
+			powerUpBar.Tag = 110;
+			CCSprite powerUpBarBackground = new CCSprite(GameVars.powerUpBarBackgroundGraphic, null);
+			powerUpBarBackground.Tag = 109;
+			CCSprite tapperFastSprite = new CCSprite(GameVars.powerUpTapperFastImage, null);
+			CCSprite tapperSlowSprite = new CCSprite(GameVars.powerUpTapperSlowImage, null);
+			tapperFastSprite.Scale = 0.5f;
+			tapperSlowSprite.Scale = 0.5f;
+			base.AddChild(tapperFastSprite, 9502);
+			base.AddChild(tapperSlowSprite, 9502);
+			base.AddChild(powerUpBar, 9501);
+			base.AddChild(powerUpBarBackground, 9500);
+			powerUpBar.ScaleX = 3f;
+			powerUpBar.ScaleY = 2f;
+			powerUpBarBackground.ScaleX = 3f;
+			powerUpBarBackground.ScaleY = 2f;
+			powerUpBar.Rotation = 90f;
+			powerUpBarBackground.Rotation = 90f;
+			powerUpBar.Position = new CCPoint(GameVars.gameBoardSize.Width - 20f, 255f);
+			powerUpBarBackground.Position = new CCPoint(GameVars.gameBoardSize.Width - 20f, 255f);
+			tapperSlowSprite.Position = new CCPoint(powerUpBar.Position.X - 5f, powerUpBar.Position.Y + 25f - powerUpBar.ScaledContentSize.Width / 2f);
+			tapperFastSprite.Position = new CCPoint(powerUpBar.Position.X + 15f, powerUpBar.Position.Y + powerUpBar.ScaledContentSize.Width / 2f);
 			CCSprite normalImage = new CCSprite(GameVars.buttonAutoUpgradeGraphic, null);
-			CCSprite cCSprite5 = new CCSprite(GameVars.buttonAutoUpgradePressedGraphic, null);
-			cCSprite5.AnchorPoint = new CCPoint(0.5f, 0.5f);
-			cCSprite5.Scale = 1.0625f;
-			CCMenuItem item = new CCMenuItemImage(normalImage, cCSprite5, normalImage, new Action<object>(this.menuCallbackAutoUpgrade));
+			CCSprite selectedImage = new CCSprite(GameVars.buttonAutoUpgradePressedGraphic, null);
+			selectedImage.AnchorPoint = new CCPoint(0.5f, 0.5f);
+			selectedImage.Scale = 1.0625f;
+			CCMenuItem item = new CCMenuItemImage(normalImage, selectedImage, normalImage, new Action<object>(this.menuCallbackAutoUpgrade));
 			this.menuAutoUpgrade.AddChild(item);
 			this.menuAutoUpgrade.Enabled = true;
 			this.menuAutoUpgrade.AlignItemsHorizontally(20f);
@@ -588,10 +588,10 @@ namespace Jeepers.Classes
 		{
 			this.menuPowerUpTapper = new CCMenu(new CCMenuItem[0]);
 			CCSprite normalImage = new CCSprite(GameVars.buttonPowerUpTapperGraphic, null);
-			CCSprite cCSprite = new CCSprite(GameVars.buttonPowerUpTapperPressedGraphic, null);
-			cCSprite.AnchorPoint = new CCPoint(0.5f, 0.5f);
-			cCSprite.Scale = 1.0625f;
-			CCMenuItem item = new CCMenuItemImage(normalImage, cCSprite, normalImage, new Action<object>(this.menuCallbackPowerUpTapper));
+			CCSprite selectedImage = new CCSprite(GameVars.buttonPowerUpTapperPressedGraphic, null);
+			selectedImage.AnchorPoint = new CCPoint(0.5f, 0.5f);
+			selectedImage.Scale = 1.0625f;
+			CCMenuItem item = new CCMenuItemImage(normalImage, selectedImage, normalImage, new Action<object>(this.menuCallbackPowerUpTapper));
 			this.menuPowerUpTapper.AddChild(item);
 			this.menuPowerUpTapper.Enabled = true;
 			this.menuPowerUpTapper.AlignItemsHorizontally(20f);
