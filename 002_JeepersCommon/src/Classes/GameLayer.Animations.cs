@@ -37,7 +37,7 @@ namespace Jeepers.Classes
 
                 int iPrice = gameTowers[iTowerListIndex].upgrades[iTowerUpgradeIndex].price;
                 money = money - iPrice;
-                moneyLabel.Text = ((int)money).ToString();
+                moneyLabel.Text = money.ToString();
                 ShowMoneyUp(gameTowers[iTowerListIndex].towerSprite.Position, iPrice, false);
                 wasPerfomingTower = true;
                 ShowPowerUp("auto_upgrade_dome", new CCPoint(ptTmp.X, ptTmp.Y + 30f), 0.5f);
@@ -271,7 +271,7 @@ namespace Jeepers.Classes
             }
             catch (Exception e)
             {
-                GameVars.LogError("AddAnimatedCreature", e.Message); ;
+                GameVars.LogError("AddAnimatedCreature", e.Message);
             }
         }
 

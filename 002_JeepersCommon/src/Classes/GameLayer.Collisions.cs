@@ -118,21 +118,21 @@ namespace Jeepers.Classes
 											{
 												if (level.key)
 												{
-													((CCSprite)((CCSprite)((CCNode)gameCreatures[i].creature.GetChildByTag(99)).GetChildByTag(100))).ScaleX -= healthDecrement;
+													gameCreatures[i].creature.GetChildByTag(99).GetChildByTag(100).ScaleX -= healthDecrement;
 												}
 											}
 											else
 											{
-												((CCSprite)((CCSprite)((CCNode)gameCreatures[i].creature.GetChildByTag(99)).GetChildByTag(100))).ScaleX -= healthDecrement;
+												gameCreatures[i].creature.GetChildByTag(99).GetChildByTag(100).ScaleX -= healthDecrement;
 											}
-											var width = ((CCNode)((CCSprite)((CCNode)gameCreatures[i].creature.GetChildByTag(99)).GetChildByTag(100))).ScaledContentSize.Width;
-											var position = ((CCNode)((CCSprite)((CCNode)gameCreatures[i].creature.GetChildByTag(99)).GetChildByTag(100))).Position;
+											var width = gameCreatures[i].creature.GetChildByTag(99).GetChildByTag(100).ScaledContentSize.Width;
+											var position = gameCreatures[i].creature.GetChildByTag(99).GetChildByTag(100).Position;
 											position.X = width/2f;
-											((CCNode)((CCSprite)((CCNode)gameCreatures[i].creature.GetChildByTag(99)).GetChildByTag(100))).Position = position;
+											gameCreatures[i].creature.GetChildByTag(99).GetChildByTag(100).Position = position;
 										}
 										gameBullets[j].isSpent = true;
 										gameBullets[j].sprite.Visible = false;
-										if (((CCSprite)((CCSprite)((CCNode)gameCreatures[i].creature.GetChildByTag(99)).GetChildByTag(100))).ScaleX*100f < 1f && gameCreatures[i].creature.Visible)
+										if (gameCreatures[i].creature.GetChildByTag(99).GetChildByTag(100).ScaleX*100f < 1f && gameCreatures[i].creature.Visible)
 										{
 											soundBoard.PlaySoundEffect(gameCreatures[i].m_sCreatureSound);
 											if (!gameCreatures[i].m_bIsRoadBlockType)
@@ -219,7 +219,7 @@ namespace Jeepers.Classes
 													}
 													var craterSprite = new CCSprite(file);
 													craterSprite.Position = gameCreatures[i].creature.Position;
-													AddChild(craterSprite, ((CCNode)gameBackground).ZOrder + 1);
+													AddChild(craterSprite, gameBackground.ZOrder + 1);
 												}
 											}
 											var moneyEarned = (int)((25f*gameCreatures[i].m_fStrength)/10f);
@@ -496,7 +496,7 @@ namespace Jeepers.Classes
 		{
 			try
 			{
-				if (((CCSprite)((CCSprite)((CCNode)gameCreatures[i].creature.GetChildByTag(99)).GetChildByTag(100))).ScaleX*100f < 1f && gameCreatures[i].creature.Visible)
+				if (gameCreatures[i].creature.GetChildByTag(99).GetChildByTag(100).ScaleX*100f < 1f && gameCreatures[i].creature.Visible)
 				{
 					if (GameStateManager.isSoundOn && !bMuteCreatureSound)
 					{

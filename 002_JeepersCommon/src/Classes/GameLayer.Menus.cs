@@ -223,7 +223,7 @@ namespace Jeepers.Classes
             }
             catch (Exception ex)
             {
-                GameVars.LogError("menuCallbackAutoUpgrade", ex.Message);
+                GameVars.LogError("GetTapperPowerUpPercentage", ex.Message);
                 return 1.0f;
             }
         }
@@ -245,7 +245,7 @@ namespace Jeepers.Classes
             }
             catch (Exception ex)
             {
-                GameVars.LogError("menuCallbackAutoUpgrade", ex.Message);
+                GameVars.LogError("GetTapperPowerUpPercentage", ex.Message);
                 return 1.0f;
             }
         }
@@ -788,7 +788,7 @@ namespace Jeepers.Classes
         {
             try
             {
-                if (!gameCreatures[iCreatureIndex].m_bDestroyed && !gameCreatures[iCreatureIndex].m_bIsRoadBlockType && !gameCreatures[iCreatureIndex].m_bIsRoadBlockType && !gameCreatures[iCreatureIndex].m_bFrozen)
+                if (!gameCreatures[iCreatureIndex].m_bDestroyed && !gameCreatures[iCreatureIndex].m_bIsRoadBlockType && !gameCreatures[iCreatureIndex].m_bFrozen)
                 {
                     int iCurrentBoardIndex = GetGameboardIndexFromLocation(gameCreatures[iCreatureIndex].creature.Position);
                     int iGluedPathStartIndex = GetGluedPathStartIndex(iCurrentBoardIndex);

@@ -170,7 +170,7 @@ namespace Jeepers.Classes
 											CCRect rBoundingBox = gameCreatures[ii].creature.GetChildByTag(99).GetChildByTag(100).BoundingBox;
 											//--STrangely, its always a total of 95% we remove from the creature...
 											//--And our boundingbox in the original versions health bar is always 95% of the actual creatures sprite bounding box
-											///--So, we just set the difference always to make sure that we screw it up slightly...
+											//--So, we just set the difference always to make sure that we screw it up slightly...
 											pPos.X = 0.005f;
 											//--Set the position of health bar...
 											if (gameCreatures[ii].creature.GetChildByTag(99).Visible && gameCreatures[ii].creature.GetChildByTag(99).GetChildByTag(100).Visible)
@@ -287,7 +287,7 @@ namespace Jeepers.Classes
 					CCCallFunc callfunc;
 					foreach (CCNode child in towerMenu.Children)
 					{
-						CCNode childrenItem = (CCNode)child;
+						CCNode childrenItem = child;
 						childrenItem.GetChildByTag(100).Scale = 0.1f;
 						childrenItem.GetChildByTag(100).Rotation = 0.0f;
 

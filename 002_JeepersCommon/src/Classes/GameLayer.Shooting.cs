@@ -121,7 +121,7 @@ namespace Jeepers.Classes
 							}
 						}
 					}
-					creatureFocusTimeout = (int)(0);
+					creatureFocusTimeout = 0;
 					creatureFocus = false;
 					creatureFocusIndex = 0;
 				}
@@ -472,7 +472,7 @@ namespace Jeepers.Classes
 					for (int i = 0; i < spawnIndex; i++)
 					{
 						//find closest creature to this tower
-						if (gameCreatures[i].m_bDestroyed || !gameCreatures[i].creature.Visible || gameCreatures[i].m_bDestroyed || gameCreatures[i].m_bIsRoadBlockType)
+						if (gameCreatures[i].m_bDestroyed || !gameCreatures[i].creature.Visible || gameCreatures[i].m_bIsRoadBlockType)
 						{
 							continue;
 						}
@@ -634,7 +634,7 @@ namespace Jeepers.Classes
 			}
 			catch (Exception ex)
 			{
-				GameVars.LogError("GetGameboardIndexFromLocation", ex.Message.ToString());
+				GameVars.LogError("GetGluedPathStartIndex", ex.Message.ToString());
 				return 0;
 			}
 		}

@@ -212,7 +212,7 @@ namespace Jeepers.Classes
 				this.towerCheck = false;
 				this.placingTower = false;
 				this.wasPerfomingTower = false;
-				for (int i = 0; i < this.level.waves.Count<Wave>(); i++)
+				for (int i = 0; i < this.level.waves.Count(); i++)
 				{
 					for (int j = 0; j < this.level.waves[i].creatureCount; j++)
 					{
@@ -225,12 +225,12 @@ namespace Jeepers.Classes
 				this.allowableHitsForPerfect = this.level.hitsAllowed;
 				this.hitsAllowedLabel = new CCLabel(this.level.hitsAllowed.ToString(), GameVars.standardLabelFontA, 50f, CCLabelFormat.SystemFont);
 				this.hitsAllowedLabel.Color = new CCColor3B(255, 255, 0);
-				this.hitsAllowedBadgeBackground = new CCSprite(GameVars.hitsRemainingBadgeBackgroundGraphic, null);
+				this.hitsAllowedBadgeBackground = new CCSprite(GameVars.hitsRemainingBadgeBackgroundGraphic);
 				CCPoint pos = this.level.gameBoard.gameBoardObjects[this.level.gameBoard.pathwayTileIndices[0].m_iPwGB_Index].pos;
 				this.AddPortal(pos);
-				CCSprite moneyCoinSprite = new CCSprite(GameVars.moneyUpCoinGraphic, null);
+				CCSprite moneyCoinSprite = new CCSprite(GameVars.moneyUpCoinGraphic);
 				this.AnimateHomeBase(GameVars.homeBasePlist, GameVars.m_iHombebaseFrameCount, 0.75f, new CCPoint(this.level.homeBaseLocation.X + GameVars.m_iHomebase_X_Offset, this.level.homeBaseLocation.Y + 32f + GameVars.m_iHomebase_Y_Offset), 4999, true);
-				CCSprite homeBaseExtraSprite = new CCSprite(GameVars.homeBaseExtra, null);
+				CCSprite homeBaseExtraSprite = new CCSprite(GameVars.homeBaseExtra);
 				homeBaseExtraSprite.Position = new CCPoint(60f, 0f);
 				this.homeBaseSprite.AddChild(homeBaseExtraSprite, 0);
 				this.homeBaseRectangle = GameUtils.scaleRect(this.homeBaseSprite.BoundingBox);
@@ -257,7 +257,7 @@ namespace Jeepers.Classes
 				this.moneyLabel.Position = new CCPoint(75f, boardSize.Height - 20f);
 				this.scoreLabel.Position = new CCPoint(boardSize.Width / 2f - 20f, boardSize.Height - 15f);
                 this.waveInfoLabel.Position = new CCPoint(boardSize.Width / 2f - 20f, boardSize.Height - 40f);
-				this.gameBackground = new CCSprite(this.level.stageBackgroundGraphic, null);
+				this.gameBackground = new CCSprite(this.level.stageBackgroundGraphic);
 				base.AddChild(this.gameBackground, 5);
 				this.gameBackground.Position = new CCPoint(boardSize.Width / 2f, boardSize.Height / 2f);
 			}
@@ -275,9 +275,9 @@ namespace Jeepers.Classes
 				{
 					if (towerUpgrades.Count > 0)
 					{
-						CCSprite cCSprite = new CCSprite(GameVars.towerMenuPallet, null);
-						CCSprite cCSprite2 = new CCSprite(GameVars.towerMenuPallet, null);
-						new CCSprite(towerUpgrades[0].towerFileName, null);
+						CCSprite cCSprite = new CCSprite(GameVars.towerMenuPallet);
+						CCSprite cCSprite2 = new CCSprite(GameVars.towerMenuPallet);
+						new CCSprite(towerUpgrades[0].towerFileName);
 					}
 				}
 			}
@@ -348,8 +348,8 @@ namespace Jeepers.Classes
 
 		private void AddPortal(CCPoint portalPosition)
 		{
-			CCSprite portalSprite = new CCSprite(GameVars.portalGraphic, null);
-			CCSprite portalBackgroundSprite = new CCSprite(GameVars.portalBackgroundGraphic, null);
+			CCSprite portalSprite = new CCSprite(GameVars.portalGraphic);
+			CCSprite portalBackgroundSprite = new CCSprite(GameVars.portalBackgroundGraphic);
 			CCAction action = new CCRepeatForever(new CCRotateBy(0.1f, 10f));
 			portalSprite.RunAction(action);
 			base.AddChild(portalBackgroundSprite, 99);
@@ -369,7 +369,7 @@ namespace Jeepers.Classes
 					if (!flag)
 					{
 						CCSprite pathwayTileSprite = new CCSprite();
-						pathwayTileSprite = new CCSprite(this.level.stagePathwayTileGraphic, null);
+						pathwayTileSprite = new CCSprite(this.level.stagePathwayTileGraphic);
 						pathwayTileSprite.Position = this.level.gameBoard.gameBoardObjects[pathway.m_iPwGB_Index].pos;
 						base.AddChild(pathwayTileSprite, 10);
 						if (pathway.m_bRotate)
@@ -502,15 +502,15 @@ namespace Jeepers.Classes
 						CCSprite fillerSprite;
 						if (nonPathwayIndex % 5 == 0)
 						{
-							fillerSprite = new CCSprite(this.level.stageFillerOneGraphic, null);
+							fillerSprite = new CCSprite(this.level.stageFillerOneGraphic);
 						}
 						else if (nonPathwayIndex % 4 == 0)
 						{
-							fillerSprite = new CCSprite(this.level.stageFillerTwoGraphic, null);
+							fillerSprite = new CCSprite(this.level.stageFillerTwoGraphic);
 						}
 						else
 						{
-							fillerSprite = new CCSprite(this.level.stageFillerThreeGraphic, null);
+							fillerSprite = new CCSprite(this.level.stageFillerThreeGraphic);
 						}
 						fillerSprite.Position = boardObject.pos;
 						base.AddChild(fillerSprite, 20);
@@ -523,14 +523,14 @@ namespace Jeepers.Classes
 		private void CreateTouchListener()
 		{
 			CCEventListenerTouchAllAtOnce touchListener = new CCEventListenerTouchAllAtOnce();
-			touchListener.OnTouchesEnded = new Action<List<CCTouch>, CCEvent>(this.HandleTouchesEnded);
-			base.AddEventListener(touchListener, null);
+			touchListener.OnTouchesEnded = this.HandleTouchesEnded;
+			base.AddEventListener(touchListener);
 		}
 
 		public void AddGameMenuItem(string sButtonSprite, Action<object> callbackFunction, int iIndex)
 		{
-			CCSprite normalImage = new CCSprite(sButtonSprite, null);
-			CCSprite selectedImage = new CCSprite(sButtonSprite, null);
+			CCSprite normalImage = new CCSprite(sButtonSprite);
+			CCSprite selectedImage = new CCSprite(sButtonSprite);
 			new CCTintTo(1f, 128, 128, 128);
 			CCMenuItem menuItem = new CCMenuItemImage(normalImage, selectedImage, normalImage, callbackFunction);
 			menuItem.Tag = iIndex;
@@ -539,8 +539,8 @@ namespace Jeepers.Classes
 
 		public void AddGamePowerUpMenuItem(string sButtonSprite, Action<object> callbackFunction, int iIndex)
 		{
-			CCSprite normalImage = new CCSprite(sButtonSprite, null);
-			CCSprite selectedImage = new CCSprite(sButtonSprite, null);
+			CCSprite normalImage = new CCSprite(sButtonSprite);
+			CCSprite selectedImage = new CCSprite(sButtonSprite);
 			CCMenuItem menuItem = new CCMenuItemImage(normalImage, selectedImage, normalImage, callbackFunction);
 			menuItem.Tag = iIndex;
 			this.menuGamePowerUps.AddChild(menuItem, 100, 0);
@@ -548,13 +548,13 @@ namespace Jeepers.Classes
 
 		public void AddGameAutoUpgradeButton()
 		{
-			this.menuAutoUpgrade = new CCMenu(new CCMenuItem[0]);
-			CCSprite powerUpBar = new CCSprite(GameVars.powerUpBarGraphic, null);
+			this.menuAutoUpgrade = new CCMenu();
+			CCSprite powerUpBar = new CCSprite(GameVars.powerUpBarGraphic);
 			powerUpBar.Tag = 110;
-			CCSprite powerUpBarBackground = new CCSprite(GameVars.powerUpBarBackgroundGraphic, null);
+			CCSprite powerUpBarBackground = new CCSprite(GameVars.powerUpBarBackgroundGraphic);
 			powerUpBarBackground.Tag = 109;
-			CCSprite tapperFastSprite = new CCSprite(GameVars.powerUpTapperFastImage, null);
-			CCSprite tapperSlowSprite = new CCSprite(GameVars.powerUpTapperSlowImage, null);
+			CCSprite tapperFastSprite = new CCSprite(GameVars.powerUpTapperFastImage);
+			CCSprite tapperSlowSprite = new CCSprite(GameVars.powerUpTapperSlowImage);
 			tapperFastSprite.Scale = 0.5f;
 			tapperSlowSprite.Scale = 0.5f;
 			base.AddChild(tapperFastSprite, 9502);
@@ -571,11 +571,11 @@ namespace Jeepers.Classes
 			powerUpBarBackground.Position = new CCPoint(GameVars.gameBoardSize.Width - 20f, 255f);
 			tapperSlowSprite.Position = new CCPoint(powerUpBar.Position.X - 5f, powerUpBar.Position.Y + 25f - powerUpBar.ScaledContentSize.Width / 2f);
 			tapperFastSprite.Position = new CCPoint(powerUpBar.Position.X + 15f, powerUpBar.Position.Y + powerUpBar.ScaledContentSize.Width / 2f);
-			CCSprite normalImage = new CCSprite(GameVars.buttonAutoUpgradeGraphic, null);
-			CCSprite selectedImage = new CCSprite(GameVars.buttonAutoUpgradePressedGraphic, null);
+			CCSprite normalImage = new CCSprite(GameVars.buttonAutoUpgradeGraphic);
+			CCSprite selectedImage = new CCSprite(GameVars.buttonAutoUpgradePressedGraphic);
 			selectedImage.AnchorPoint = new CCPoint(0.5f, 0.5f);
 			selectedImage.Scale = 1.0625f;
-			CCMenuItem item = new CCMenuItemImage(normalImage, selectedImage, normalImage, new Action<object>(this.menuCallbackAutoUpgrade));
+			CCMenuItem item = new CCMenuItemImage(normalImage, selectedImage, normalImage, this.menuCallbackAutoUpgrade);
 			this.menuAutoUpgrade.AddChild(item);
 			this.menuAutoUpgrade.Enabled = true;
 			this.menuAutoUpgrade.AlignItemsHorizontally(20f);
@@ -586,12 +586,12 @@ namespace Jeepers.Classes
 
 		public void AddGamePowerUpTapperButton()
 		{
-			this.menuPowerUpTapper = new CCMenu(new CCMenuItem[0]);
-			CCSprite normalImage = new CCSprite(GameVars.buttonPowerUpTapperGraphic, null);
-			CCSprite selectedImage = new CCSprite(GameVars.buttonPowerUpTapperPressedGraphic, null);
+			this.menuPowerUpTapper = new CCMenu();
+			CCSprite normalImage = new CCSprite(GameVars.buttonPowerUpTapperGraphic);
+			CCSprite selectedImage = new CCSprite(GameVars.buttonPowerUpTapperPressedGraphic);
 			selectedImage.AnchorPoint = new CCPoint(0.5f, 0.5f);
 			selectedImage.Scale = 1.0625f;
-			CCMenuItem item = new CCMenuItemImage(normalImage, selectedImage, normalImage, new Action<object>(this.menuCallbackPowerUpTapper));
+			CCMenuItem item = new CCMenuItemImage(normalImage, selectedImage, normalImage, this.menuCallbackPowerUpTapper);
 			this.menuPowerUpTapper.AddChild(item);
 			this.menuPowerUpTapper.Enabled = true;
 			this.menuPowerUpTapper.AlignItemsHorizontally(20f);
