@@ -75,7 +75,6 @@ namespace Jeepers.Classes
                 spriteSmoke.Position = ptLocation;
                 spriteSmoke.Tag = SafeTag(poofIndex);
                 this.AddChild(spriteSmoke, iZorder + 1);
-                CCAnimation animation = new CCAnimation(spriteSheet, fDuration);
 
                 spriteSmoke.RunAction(
                     new CCSequence(
@@ -98,7 +97,6 @@ namespace Jeepers.Classes
             {
 
                 poofIndex++;
-                CCSize size = GameVars.gameBoardSize;
 
                 CCSpriteSheet spriteSheet = SpriteUtils.GetSpriteSheet(spriteName);
                 CCSprite spriteSmoke = new CCSprite(spriteSheet.Frames[0]);
@@ -130,7 +128,6 @@ namespace Jeepers.Classes
             {
 
                 poofIndex++;
-                CCSize size = GameVars.gameBoardSize;
                 CCSprite spriteSmoke = new CCSprite(spriteSheet.Frames[0]);
                 spriteSmoke.Position = ptLocation;
                 spriteSmoke.Tag = SafeTag(poofIndex);
@@ -203,7 +200,6 @@ namespace Jeepers.Classes
                 }
 
                 poofIndex++;
-                CCSize size = GameVars.gameBoardSize;
 
                 CCSpriteSheet spriteSheet = SpriteUtils.GetSpriteSheet(spriteName);
                 CCSprite spriteSmoke = new CCSprite(spriteSheet.Frames[0]);
@@ -233,7 +229,6 @@ namespace Jeepers.Classes
         {
 
             poofIndex++;
-            CCSize size = GameVars.gameBoardSize;
 
             CCSpriteSheet spriteSheet = SpriteUtils.GetSpriteSheet(spriteName);
             homeBaseSprite = new CCSprite(spriteSheet.Frames[0]);
@@ -369,16 +364,14 @@ namespace Jeepers.Classes
                 {
                     if ((iNextGBIndex - iThisGBIndex) == 11 && (iThisGBIndex - iPrevGBIndex) == 1)
                     {
-                        CCSprite tile_corner = new CCSprite();
-                        tile_corner = new CCSprite(level.stageCornerStoneTileGraphic);
+                        CCSprite tile_corner = new CCSprite(level.stageCornerStoneTileGraphic);
                         tile_corner.Position = level.gameBoard.gameBoardObjects[iPathwayTileIndex].pos;
                         this.AddChild(tile_corner, 10);
                         return true;
                     }
                     if ((iNextGBIndex - iThisGBIndex) == -1 && (iThisGBIndex - iPrevGBIndex) == 11)
                     {
-                        CCSprite tile_corner = new CCSprite();
-                        tile_corner = new CCSprite(level.stageCornerStoneTileGraphic);
+                        CCSprite tile_corner = new CCSprite(level.stageCornerStoneTileGraphic);
                         tile_corner.FlipY = true;
                         tile_corner.Position = level.gameBoard.gameBoardObjects[iPathwayTileIndex].pos;
                         this.AddChild(tile_corner, 10);
@@ -386,8 +379,7 @@ namespace Jeepers.Classes
                     }
                     if ((iNextGBIndex - iThisGBIndex) == 11 && (iThisGBIndex - iPrevGBIndex) == -1)
                     {
-                        CCSprite tile_corner = new CCSprite();
-                        tile_corner = new CCSprite(level.stageCornerStoneTileGraphic);
+                        CCSprite tile_corner = new CCSprite(level.stageCornerStoneTileGraphic);
                         tile_corner.FlipX = true;
                         tile_corner.Position = level.gameBoard.gameBoardObjects[iPathwayTileIndex].pos;
                         this.AddChild(tile_corner, 10);
@@ -395,8 +387,7 @@ namespace Jeepers.Classes
                     }
                     if ((iNextGBIndex - iThisGBIndex) == 1 && (iThisGBIndex - iPrevGBIndex) == 11)
                     {
-                        CCSprite tile_corner = new CCSprite();
-                        tile_corner = new CCSprite(level.stageCornerStoneTileGraphic);
+                        CCSprite tile_corner = new CCSprite(level.stageCornerStoneTileGraphic);
                         tile_corner.FlipY = true;
                         tile_corner.FlipX = true;
                         tile_corner.Position = level.gameBoard.gameBoardObjects[iPathwayTileIndex].pos;
@@ -405,8 +396,7 @@ namespace Jeepers.Classes
                     }
                     if ((iNextGBIndex - iThisGBIndex) == -11 && (iThisGBIndex - iPrevGBIndex) == 1)
                     {
-                        CCSprite tile_corner = new CCSprite();
-                        tile_corner = new CCSprite(level.stageCornerStoneTileGraphic);
+                        CCSprite tile_corner = new CCSprite(level.stageCornerStoneTileGraphic);
                         tile_corner.FlipY = true;
                         tile_corner.Position = level.gameBoard.gameBoardObjects[iPathwayTileIndex].pos;
                         this.AddChild(tile_corner, 10);
@@ -414,8 +404,7 @@ namespace Jeepers.Classes
                     }
                     if ((iNextGBIndex - iThisGBIndex) == -11 && (iThisGBIndex - iPrevGBIndex) == -1)
                     {
-                        CCSprite tile_corner = new CCSprite();
-                        tile_corner = new CCSprite(level.stageCornerStoneTileGraphic);
+                        CCSprite tile_corner = new CCSprite(level.stageCornerStoneTileGraphic);
                         tile_corner.FlipY = true;
                         tile_corner.FlipX = true;
                         tile_corner.Position = level.gameBoard.gameBoardObjects[iPathwayTileIndex].pos;
@@ -424,8 +413,7 @@ namespace Jeepers.Classes
                     }
                     if ((iNextGBIndex - iThisGBIndex) == 1 && (iThisGBIndex - iPrevGBIndex) == -11)
                     {
-                        CCSprite tile_corner = new CCSprite();
-                        tile_corner = new CCSprite(level.stageCornerStoneTileGraphic);
+                        CCSprite tile_corner = new CCSprite(level.stageCornerStoneTileGraphic);
                         tile_corner.FlipX = true;
                         tile_corner.Position = level.gameBoard.gameBoardObjects[iPathwayTileIndex].pos;
                         this.AddChild(tile_corner, 10);
@@ -433,8 +421,7 @@ namespace Jeepers.Classes
                     }
                     if ((iNextGBIndex - iThisGBIndex) == -1 && (iThisGBIndex - iPrevGBIndex) == -11)
                     {
-                        CCSprite tile_corner = new CCSprite();
-                        tile_corner = new CCSprite(level.stageCornerStoneTileGraphic);
+                        CCSprite tile_corner = new CCSprite(level.stageCornerStoneTileGraphic);
                         tile_corner.Position = level.gameBoard.gameBoardObjects[iPathwayTileIndex].pos;
                         this.AddChild(tile_corner, 10);
                         return true;

@@ -56,8 +56,7 @@ namespace Jeepers.Classes
 										{
 											var gameboardIndexFromLocation = GetGameboardIndexFromLocation(gameCreatures[i].creature.Position);
 											var gluedPathStartIndex = GetGluedPathStartIndex(gameboardIndexFromLocation);
-											var gluedPathIndices = new List<int>();
-											gluedPathIndices = GetGluedPathIndices(gluedPathStartIndex);
+											var gluedPathIndices = GetGluedPathIndices(gluedPathStartIndex);
 											if (gameboardIndexFromLocation != 0 && gluedPathStartIndex != 0 && gluedPathIndices.Count > 0)
 											{
 												SetCreaturesTravelPath(i, gluedPathIndices, gameBullets[j].strength);

@@ -44,8 +44,6 @@ namespace Jeepers.Classes
 
                 int nodeTag = moneyIndex++;
 
-                int removeTag = nodeTag;
-
                 CCSprite flyout = new CCSprite(imageFileName);
 
                 CCPoint startLocation = new CCPoint(-(flyout.ContentSize.Width/2), winSize.Height/2+50);
@@ -60,7 +58,7 @@ namespace Jeepers.Classes
                 var delay = new CCMoveTo(2f, new CCPoint(destination.X + 1, destination.Y));
                 var move_back = new CCEaseBackOut(new CCMoveTo(1f, startLocation));
 
-                var seq1 = new CCSequence(bounce, delay, move_back, new CCCallFuncND(RemoveObject, removeTag));
+                var seq1 = new CCSequence(bounce, delay, move_back, new CCCallFuncND(RemoveObject, nodeTag));
                 var seq2 = new CCSequence(seq1);
 
                 flyout.RunAction(seq2);
@@ -76,8 +74,6 @@ namespace Jeepers.Classes
             try
             {
                 int nodeTag = moneyIndex++;
-
-                int removeTag = nodeTag;
 
                 CCSprite flyout = new CCSprite(imageFileName);
 
@@ -98,7 +94,7 @@ namespace Jeepers.Classes
 
                 var fadeOut = new CCFadeOut(1.25f);
 
-                flyout.RunAction(new CCSequence(seqFlash, fadeOut, new CCCallFuncND(RemoveObject, removeTag)));
+                flyout.RunAction(new CCSequence(seqFlash, fadeOut, new CCCallFuncND(RemoveObject, nodeTag)));
             }
             catch (System.Exception ex)
             {
@@ -291,8 +287,6 @@ namespace Jeepers.Classes
                                 {
                                     for (int i = 0;i < towerIndex && !bCreatureTouched;i++)
                                     {
-                                        CCRect towerRect = gameTowers[i].towerSprite.BoundingBox;
-
                                         if (gameTowers[i].gameBoardIndex == gbo.m_iIndexToGameBoard && gameTowers[i].isTowerSold == false)
                                         {
                                             placingTower = true;

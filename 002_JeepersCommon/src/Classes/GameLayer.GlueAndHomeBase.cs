@@ -34,9 +34,7 @@ namespace Jeepers.Classes
 							
 							int gluedPathIndex = GetGluedPathStartIndex( gameboardIndex );
 
-							List<int> newPath = new List<int>();
-
-							newPath = GetGluedPathIndices( gluedPathIndex );
+							List<int> newPath = GetGluedPathIndices( gluedPathIndex );
 							
 
 							if( gameboardIndex != 0 && gluedPathIndex != 0 && newPath.Count > 0  )

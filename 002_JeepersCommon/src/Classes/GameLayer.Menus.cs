@@ -284,9 +284,6 @@ namespace Jeepers.Classes
                 level.gameBoard.ReInitializeGameObjects();
                 for (int i = 0; i < level.gameBoard.m_lstTowerIndices.Count; i++)
                 {
-                    int index = level.gameBoard.m_lstTowerIndices[i];
-                    CCPoint position = level.gameBoard.gameBoardObjects[index].pos;
-
                     if (i < gameTowers.Count)
                     {
                         bool bItemCanUpgrade = (gameTowers[i].CanUpgrade(money) && (!gameTowers[i].isTowerSold) && gameTowers[i].towerSprite.Visible);
@@ -553,7 +550,6 @@ namespace Jeepers.Classes
                 int iIndexInParentTowerList = towerInfo.m_iIndexInParentTowerList;
                 int iTowerType = towerInfo.m_iTowerType;
                 int indexToGameBoard = towerInfo.indexToGameBoard;
-                int iUpgradeIndex = gameTowers[iIndexInParentTowerList].upgradeIndex;
 
                 gameTowers[iIndexInParentTowerList].ResetPlaySoundFlags();
                 CCPoint tmpPoint = level.gameBoard.gameBoardObjects[indexToGameBoard].pos;
@@ -597,11 +593,8 @@ namespace Jeepers.Classes
             try
             {
                 TowerInfo towerInfo = (TowerInfo)((CCMenuItem)pSender).UserData;
-                int indexToGameBoard = towerInfo.indexToGameBoard;
-                CCPoint tmpPoint = level.gameBoard.gameBoardObjects[indexToGameBoard].pos;
 
-                int iUpgradeIndex = gameTowers[towerInfo.m_iIndexInParentTowerList].upgradeIndex;
-                iUpgradeIndex = gameTowers[towerInfo.m_iIndexInParentTowerList].upgradeIndex++; // this is used for the sell price
+                int iUpgradeIndex = gameTowers[towerInfo.m_iIndexInParentTowerList].upgradeIndex++; // this is used for the sell price
 
                 gameTowers[towerInfo.m_iIndexInParentTowerList].towerSprite.Visible = false;
                 gameTowers[towerInfo.m_iIndexInParentTowerList].turretBaseSprite.Visible = false;
@@ -633,12 +626,10 @@ namespace Jeepers.Classes
                 for (int i = 0; i < gameTowers.Count; i++)
                 {
                     int index = gameTowers[i].gameBoardIndex;
-                    CCPoint position = level.gameBoard.gameBoardObjects[index].pos;
 
                     if (!gameTowers[i].isTowerSold)
                     {
-                        int iUpgradeIndex = gameTowers[i].upgradeIndex;
-                        iUpgradeIndex = gameTowers[i].upgradeIndex++; // this is used for the sell price
+                        int iUpgradeIndex = gameTowers[i].upgradeIndex++; // this is used for the sell price
 
                         gameTowers[i].towerSprite.Visible = false;
                         gameTowers[i].turretBaseSprite.Visible = false;
@@ -757,8 +748,7 @@ namespace Jeepers.Classes
                     {
                         int iCurrentBoardIndex = GetGameboardIndexFromLocation(gameCreatures[creatureIndex].creature.Position);
                         int iGluedPathStartIndex = GetGluedPathStartIndex(iCurrentBoardIndex);
-                        List<int> gluedPathIndices = new List<int>();
-                        gluedPathIndices = GetGluedPathIndices(iGluedPathStartIndex);
+                        List<int> gluedPathIndices = GetGluedPathIndices(iGluedPathStartIndex);
 
                         if (iCurrentBoardIndex != 0 && iGluedPathStartIndex != 0 && gluedPathIndices.Count > 0)
                         {
@@ -792,13 +782,11 @@ namespace Jeepers.Classes
                 {
                     int iCurrentBoardIndex = GetGameboardIndexFromLocation(gameCreatures[iCreatureIndex].creature.Position);
                     int iGluedPathStartIndex = GetGluedPathStartIndex(iCurrentBoardIndex);
-                    List<int> gluedPathIndices = new List<int>();
-                    gluedPathIndices = GetGluedPathIndices(iGluedPathStartIndex);
+                    List<int> gluedPathIndices = GetGluedPathIndices(iGluedPathStartIndex);
 
                     if (iCurrentBoardIndex != 0 && iGluedPathStartIndex != 0 && gluedPathIndices.Count > 0)
                     {
                         SetCreaturesTravelPath(iCreatureIndex, gluedPathIndices, fSpeedMultiplier);
-                        CCSize size = gameCreatures[iCreatureIndex].creature.ContentSize;
                     }
                 }
 

@@ -26,14 +26,12 @@ namespace Jeepers.Classes
 				//--Get start point
 				int iStartPoint = this.GetGluedPathStartIndex(iGBIndex);
 				//--Get path from starting point
-				List<int>   iGluedIndices = new List<int>();
-				iGluedIndices = GetGluedPathIndices(iStartPoint);
+				List<int>   iGluedIndices = GetGluedPathIndices(iStartPoint);
 				
 				if (iGBIndex != 0 && iStartPoint != 0 && iGluedIndices.Count > 0)
 				{
                     //--Set path and start creature to roll on new path
 					SetCreaturesTravelPath(iCreatureIndex, iGluedIndices, 1.0f);
-                    CCSize sTemp = gameCreatures[iCreatureIndex].creature.ContentSize;
 					
 					if (gameCreatures[iCreatureIndex].creature.GetChildByTag(ICE_CUBE_INDEX) != null)
 					{
@@ -114,7 +112,6 @@ namespace Jeepers.Classes
 										//--Read the size of the health bar at this position...
 										CCPoint pPos = gameCreatures[ii].creature.GetChildByTag(99).GetChildByTag(100).Position;
 										gameCreatures[ii].creature.GetChildByTag(99).GetChildByTag(100).ScaleX = 0.0f;
-										CCRect rBoundingBox = gameCreatures[ii].creature.GetChildByTag(99).GetChildByTag(100).BoundingBox;
 										//--STrangely, its always a total of 95% we remove from the creature...
 										//--And our boundingbox in the original versions health bar is always 95% of the actual creatures sprite bounding box
 										//--So, we just set the difference always to make sure that we screw it up slightly...
@@ -167,7 +164,6 @@ namespace Jeepers.Classes
 											//--Read the size of the health bar at this position...
 											CCPoint pPos = gameCreatures[ii].creature.GetChildByTag(99).GetChildByTag(100).Position;
 											gameCreatures[ii].creature.GetChildByTag(99).GetChildByTag(100).ScaleX = 0;
-											CCRect rBoundingBox = gameCreatures[ii].creature.GetChildByTag(99).GetChildByTag(100).BoundingBox;
 											//--STrangely, its always a total of 95% we remove from the creature...
 											//--And our boundingbox in the original versions health bar is always 95% of the actual creatures sprite bounding box
 											//--So, we just set the difference always to make sure that we screw it up slightly...
@@ -209,7 +205,6 @@ namespace Jeepers.Classes
 											//--Read the size of the health bar at this position...
 											CCPoint pPos = gameCreatures[ii].creature.GetChildByTag(99).GetChildByTag(100).Position;
 											gameCreatures[ii].creature.GetChildByTag(99).GetChildByTag(100).ScaleX = 0;
-											CCRect rBoundingBox = gameCreatures[ii].creature.GetChildByTag(99).GetChildByTag(100).BoundingBox;
 											//--STrangely, its always a total of 95% we remove from the creature...
 											//--And our boundingbox in the original versions health bar is always 95% of the actual creatures sprite bounding box
 											//--So, we just set the difference always to make sure that we screw it up slightly...
@@ -400,9 +395,6 @@ namespace Jeepers.Classes
 						CCSprite pTowerMenuTower = new CCSprite(tower[0].towerFileName);
 						//--Get the width of our background
 						fWidthThusFar += pTowerMenuNormal.ContentSize.Width;
-						CCSize szContent = pTowerMenuNormal.ContentSize;
-						float fContentWidth = szContent.Width;
-						float fContentHeight = szContent.Height;
 						//--Set the position of our tower inside the menu pallet
 						pTowerMenuTower.Position = new CCPoint(pTowerMenuNormal.BoundingBox.Size.Width / 2.0f, pTowerMenuNormal.BoundingBox.Size.Height / 2.0f);
 						//--Create the counter object... and yes, nested arrays come in handy as hell
@@ -515,7 +507,6 @@ namespace Jeepers.Classes
 					child.Position = ptTemp;
 					iPosition += 1;
 				}
-				CCPoint ptTowerMenu = new CCPoint(szGB.Width / 2.0f, szGB.Height / 2.5f);
 				towerMenu.Position = ptLocation;
 				towerMenu.Tag = (SafeTag(2056));
 				AddChild(towerMenu, 9000);
@@ -623,13 +614,10 @@ namespace Jeepers.Classes
 				towerMenuCrosshairsUpgradeSell.Tag = (SafeTag(777));
 				AddChild(towerMenuCrosshairsUpgradeSell, 9000);
 				towerMenuCrosshairsUpgradeSell.Position = ptLocation;
-                CCSize szGB = GameVars.gameBoardSize;
 				//--SPECIAL
 				menuUpgradeSellTower = new CCMenu();
 				CCSprite pFlashSprite = new CCSprite(GameVars.towerPlacementSellTower);
 				CCSprite pFlashOverSpriteA = new CCSprite(GameVars.towerPlacementSellTower);
-				CCFiniteTimeAction fadeIn = new CCTintTo(1.0f, 128, 128, 128);  //--Fade in we mean that its gonna disappear using SkyNet
-				CCFiniteTimeAction fadeOut = new CCTintTo(1.0f, 128, 128, 128); //--Fade out as a turn it back to how it was...
 				//--Make sure we match at least a crosshair, which is sorta automatic...
 				float fWidthPallet = pFlashSprite.BoundingBox.Size.Width / 2.0f;
 				CCMenuItem pMenuUpgrade;

@@ -192,7 +192,6 @@ namespace Jeepers.Classes
 				this.isAutoUpgradePulsing = false;
 				this.poofIndex = 50000;
 				this.moneyIndex = 3500;
-				new CCMenu(new CCMenuItem[0]);
 				this.boomPowerUps = 0;
 				this.stickyPowerUps = 0;
 				this.freezePowerUps = 0;
@@ -531,7 +530,6 @@ namespace Jeepers.Classes
 		{
 			CCSprite normalImage = new CCSprite(sButtonSprite);
 			CCSprite selectedImage = new CCSprite(sButtonSprite);
-			new CCTintTo(1f, 128, 128, 128);
 			CCMenuItem menuItem = new CCMenuItemImage(normalImage, selectedImage, normalImage, callbackFunction);
 			menuItem.Tag = iIndex;
 			this.menuGameOptions.AddChild(menuItem, 100, 0);
