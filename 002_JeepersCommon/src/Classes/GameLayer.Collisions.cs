@@ -5,6 +5,7 @@ using CocosSharp;
 using Jeepers.Control;
 using Jeepers.Model;
 using Jeepers.Utils;
+using static Jeepers.Enums.JeepersEnum;
 
 namespace Jeepers.Classes
 {
@@ -117,21 +118,21 @@ namespace Jeepers.Classes
 											{
 												if (level.key)
 												{
-													gameCreatures[i].creature.GetChildByTag(99).GetChildByTag(100).ScaleX -= healthDecrement;
+													gameCreatures[i].creature.GetChildByTag((int)GameProperty.HEALTH_BAR_BACKGROUND).GetChildByTag((int)GameProperty.HEALTH_BAR_FOREGROUND).ScaleX -= healthDecrement;
 												}
 											}
 											else
 											{
-												gameCreatures[i].creature.GetChildByTag(99).GetChildByTag(100).ScaleX -= healthDecrement;
+												gameCreatures[i].creature.GetChildByTag((int)GameProperty.HEALTH_BAR_BACKGROUND).GetChildByTag((int)GameProperty.HEALTH_BAR_FOREGROUND).ScaleX -= healthDecrement;
 											}
-											var width = gameCreatures[i].creature.GetChildByTag(99).GetChildByTag(100).ScaledContentSize.Width;
-											var position = gameCreatures[i].creature.GetChildByTag(99).GetChildByTag(100).Position;
+											var width = gameCreatures[i].creature.GetChildByTag((int)GameProperty.HEALTH_BAR_BACKGROUND).GetChildByTag((int)GameProperty.HEALTH_BAR_FOREGROUND).ScaledContentSize.Width;
+											var position = gameCreatures[i].creature.GetChildByTag((int)GameProperty.HEALTH_BAR_BACKGROUND).GetChildByTag((int)GameProperty.HEALTH_BAR_FOREGROUND).Position;
 											position.X = width/2f;
-											gameCreatures[i].creature.GetChildByTag(99).GetChildByTag(100).Position = position;
+											gameCreatures[i].creature.GetChildByTag((int)GameProperty.HEALTH_BAR_BACKGROUND).GetChildByTag((int)GameProperty.HEALTH_BAR_FOREGROUND).Position = position;
 										}
 										gameBullets[j].isSpent = true;
 										gameBullets[j].sprite.Visible = false;
-										if (gameCreatures[i].creature.GetChildByTag(99).GetChildByTag(100).ScaleX*100f < 1f && gameCreatures[i].creature.Visible)
+										if (gameCreatures[i].creature.GetChildByTag((int)GameProperty.HEALTH_BAR_BACKGROUND).GetChildByTag((int)GameProperty.HEALTH_BAR_FOREGROUND).ScaleX*100f < 1f && gameCreatures[i].creature.Visible)
 										{
 											soundBoard.PlaySoundEffect(gameCreatures[i].m_sCreatureSound);
 											if (!gameCreatures[i].m_bIsRoadBlockType)
@@ -269,7 +270,7 @@ namespace Jeepers.Classes
 
 		private void HandleSpecialSecretRoadblockExplosion(CCPoint pos)
 		{
-			GameStateManager.SetAchievement(level.levelNumber, 9070);
+			GameStateManager.SetAchievement(level.levelNumber, (int)GameProperty.ACHIEVEMENT_BADGE_ALL_SECRETS_UNLOCKED);
 			secretRoadblockDestroyed = true;
 			ShowPowerUp(GameVars.comicSecretFoundGraphic, pos, 1.25f);
 			if (GameStateManager.firstSpecialRoadBlock)
@@ -495,7 +496,7 @@ namespace Jeepers.Classes
 		{
 			try
 			{
-				if (gameCreatures[i].creature.GetChildByTag(99).GetChildByTag(100).ScaleX*100f < 1f && gameCreatures[i].creature.Visible)
+				if (gameCreatures[i].creature.GetChildByTag((int)GameProperty.HEALTH_BAR_BACKGROUND).GetChildByTag((int)GameProperty.HEALTH_BAR_FOREGROUND).ScaleX*100f < 1f && gameCreatures[i].creature.Visible)
 				{
 					if (GameStateManager.isSoundOn && !bMuteCreatureSound)
 					{

@@ -11,6 +11,7 @@ using Android.Media;
 using Android.Telephony;
 using Java.Lang;
 using Plugin.StoreReview;
+using static Jeepers.Enums.JeepersEnum;
 
 namespace Jeepers.Classes
 {
@@ -107,7 +108,7 @@ namespace Jeepers.Classes
         {
             try
             {
-                if (GetChildByTag(596) != null)
+                if (GetChildByTag((int)GameProperty.TRAINING_MENU) != null)
                 {
                     return;
                 }
@@ -233,7 +234,7 @@ namespace Jeepers.Classes
                             {
                                 if (gameCreatures[focusIndex].m_bIsRoadBlockType)
                                 {
-                                    gameCreatures[focusIndex].creature.GetChildByTag(99).Visible = false;
+                                    gameCreatures[focusIndex].creature.GetChildByTag((int)GameProperty.HEALTH_BAR_BACKGROUND).Visible = false;
                                 }
                             }
                         }
@@ -831,11 +832,11 @@ namespace Jeepers.Classes
 
         public void menuTrainingOKTower(System.Object pSender)
         {
-            RemoveChild(GetChildByTag(596), true);
+            RemoveChild(GetChildByTag((int)GameProperty.TRAINING_MENU), true);
 
             ResumeGame();
 
-            if ((int)((CCMenuItem)pSender).UserData == 1)
+            if ((int)((CCMenuItem)pSender).UserData == (int)TrainingMenuTypes.Roadblock)
             {
                 GameStateManager.trainingFlag = false;
 
@@ -862,7 +863,7 @@ namespace Jeepers.Classes
 
         public void menuTrainingOKRoadblock(System.Object pSender)
         {
-            RemoveChild(GetChildByTag(596), true);
+            RemoveChild(GetChildByTag((int)GameProperty.TRAINING_MENU), true);
 
             ResumeGame();
         }

@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Plugin.StoreReview;
+using static Jeepers.Enums.JeepersEnum;
 
 namespace Jeepers.Classes
 {
@@ -38,8 +39,8 @@ namespace Jeepers.Classes
 
                 CCSize gameBoardSize = GameVars.gameBoardSize;
                 CCPoint menuBarPosition = new CCPoint(gameBoardSize.Width - 65, gameBoardSize.Height - 30);
-                this.AddChild(gameMenuBar, 6000);
-                this.AddChild(menuGameOptions, 6001);
+                this.AddChild(gameMenuBar, (int)GameProperty.BANNER_MENU_BACKGROUND_ZORDER);
+                this.AddChild(menuGameOptions, (int)GameProperty.BANNER_MENU_ZORDER);
 
                 gameMenuBar.Position = menuBarPosition;
                 menuGameOptions.Position = menuBarPosition;
@@ -118,8 +119,8 @@ namespace Jeepers.Classes
 
                 CCSize gameBoardSize = GameVars.gameBoardSize;
                 CCPoint menuBarPosition = new CCPoint(gameBoardSize.Width - 240, gameBoardSize.Height - 30);
-                this.AddChild(gameMenuBar, 6000);
-                this.AddChild(menuGamePowerUps, 6001);
+                this.AddChild(gameMenuBar, (int)GameProperty.BANNER_MENU_BACKGROUND_ZORDER);
+                this.AddChild(menuGamePowerUps, (int)GameProperty.BANNER_MENU_ZORDER);
                 menuGamePowerUps.Position = menuBarPosition;
                 gameMenuBar.Position = menuBarPosition;
             }
@@ -210,8 +211,8 @@ namespace Jeepers.Classes
         {
             try
             {
-                float shrinkingIndicatorWidth = this.GetChildByTag(110).ScaledContentSize.Width;
-                float shrinkingIndicatorMaxWidth = this.GetChildByTag(109).ScaledContentSize.Width;
+                float shrinkingIndicatorWidth = this.GetChildByTag((int)GameProperty.POWERUP_BAR_FOREGROUND).ScaledContentSize.Width;
+                float shrinkingIndicatorMaxWidth = this.GetChildByTag((int)GameProperty.POWERUP_BAR_BACKGROUND).ScaledContentSize.Width;
 
                 if (shrinkingIndicatorMaxWidth == 0)
                 {
@@ -232,8 +233,8 @@ namespace Jeepers.Classes
         {
             try
             {
-                float shrinkingIndicatorWidth = this.GetChildByTag(110).ScaledContentSize.Width;
-                float shrinkingIndicatorMaxWidth = this.GetChildByTag(109).ScaledContentSize.Width;
+                float shrinkingIndicatorWidth = this.GetChildByTag((int)GameProperty.POWERUP_BAR_FOREGROUND).ScaledContentSize.Width;
+                float shrinkingIndicatorMaxWidth = this.GetChildByTag((int)GameProperty.POWERUP_BAR_BACKGROUND).ScaledContentSize.Width;
 
                 if (shrinkingIndicatorMaxWidth == 0)
                 {
@@ -255,16 +256,16 @@ namespace Jeepers.Classes
             try
             {
                 float percentToAdd = 0.2f;
-                if (this.GetChildByTag(110).ScaleX + percentToAdd <= (3.0f + percentToAdd))
+                if (this.GetChildByTag((int)GameProperty.POWERUP_BAR_FOREGROUND).ScaleX + percentToAdd <= (3.0f + percentToAdd))
                 {
-                    float availableWidth = this.GetChildByTag(110).ScaledContentSize.Width;
-                    this.GetChildByTag(110).ScaleX += percentToAdd;
-                    float availableScaledWidth = this.GetChildByTag(110).ScaledContentSize.Width;
+                    float availableWidth = this.GetChildByTag((int)GameProperty.POWERUP_BAR_FOREGROUND).ScaledContentSize.Width;
+                    this.GetChildByTag((int)GameProperty.POWERUP_BAR_FOREGROUND).ScaleX += percentToAdd;
+                    float availableScaledWidth = this.GetChildByTag((int)GameProperty.POWERUP_BAR_FOREGROUND).ScaledContentSize.Width;
 
-                    CCPoint actualPosition = this.GetChildByTag(110).Position;
+                    CCPoint actualPosition = this.GetChildByTag((int)GameProperty.POWERUP_BAR_FOREGROUND).Position;
                     actualPosition = new CCPoint(actualPosition.X, actualPosition.Y + ((availableScaledWidth - availableWidth) / 2));
 
-                    this.GetChildByTag(110).Position = actualPosition;
+                    this.GetChildByTag((int)GameProperty.POWERUP_BAR_FOREGROUND).Position = actualPosition;
                 }
                 
                 // sound effect
@@ -529,7 +530,7 @@ namespace Jeepers.Classes
                 if (GameStateManager.firstRunRoadblock)
                 {
                     if (GetChildByTag(595) != null) this.RemoveChild(GetChildByTag(595), true);
-                    ShowTrainingMenu(1);
+                    ShowTrainingMenu((int)TrainingMenuTypes.Roadblock);
                     Creature pointer = new Creature("training_pointer_anim", 10, "", 0.25f);
                     pointer.creature.Tag = 595;
                     this.AddChild(pointer.creature, 6000);

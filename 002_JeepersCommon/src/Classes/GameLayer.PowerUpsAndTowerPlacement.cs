@@ -11,6 +11,7 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Input;
+using static Jeepers.Enums.JeepersEnum;
 
 namespace Jeepers.Classes
 {
@@ -110,17 +111,17 @@ namespace Jeepers.Classes
 									if (!gameCreatures[ii].m_bIsChest)
 									{
 										//--Read the size of the health bar at this position...
-										CCPoint pPos = gameCreatures[ii].creature.GetChildByTag(99).GetChildByTag(100).Position;
-										gameCreatures[ii].creature.GetChildByTag(99).GetChildByTag(100).ScaleX = 0.0f;
+										CCPoint pPos = gameCreatures[ii].creature.GetChildByTag((int)GameProperty.HEALTH_BAR_BACKGROUND).GetChildByTag((int)GameProperty.HEALTH_BAR_FOREGROUND).Position;
+										gameCreatures[ii].creature.GetChildByTag((int)GameProperty.HEALTH_BAR_BACKGROUND).GetChildByTag((int)GameProperty.HEALTH_BAR_FOREGROUND).ScaleX = 0.0f;
 										//--STrangely, its always a total of 95% we remove from the creature...
 										//--And our boundingbox in the original versions health bar is always 95% of the actual creatures sprite bounding box
 										//--So, we just set the difference always to make sure that we screw it up slightly...
 										pPos.X = 0.005f;
 										//--Set the position of health bar...
-										if (gameCreatures[ii].creature.GetChildByTag(99).Visible && gameCreatures[ii].creature.GetChildByTag(99).GetChildByTag(100).Visible)
+										if (gameCreatures[ii].creature.GetChildByTag((int)GameProperty.HEALTH_BAR_BACKGROUND).Visible && gameCreatures[ii].creature.GetChildByTag((int)GameProperty.HEALTH_BAR_BACKGROUND).GetChildByTag((int)GameProperty.HEALTH_BAR_FOREGROUND).Visible)
 										{
 											//--This is the number that gets subtracted...
-                                            gameCreatures[ii].creature.GetChildByTag(99).GetChildByTag(100).Position = pPos;
+                                            gameCreatures[ii].creature.GetChildByTag((int)GameProperty.HEALTH_BAR_BACKGROUND).GetChildByTag((int)GameProperty.HEALTH_BAR_FOREGROUND).Position = pPos;
 
 										}
 										//--Let the FeedCreature handle the death ie, goldnuggets and so forth
@@ -162,17 +163,17 @@ namespace Jeepers.Classes
 											iRestrictor--;
 
 											//--Read the size of the health bar at this position...
-											CCPoint pPos = gameCreatures[ii].creature.GetChildByTag(99).GetChildByTag(100).Position;
-											gameCreatures[ii].creature.GetChildByTag(99).GetChildByTag(100).ScaleX = 0;
+											CCPoint pPos = gameCreatures[ii].creature.GetChildByTag((int)GameProperty.HEALTH_BAR_BACKGROUND).GetChildByTag((int)GameProperty.HEALTH_BAR_FOREGROUND).Position;
+											gameCreatures[ii].creature.GetChildByTag((int)GameProperty.HEALTH_BAR_BACKGROUND).GetChildByTag((int)GameProperty.HEALTH_BAR_FOREGROUND).ScaleX = 0;
 											//--STrangely, its always a total of 95% we remove from the creature...
 											//--And our boundingbox in the original versions health bar is always 95% of the actual creatures sprite bounding box
 											//--So, we just set the difference always to make sure that we screw it up slightly...
 											pPos.X = 0.005f;
 											//--Set the position of health bar...
-											if (gameCreatures[ii].creature.GetChildByTag(99).Visible && gameCreatures[ii].creature.GetChildByTag(99).GetChildByTag(100).Visible)
+											if (gameCreatures[ii].creature.GetChildByTag((int)GameProperty.HEALTH_BAR_BACKGROUND).Visible && gameCreatures[ii].creature.GetChildByTag((int)GameProperty.HEALTH_BAR_BACKGROUND).GetChildByTag((int)GameProperty.HEALTH_BAR_FOREGROUND).Visible)
 											{
 												//--This is the number that gets subtracted...
-                                                gameCreatures[ii].creature.GetChildByTag(99).GetChildByTag(100).Position = pPos;
+                                                gameCreatures[ii].creature.GetChildByTag((int)GameProperty.HEALTH_BAR_BACKGROUND).GetChildByTag((int)GameProperty.HEALTH_BAR_FOREGROUND).Position = pPos;
 											}
 
 											//--Let the FeedCreature handle the death ie, goldnuggets and so forth
@@ -203,17 +204,17 @@ namespace Jeepers.Classes
 										if (!gameCreatures[ii].m_bIsChest)
 										{
 											//--Read the size of the health bar at this position...
-											CCPoint pPos = gameCreatures[ii].creature.GetChildByTag(99).GetChildByTag(100).Position;
-											gameCreatures[ii].creature.GetChildByTag(99).GetChildByTag(100).ScaleX = 0;
+											CCPoint pPos = gameCreatures[ii].creature.GetChildByTag((int)GameProperty.HEALTH_BAR_BACKGROUND).GetChildByTag((int)GameProperty.HEALTH_BAR_FOREGROUND).Position;
+											gameCreatures[ii].creature.GetChildByTag((int)GameProperty.HEALTH_BAR_BACKGROUND).GetChildByTag((int)GameProperty.HEALTH_BAR_FOREGROUND).ScaleX = 0;
 											//--STrangely, its always a total of 95% we remove from the creature...
 											//--And our boundingbox in the original versions health bar is always 95% of the actual creatures sprite bounding box
 											//--So, we just set the difference always to make sure that we screw it up slightly...
 											pPos.X = 0.005f;
 											//--Set the position of health bar...
-											if (gameCreatures[ii].creature.GetChildByTag(99).Visible && gameCreatures[ii].creature.GetChildByTag(99).GetChildByTag(100).Visible)
+											if (gameCreatures[ii].creature.GetChildByTag((int)GameProperty.HEALTH_BAR_BACKGROUND).Visible && gameCreatures[ii].creature.GetChildByTag((int)GameProperty.HEALTH_BAR_BACKGROUND).GetChildByTag((int)GameProperty.HEALTH_BAR_FOREGROUND).Visible)
 											{
 												//--This is the number that gets subtracted...
-                                                gameCreatures[ii].creature.GetChildByTag(99).GetChildByTag(100).Position = pPos;
+                                                gameCreatures[ii].creature.GetChildByTag((int)GameProperty.HEALTH_BAR_BACKGROUND).GetChildByTag((int)GameProperty.HEALTH_BAR_FOREGROUND).Position = pPos;
 											}
 											//--Let the FeedCreature handle the death ie, goldnuggets and so forth
 											CheckCreatureHealthAfterPowerUP(ii, false);

@@ -5,6 +5,7 @@ using Microsoft.Xna.Framework;
 using CocosSharp;
 using Jeepers.Model;
 using Jeepers.Control;
+using static Jeepers.Enums.JeepersEnum;
 
 namespace Jeepers.Classes
 {
@@ -20,12 +21,12 @@ namespace Jeepers.Classes
 
 				switch (iMenuType)
 				{
-					case 0:
+					case (int)TrainingMenuTypes.BasicTower:
 						menuGraphic = GameVars.towerTrainingMenuBasicGraphic;
 						GameStateManager.firstRunTower = false;
 						ShowTrainingMenu(menuGraphic, iMenuType);
 						break;
-					case 1:
+					case (int)TrainingMenuTypes.Roadblock:
 						menuGraphic = GameVars.towerTrainingMenuForRoadblocksGraphic;
 						GameStateManager.firstRunRoadblock = false;
 						ShowTrainingMenu(menuGraphic, iMenuType);
@@ -56,7 +57,7 @@ namespace Jeepers.Classes
 
 				btnOK.Position = new CCPoint(275, -100);
 
-				trainingMenu.Tag = 596;
+				trainingMenu.Tag = (int)GameProperty.TRAINING_MENU;
 
 				AddChild(trainingMenu, 10020);
 			}
@@ -108,7 +109,7 @@ namespace Jeepers.Classes
 					{
 						if (gameCreatures[creatureFocusIndex].m_bIsRoadBlockType)
 						{
-							gameCreatures[creatureFocusIndex].creature.GetChildByTag(99).Visible = false;
+							gameCreatures[creatureFocusIndex].creature.GetChildByTag((int)GameProperty.HEALTH_BAR_BACKGROUND).Visible = false;
 						}
 					}
 					foreach (int i in creatureFocusIndicies)
@@ -117,7 +118,7 @@ namespace Jeepers.Classes
 						{
 							if (gameCreatures[i].m_bIsRoadBlockType)
 							{
-								gameCreatures[i].creature.GetChildByTag(99).Visible = false;
+								gameCreatures[i].creature.GetChildByTag((int)GameProperty.HEALTH_BAR_BACKGROUND).Visible = false;
 							}
 						}
 					}
@@ -440,15 +441,15 @@ namespace Jeepers.Classes
 		{
 			float decrement = 0.02f;
 
-			if (GetChildByTag(110).ScaleX - decrement > 0)
+			if (GetChildByTag((int)GameProperty.POWERUP_BAR_FOREGROUND).ScaleX - decrement > 0)
 			{
-				float LastWidth = GetChildByTag(110).ScaledContentSize.Width;
-				GetChildByTag(110).ScaleX -= decrement;
-				float NewWidth = GetChildByTag(110).ScaledContentSize.Width;
+				float LastWidth = GetChildByTag((int)GameProperty.POWERUP_BAR_FOREGROUND).ScaledContentSize.Width;
+				GetChildByTag((int)GameProperty.POWERUP_BAR_FOREGROUND).ScaleX -= decrement;
+				float NewWidth = GetChildByTag((int)GameProperty.POWERUP_BAR_FOREGROUND).ScaledContentSize.Width;
 
-				CCPoint point = GetChildByTag(110).Position;
+				CCPoint point = GetChildByTag((int)GameProperty.POWERUP_BAR_FOREGROUND).Position;
 				point = new CCPoint(point.X, point.Y - (LastWidth - NewWidth) / 2);
-				GetChildByTag(110).Position = (point);
+				GetChildByTag((int)GameProperty.POWERUP_BAR_FOREGROUND).Position = (point);
 			}
 		}
 
@@ -509,7 +510,7 @@ namespace Jeepers.Classes
 					{
 						if (gameCreatures[creatureFocusIndex].m_bIsRoadBlockType)
 						{
-							gameCreatures[creatureFocusIndex].creature.GetChildByTag(99).Visible = true;
+							gameCreatures[creatureFocusIndex].creature.GetChildByTag((int)GameProperty.HEALTH_BAR_BACKGROUND).Visible = true;
 						}
 						closestCreatureIndex = creatureFocusIndex;
 					}

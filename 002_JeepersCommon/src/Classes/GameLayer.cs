@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using CocosSharp;
+using static Jeepers.Enums.JeepersEnum;
 
 namespace Jeepers.Classes
 {
@@ -548,9 +549,9 @@ namespace Jeepers.Classes
 		{
 			this.menuAutoUpgrade = new CCMenu();
 			CCSprite powerUpBar = new CCSprite(GameVars.powerUpBarGraphic);
-			powerUpBar.Tag = 110;
+			powerUpBar.Tag = (int)GameProperty.POWERUP_BAR_FOREGROUND;
 			CCSprite powerUpBarBackground = new CCSprite(GameVars.powerUpBarBackgroundGraphic);
-			powerUpBarBackground.Tag = 109;
+			powerUpBarBackground.Tag = (int)GameProperty.POWERUP_BAR_BACKGROUND;
 			CCSprite tapperFastSprite = new CCSprite(GameVars.powerUpTapperFastImage);
 			CCSprite tapperSlowSprite = new CCSprite(GameVars.powerUpTapperSlowImage);
 			tapperFastSprite.Scale = 0.5f;
