@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Plugin.StoreReview;
+using static Jeepers.Enums.JeepersEnum;
 
 namespace Jeepers.Classes
 {
@@ -37,12 +38,12 @@ namespace Jeepers.Classes
                 menuGameOptions.AlignItemsHorizontally(20);
 
                 CCSize gameBoardSize = GameVars.gameBoardSize;
-                CCPoint MenubarBottomPosition = new CCPoint(gameBoardSize.Width - 65, gameBoardSize.Height - 30);
-                this.AddChild(gameMenuBar, 6000);
-                this.AddChild(menuGameOptions, 6001);
+                CCPoint menuBarPosition = new CCPoint(gameBoardSize.Width - 65, gameBoardSize.Height - 30);
+                this.AddChild(gameMenuBar, (int)GameProperty.BANNER_MENU_BACKGROUND_ZORDER);
+                this.AddChild(menuGameOptions, (int)GameProperty.BANNER_MENU_ZORDER);
 
-                gameMenuBar.Position = MenubarBottomPosition;
-                menuGameOptions.Position = MenubarBottomPosition;
+                gameMenuBar.Position = menuBarPosition;
+                menuGameOptions.Position = menuBarPosition;
             }
             catch (Exception ex)
             {
@@ -117,11 +118,11 @@ namespace Jeepers.Classes
                 menuGamePowerUps.AlignItemsHorizontally(25);
 
                 CCSize gameBoardSize = GameVars.gameBoardSize;
-                CCPoint MenubarBottomPosition = new CCPoint(gameBoardSize.Width - 240, gameBoardSize.Height - 30);
-                this.AddChild(gameMenuBar, 6000);
-                this.AddChild(menuGamePowerUps, 6001);
-                menuGamePowerUps.Position = MenubarBottomPosition;
-                gameMenuBar.Position = MenubarBottomPosition;
+                CCPoint menuBarPosition = new CCPoint(gameBoardSize.Width - 240, gameBoardSize.Height - 30);
+                this.AddChild(gameMenuBar, (int)GameProperty.BANNER_MENU_BACKGROUND_ZORDER);
+                this.AddChild(menuGamePowerUps, (int)GameProperty.BANNER_MENU_ZORDER);
+                menuGamePowerUps.Position = menuBarPosition;
+                gameMenuBar.Position = menuBarPosition;
             }
             catch (Exception ex)
             {
@@ -160,7 +161,7 @@ namespace Jeepers.Classes
                             if (money > price)
                             {
 
-                                AutoUpgradeTowerA(i, gameTowers[i].typeTag);
+                                AutoUpgradeTower(i, gameTowers[i].typeTag);
                                 bSuccess = true;
                             }
                         }
@@ -210,8 +211,8 @@ namespace Jeepers.Classes
         {
             try
             {
-                float shrinkingIndicatorWidth = this.GetChildByTag(110).ScaledContentSize.Width;
-                float shrinkingIndicatorMaxWidth = this.GetChildByTag(109).ScaledContentSize.Width;
+                float shrinkingIndicatorWidth = this.GetChildByTag((int)GameProperty.POWERUP_BAR_FOREGROUND).ScaledContentSize.Width;
+                float shrinkingIndicatorMaxWidth = this.GetChildByTag((int)GameProperty.POWERUP_BAR_BACKGROUND).ScaledContentSize.Width;
 
                 if (shrinkingIndicatorMaxWidth == 0)
                 {
@@ -223,7 +224,7 @@ namespace Jeepers.Classes
             }
             catch (Exception ex)
             {
-                GameVars.LogError("menuCallbackAutoUpgrade", ex.Message);
+                GameVars.LogError("GetTapperPowerUpPercentage", ex.Message);
                 return 1.0f;
             }
         }
@@ -232,8 +233,8 @@ namespace Jeepers.Classes
         {
             try
             {
-                float shrinkingIndicatorWidth = this.GetChildByTag(110).ScaledContentSize.Width;
-                float shrinkingIndicatorMaxWidth = this.GetChildByTag(109).ScaledContentSize.Width;
+                float shrinkingIndicatorWidth = this.GetChildByTag((int)GameProperty.POWERUP_BAR_FOREGROUND).ScaledContentSize.Width;
+                float shrinkingIndicatorMaxWidth = this.GetChildByTag((int)GameProperty.POWERUP_BAR_BACKGROUND).ScaledContentSize.Width;
 
                 if (shrinkingIndicatorMaxWidth == 0)
                 {
@@ -245,7 +246,7 @@ namespace Jeepers.Classes
             }
             catch (Exception ex)
             {
-                GameVars.LogError("menuCallbackAutoUpgrade", ex.Message);
+                GameVars.LogError("GetTapperPowerUpPercentage", ex.Message);
                 return 1.0f;
             }
         }
@@ -255,16 +256,16 @@ namespace Jeepers.Classes
             try
             {
                 float percentToAdd = 0.2f;
-                if (this.GetChildByTag(110).ScaleX + percentToAdd <= (3.0f + percentToAdd))
+                if (this.GetChildByTag((int)GameProperty.POWERUP_BAR_FOREGROUND).ScaleX + percentToAdd <= (3.0f + percentToAdd))
                 {
-                    float availableWidth = this.GetChildByTag(110).ScaledContentSize.Width;
-                    this.GetChildByTag(110).ScaleX += percentToAdd;
-                    float availableScaledWidth = this.GetChildByTag(110).ScaledContentSize.Width;
+                    float availableWidth = this.GetChildByTag((int)GameProperty.POWERUP_BAR_FOREGROUND).ScaledContentSize.Width;
+                    this.GetChildByTag((int)GameProperty.POWERUP_BAR_FOREGROUND).ScaleX += percentToAdd;
+                    float availableScaledWidth = this.GetChildByTag((int)GameProperty.POWERUP_BAR_FOREGROUND).ScaledContentSize.Width;
 
-                    CCPoint actualPosition = this.GetChildByTag(110).Position;
+                    CCPoint actualPosition = this.GetChildByTag((int)GameProperty.POWERUP_BAR_FOREGROUND).Position;
                     actualPosition = new CCPoint(actualPosition.X, actualPosition.Y + ((availableScaledWidth - availableWidth) / 2));
 
-                    this.GetChildByTag(110).Position = actualPosition;
+                    this.GetChildByTag((int)GameProperty.POWERUP_BAR_FOREGROUND).Position = actualPosition;
                 }
                 
                 // sound effect
@@ -280,27 +281,24 @@ namespace Jeepers.Classes
         {
             try
             {
-                bool bSoundPlayed = false;
+                bool bUpgradeAvailable = false;
                 level.gameBoard.ReInitializeGameObjects();
                 for (int i = 0; i < level.gameBoard.m_lstTowerIndices.Count; i++)
                 {
-                    int index = level.gameBoard.m_lstTowerIndices[i];
-                    CCPoint position = level.gameBoard.gameBoardObjects[index].pos;
-
                     if (i < gameTowers.Count)
                     {
                         bool bItemCanUpgrade = (gameTowers[i].CanUpgrade(money) && (!gameTowers[i].isTowerSold) && gameTowers[i].towerSprite.Visible);
                         int price = gameTowers[i].GetNextUpgradeCost();
                         if (bItemCanUpgrade == true && money >= price)
                         {
-                            bSoundPlayed = true;
+                            bUpgradeAvailable = true;
                         }
                     }
                 }
 
                 if (GameStateManager.firstAutoUpgrade)
                 {
-                    bSoundPlayed = false;
+                    bUpgradeAvailable = false;
                     if (money > 3000)
                     {
 
@@ -308,11 +306,11 @@ namespace Jeepers.Classes
                         string strTitle = "First Auto Upgrade!!!";
                         string strBody = "You've earned an Auto Upgrade by collecting coins.  Tap the red Auto Upgrade button in the lower left of the gameboard to upgrade towers quickly.";
                         GameUtils.ShowInGameMessage(strTitle, strBody);
-                        bSoundPlayed = true;
+                        bUpgradeAvailable = true;
                     }
                 }
 
-                return bSoundPlayed;
+                return bUpgradeAvailable;
             }
             catch (Exception ex)
             {
@@ -333,11 +331,11 @@ namespace Jeepers.Classes
             soundBoard.PlaySoundEffect(GameVars.pauseGameSound);
 
             CCLayer pause = new PauseMenuLayer();
-            CCScene s = new CCScene(this.GameView);
-            s.AddChild(pause);
+            CCScene scene = new CCScene(this.GameView);
+            scene.AddChild(pause);
 
             // Push scene
-            Director.PushScene(s);
+            Director.PushScene(scene);
         }
 
         public void ActionShowHint(object pSender)
@@ -346,11 +344,11 @@ namespace Jeepers.Classes
             soundBoard.PlaySoundEffect(GameVars.pauseGameSound);
 
             CCLayer hint = new HintMenuLayer();
-            CCScene s = new CCScene(this.GameView);
-            s.AddChild(hint);
+            CCScene scene = new CCScene(this.GameView);
+            scene.AddChild(hint);
 
             // Push scene
-            Director.PushScene(s);
+            Director.PushScene(scene);
         }
 
         public void DoBombsPowerUp(object pSender)
@@ -532,7 +530,7 @@ namespace Jeepers.Classes
                 if (GameStateManager.firstRunRoadblock)
                 {
                     if (GetChildByTag(595) != null) this.RemoveChild(GetChildByTag(595), true);
-                    ShowTrainingMenu(1);
+                    ShowTrainingMenu((int)TrainingMenuTypes.Roadblock);
                     Creature pointer = new Creature("training_pointer_anim", 10, "", 0.25f);
                     pointer.creature.Tag = 595;
                     this.AddChild(pointer.creature, 6000);
@@ -553,7 +551,6 @@ namespace Jeepers.Classes
                 int iIndexInParentTowerList = towerInfo.m_iIndexInParentTowerList;
                 int iTowerType = towerInfo.m_iTowerType;
                 int indexToGameBoard = towerInfo.indexToGameBoard;
-                int iUpgradeIndex = gameTowers[iIndexInParentTowerList].upgradeIndex;
 
                 gameTowers[iIndexInParentTowerList].ResetPlaySoundFlags();
                 CCPoint tmpPoint = level.gameBoard.gameBoardObjects[indexToGameBoard].pos;
@@ -597,11 +594,8 @@ namespace Jeepers.Classes
             try
             {
                 TowerInfo towerInfo = (TowerInfo)((CCMenuItem)pSender).UserData;
-                int indexToGameBoard = towerInfo.indexToGameBoard;
-                CCPoint tmpPoint = level.gameBoard.gameBoardObjects[indexToGameBoard].pos;
 
-                int iUpgradeIndex = gameTowers[towerInfo.m_iIndexInParentTowerList].upgradeIndex;
-                iUpgradeIndex = gameTowers[towerInfo.m_iIndexInParentTowerList].upgradeIndex++; // this is used for the sell price
+                int iUpgradeIndex = gameTowers[towerInfo.m_iIndexInParentTowerList].upgradeIndex++; // this is used for the sell price
 
                 gameTowers[towerInfo.m_iIndexInParentTowerList].towerSprite.Visible = false;
                 gameTowers[towerInfo.m_iIndexInParentTowerList].turretBaseSprite.Visible = false;
@@ -633,12 +627,10 @@ namespace Jeepers.Classes
                 for (int i = 0; i < gameTowers.Count; i++)
                 {
                     int index = gameTowers[i].gameBoardIndex;
-                    CCPoint position = level.gameBoard.gameBoardObjects[index].pos;
 
                     if (!gameTowers[i].isTowerSold)
                     {
-                        int iUpgradeIndex = gameTowers[i].upgradeIndex;
-                        iUpgradeIndex = gameTowers[i].upgradeIndex++; // this is used for the sell price
+                        int iUpgradeIndex = gameTowers[i].upgradeIndex++; // this is used for the sell price
 
                         gameTowers[i].towerSprite.Visible = false;
                         gameTowers[i].turretBaseSprite.Visible = false;
@@ -757,8 +749,7 @@ namespace Jeepers.Classes
                     {
                         int iCurrentBoardIndex = GetGameboardIndexFromLocation(gameCreatures[creatureIndex].creature.Position);
                         int iGluedPathStartIndex = GetGluedPathStartIndex(iCurrentBoardIndex);
-                        List<int> gluedPathIndices = new List<int>();
-                        gluedPathIndices = GetGluedPathIndices(iGluedPathStartIndex);
+                        List<int> gluedPathIndices = GetGluedPathIndices(iGluedPathStartIndex);
 
                         if (iCurrentBoardIndex != 0 && iGluedPathStartIndex != 0 && gluedPathIndices.Count > 0)
                         {
@@ -788,17 +779,15 @@ namespace Jeepers.Classes
         {
             try
             {
-                if (!gameCreatures[iCreatureIndex].m_bDestroyed && !gameCreatures[iCreatureIndex].m_bIsRoadBlockType && !gameCreatures[iCreatureIndex].m_bIsRoadBlockType && !gameCreatures[iCreatureIndex].m_bFrozen)
+                if (!gameCreatures[iCreatureIndex].m_bDestroyed && !gameCreatures[iCreatureIndex].m_bIsRoadBlockType && !gameCreatures[iCreatureIndex].m_bFrozen)
                 {
                     int iCurrentBoardIndex = GetGameboardIndexFromLocation(gameCreatures[iCreatureIndex].creature.Position);
                     int iGluedPathStartIndex = GetGluedPathStartIndex(iCurrentBoardIndex);
-                    List<int> gluedPathIndices = new List<int>();
-                    gluedPathIndices = GetGluedPathIndices(iGluedPathStartIndex);
+                    List<int> gluedPathIndices = GetGluedPathIndices(iGluedPathStartIndex);
 
                     if (iCurrentBoardIndex != 0 && iGluedPathStartIndex != 0 && gluedPathIndices.Count > 0)
                     {
                         SetCreaturesTravelPath(iCreatureIndex, gluedPathIndices, fSpeedMultiplier);
-                        CCSize size = gameCreatures[iCreatureIndex].creature.ContentSize;
                     }
                 }
 

@@ -11,6 +11,7 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Input;
+using static Jeepers.Enums.JeepersEnum;
 
 namespace Jeepers.Classes
 {
@@ -26,14 +27,12 @@ namespace Jeepers.Classes
 				//--Get start point
 				int iStartPoint = this.GetGluedPathStartIndex(iGBIndex);
 				//--Get path from starting point
-				List<int>   iGluedIndices = new List<int>();
-				iGluedIndices = GetGluedPathIndices(iStartPoint);
+				List<int>   iGluedIndices = GetGluedPathIndices(iStartPoint);
 				
 				if (iGBIndex != 0 && iStartPoint != 0 && iGluedIndices.Count > 0)
 				{
                     //--Set path and start creature to roll on new path
 					SetCreaturesTravelPath(iCreatureIndex, iGluedIndices, 1.0f);
-                    CCSize sTemp = gameCreatures[iCreatureIndex].creature.ContentSize;
 					
 					if (gameCreatures[iCreatureIndex].creature.GetChildByTag(ICE_CUBE_INDEX) != null)
 					{
@@ -112,18 +111,17 @@ namespace Jeepers.Classes
 									if (!gameCreatures[ii].m_bIsChest)
 									{
 										//--Read the size of the health bar at this position...
-										CCPoint pPos = gameCreatures[ii].creature.GetChildByTag(99).GetChildByTag(100).Position;
-										gameCreatures[ii].creature.GetChildByTag(99).GetChildByTag(100).ScaleX = 0.0f;
-										CCRect rBoundingBox = gameCreatures[ii].creature.GetChildByTag(99).GetChildByTag(100).BoundingBox;
+										CCPoint pPos = gameCreatures[ii].creature.GetChildByTag((int)GameProperty.HEALTH_BAR_BACKGROUND).GetChildByTag((int)GameProperty.HEALTH_BAR_FOREGROUND).Position;
+										gameCreatures[ii].creature.GetChildByTag((int)GameProperty.HEALTH_BAR_BACKGROUND).GetChildByTag((int)GameProperty.HEALTH_BAR_FOREGROUND).ScaleX = 0.0f;
 										//--STrangely, its always a total of 95% we remove from the creature...
 										//--And our boundingbox in the original versions health bar is always 95% of the actual creatures sprite bounding box
 										//--So, we just set the difference always to make sure that we screw it up slightly...
 										pPos.X = 0.005f;
 										//--Set the position of health bar...
-										if (gameCreatures[ii].creature.GetChildByTag(99).Visible && gameCreatures[ii].creature.GetChildByTag(99).GetChildByTag(100).Visible)
+										if (gameCreatures[ii].creature.GetChildByTag((int)GameProperty.HEALTH_BAR_BACKGROUND).Visible && gameCreatures[ii].creature.GetChildByTag((int)GameProperty.HEALTH_BAR_BACKGROUND).GetChildByTag((int)GameProperty.HEALTH_BAR_FOREGROUND).Visible)
 										{
 											//--This is the number that gets subtracted...
-                                            gameCreatures[ii].creature.GetChildByTag(99).GetChildByTag(100).Position = pPos;
+                                            gameCreatures[ii].creature.GetChildByTag((int)GameProperty.HEALTH_BAR_BACKGROUND).GetChildByTag((int)GameProperty.HEALTH_BAR_FOREGROUND).Position = pPos;
 
 										}
 										//--Let the FeedCreature handle the death ie, goldnuggets and so forth
@@ -165,18 +163,17 @@ namespace Jeepers.Classes
 											iRestrictor--;
 
 											//--Read the size of the health bar at this position...
-											CCPoint pPos = gameCreatures[ii].creature.GetChildByTag(99).GetChildByTag(100).Position;
-											gameCreatures[ii].creature.GetChildByTag(99).GetChildByTag(100).ScaleX = 0;
-											CCRect rBoundingBox = gameCreatures[ii].creature.GetChildByTag(99).GetChildByTag(100).BoundingBox;
+											CCPoint pPos = gameCreatures[ii].creature.GetChildByTag((int)GameProperty.HEALTH_BAR_BACKGROUND).GetChildByTag((int)GameProperty.HEALTH_BAR_FOREGROUND).Position;
+											gameCreatures[ii].creature.GetChildByTag((int)GameProperty.HEALTH_BAR_BACKGROUND).GetChildByTag((int)GameProperty.HEALTH_BAR_FOREGROUND).ScaleX = 0;
 											//--STrangely, its always a total of 95% we remove from the creature...
 											//--And our boundingbox in the original versions health bar is always 95% of the actual creatures sprite bounding box
-											///--So, we just set the difference always to make sure that we screw it up slightly...
+											//--So, we just set the difference always to make sure that we screw it up slightly...
 											pPos.X = 0.005f;
 											//--Set the position of health bar...
-											if (gameCreatures[ii].creature.GetChildByTag(99).Visible && gameCreatures[ii].creature.GetChildByTag(99).GetChildByTag(100).Visible)
+											if (gameCreatures[ii].creature.GetChildByTag((int)GameProperty.HEALTH_BAR_BACKGROUND).Visible && gameCreatures[ii].creature.GetChildByTag((int)GameProperty.HEALTH_BAR_BACKGROUND).GetChildByTag((int)GameProperty.HEALTH_BAR_FOREGROUND).Visible)
 											{
 												//--This is the number that gets subtracted...
-                                                gameCreatures[ii].creature.GetChildByTag(99).GetChildByTag(100).Position = pPos;
+                                                gameCreatures[ii].creature.GetChildByTag((int)GameProperty.HEALTH_BAR_BACKGROUND).GetChildByTag((int)GameProperty.HEALTH_BAR_FOREGROUND).Position = pPos;
 											}
 
 											//--Let the FeedCreature handle the death ie, goldnuggets and so forth
@@ -207,18 +204,17 @@ namespace Jeepers.Classes
 										if (!gameCreatures[ii].m_bIsChest)
 										{
 											//--Read the size of the health bar at this position...
-											CCPoint pPos = gameCreatures[ii].creature.GetChildByTag(99).GetChildByTag(100).Position;
-											gameCreatures[ii].creature.GetChildByTag(99).GetChildByTag(100).ScaleX = 0;
-											CCRect rBoundingBox = gameCreatures[ii].creature.GetChildByTag(99).GetChildByTag(100).BoundingBox;
+											CCPoint pPos = gameCreatures[ii].creature.GetChildByTag((int)GameProperty.HEALTH_BAR_BACKGROUND).GetChildByTag((int)GameProperty.HEALTH_BAR_FOREGROUND).Position;
+											gameCreatures[ii].creature.GetChildByTag((int)GameProperty.HEALTH_BAR_BACKGROUND).GetChildByTag((int)GameProperty.HEALTH_BAR_FOREGROUND).ScaleX = 0;
 											//--STrangely, its always a total of 95% we remove from the creature...
 											//--And our boundingbox in the original versions health bar is always 95% of the actual creatures sprite bounding box
 											//--So, we just set the difference always to make sure that we screw it up slightly...
 											pPos.X = 0.005f;
 											//--Set the position of health bar...
-											if (gameCreatures[ii].creature.GetChildByTag(99).Visible && gameCreatures[ii].creature.GetChildByTag(99).GetChildByTag(100).Visible)
+											if (gameCreatures[ii].creature.GetChildByTag((int)GameProperty.HEALTH_BAR_BACKGROUND).Visible && gameCreatures[ii].creature.GetChildByTag((int)GameProperty.HEALTH_BAR_BACKGROUND).GetChildByTag((int)GameProperty.HEALTH_BAR_FOREGROUND).Visible)
 											{
 												//--This is the number that gets subtracted...
-                                                gameCreatures[ii].creature.GetChildByTag(99).GetChildByTag(100).Position = pPos;
+                                                gameCreatures[ii].creature.GetChildByTag((int)GameProperty.HEALTH_BAR_BACKGROUND).GetChildByTag((int)GameProperty.HEALTH_BAR_FOREGROUND).Position = pPos;
 											}
 											//--Let the FeedCreature handle the death ie, goldnuggets and so forth
 											CheckCreatureHealthAfterPowerUP(ii, false);
@@ -242,7 +238,7 @@ namespace Jeepers.Classes
 		{
 			try
 			{
-				bool bBestLevelReached = true;
+				bool bAllFrozen = true;
 				for (int ii = 0; ii < gameCreatures.Count; ii++)
 				{
 					if (!gameCreatures[ii].m_bDestroyed)
@@ -263,7 +259,7 @@ namespace Jeepers.Classes
 						}
 					}
 				}
-				return bBestLevelReached;
+				return bAllFrozen;
 			}
 			catch (Exception e)
 			{
@@ -287,7 +283,7 @@ namespace Jeepers.Classes
 					CCCallFunc callfunc;
 					foreach (CCNode child in towerMenu.Children)
 					{
-						CCNode childrenItem = (CCNode)child;
+						CCNode childrenItem = child;
 						childrenItem.GetChildByTag(100).Scale = 0.1f;
 						childrenItem.GetChildByTag(100).Rotation = 0.0f;
 
@@ -359,7 +355,7 @@ namespace Jeepers.Classes
 				//--for example-{ PlusX, MinusX, PlusY, MinusY
 				placingTower = true;
 				float fWidthThusFar = 0;
-				float fExtraXTraValue = 0;
+				float fExtraXValue = 0;
 				float fYTravel = 1;
 				//--Determine where to start (up or down, since it could fit on the side, but not on top
 				if (ptLocation.Y > 340.0f)
@@ -400,9 +396,6 @@ namespace Jeepers.Classes
 						CCSprite pTowerMenuTower = new CCSprite(tower[0].towerFileName);
 						//--Get the width of our background
 						fWidthThusFar += pTowerMenuNormal.ContentSize.Width;
-						CCSize szContent = pTowerMenuNormal.ContentSize;
-						float fContentWidth = szContent.Width;
-						float fContentHeight = szContent.Height;
 						//--Set the position of our tower inside the menu pallet
 						pTowerMenuTower.Position = new CCPoint(pTowerMenuNormal.BoundingBox.Size.Width / 2.0f, pTowerMenuNormal.BoundingBox.Size.Height / 2.0f);
 						//--Create the counter object... and yes, nested arrays come in handy as hell
@@ -450,9 +443,9 @@ namespace Jeepers.Classes
 							towerMenuCounter.Enabled = false;
 						}
 						//--Create the Upgrade Sell labels for each...
-						CCSize szMoneyLabel = pTowerMenuNormal.BoundingBox.Size;
+						CCSize szPallet = pTowerMenuNormal.BoundingBox.Size;
 						CCSprite pMoneyLabel = AddMoneyLabel(tower[0].price, false, 1234);
-						pMoneyLabel.Position = new CCPoint(pTowerMenuTower.Position.X, pTowerMenuTower.Position.Y - szMoneyLabel.Height / 2.0f);
+						pMoneyLabel.Position = new CCPoint(pTowerMenuTower.Position.X, pTowerMenuTower.Position.Y - szPallet.Height / 2.0f);
 						towerMenuCounter.AddChild(pMoneyLabel, 20);
 						//--Remember that the outer loop cycles though tower types, and the inner loop cycles through the upgrade menus pallet
 						towerMenu.AddChild(towerMenuCounter, 100, 0);
@@ -467,12 +460,12 @@ namespace Jeepers.Classes
 				if (fWidthThusFar / 2.0f > ptLocation.X)
 				{
 					//--currently hanging off the left of the screen
-					fExtraXTraValue += fWidthThusFar / 2.0f - ptLocation.X;
+					fExtraXValue += fWidthThusFar / 2.0f - ptLocation.X;
 				}
 				if (ptLocation.X + (fWidthThusFar / 2.0f) > 800.0f)
 				{
 					//--currently hanging off the right of the screen
-					fExtraXTraValue -= (ptLocation.X + (fWidthThusFar / 2.0f)) - 800.0f;
+					fExtraXValue -= (ptLocation.X + (fWidthThusFar / 2.0f)) - 800.0f;
 				}
 				//--With this button, I know how many buttons are being used, so I can pass those params around
 				int iPosition = 1;
@@ -511,11 +504,10 @@ namespace Jeepers.Classes
 							child.Position = new CCPoint(ptChild.X, ptChild.Y - (20.0f * fYTravel));
 						}
 					}
-					CCPoint ptTemp = new CCPoint(child.Position.X + fExtraXTraValue, child.Position.Y);
+					CCPoint ptTemp = new CCPoint(child.Position.X + fExtraXValue, child.Position.Y);
 					child.Position = ptTemp;
 					iPosition += 1;
 				}
-				CCPoint ptTowerMenu = new CCPoint(szGB.Width / 2.0f, szGB.Height / 2.5f);
 				towerMenu.Position = ptLocation;
 				towerMenu.Tag = (SafeTag(2056));
 				AddChild(towerMenu, 9000);
@@ -623,13 +615,10 @@ namespace Jeepers.Classes
 				towerMenuCrosshairsUpgradeSell.Tag = (SafeTag(777));
 				AddChild(towerMenuCrosshairsUpgradeSell, 9000);
 				towerMenuCrosshairsUpgradeSell.Position = ptLocation;
-                CCSize szGB = GameVars.gameBoardSize;
 				//--SPECIAL
 				menuUpgradeSellTower = new CCMenu();
 				CCSprite pFlashSprite = new CCSprite(GameVars.towerPlacementSellTower);
 				CCSprite pFlashOverSpriteA = new CCSprite(GameVars.towerPlacementSellTower);
-				CCFiniteTimeAction fadeIn = new CCTintTo(1.0f, 128, 128, 128);  //--Fade in we mean that its gonna disappear using SkyNet
-				CCFiniteTimeAction fadeOut = new CCTintTo(1.0f, 128, 128, 128); //--Fade out as a turn it back to how it was...
 				//--Make sure we match at least a crosshair, which is sorta automatic...
 				float fWidthPallet = pFlashSprite.BoundingBox.Size.Width / 2.0f;
 				CCMenuItem pMenuUpgrade;
