@@ -31,7 +31,7 @@ namespace Jeepers.Classes
         {
             //Add the ok button in
             CCMenuItem OK;
-            OK = new CCMenuItemImage(OKButton(), OKButton(), OKButton(), new Action<object>(customOKAction));
+            OK = new CCMenuItemImage(OKButton(), OKButton(), OKButton(), customOKAction);
             OK.Tag = (int)MenuButtonIDs.OK;
 
             CCMenu okMenu = new CCMenu();

@@ -59,10 +59,10 @@ namespace Jeepers.Classes
 				Effects effects = new Effects();
 				effects.Snow(this);
 			}
-			Action<object> action = new Action<object> (this.menuCallbackMainMenu);
+			Action<object> action = this.menuCallbackMainMenu;
 
-			AddMenuItem(GameVars.buttonRetry, GameVars.buttonRetrySelect, new Action<object>(this.MenuActionRetry), 1);
-			AddMenuItem(GameVars.buttonLevels, GameVars.buttonLevelsSelect, new Action<object>(this.MenuActionLevels), 2);
+			AddMenuItem(GameVars.buttonRetry, GameVars.buttonRetrySelect, this.MenuActionRetry, 1);
+			AddMenuItem(GameVars.buttonLevels, GameVars.buttonLevelsSelect, this.MenuActionLevels, 2);
 			this.layerMenu.AlignItemsVertically(5f);
 			CCPoint menuPosition = new CCPoint(winSize.Width / 2f, winSize.Height / 2.2f);
 			base.AddChild(this.layerMenu, 100);

@@ -25,7 +25,7 @@ namespace Jeepers.Classes
 		{
 		    //Add the ok button in
 			CCMenuItem OK;
-			OK = new CCMenuItemImage (OKButton(), OKButton(), OKButton(), new Action<object>(CustomOKAction));
+			OK = new CCMenuItemImage (OKButton(), OKButton(), OKButton(), CustomOKAction);
 			OK.Tag = (int)MenuButtonIDs.OK;
 
 			CCMenu okMenu = new CCMenu ();

@@ -118,9 +118,9 @@ namespace Jeepers.Classes
 			AddMenuItem (GameVars.buttonOK, GameVars.buttonOK, MenuActionOK, 1);
 			m_Menu.AlignItemsVertically (5);
 
-			CCPoint CCmenuPos = new CCPoint (GameVars.gameBoardSize.Width / 2, (GameVars.gameBoardSize.Height / 2) - 140);
+			CCPoint menuPos = new CCPoint (GameVars.gameBoardSize.Width / 2, (GameVars.gameBoardSize.Height / 2) - 140);
 			AddChild (m_Menu, 100);
-			m_Menu.Position = CCmenuPos;
+			m_Menu.Position = menuPos;
 
 			if (bPerfected)
 			{
