@@ -373,8 +373,6 @@ namespace Jeepers.Classes
 				towerMenuCrosshairs.Tag = (SafeTag(777));
 				AddChild(towerMenuCrosshairs, 9000);
 				towerMenuCrosshairs.Position = ptLocation;
-				//--Get the gameboard size, because itll help us ascertain placement of sprites with quick celculation
-				CCSize szGB = GameVars.gameBoardSize;
 				//--New design challenge #1170 is to automatically place towers in the array, and be able to avoidf ctring menus
 				towerMenu = new CCMenu();
 				int ii = 0, iLimit = level.towersStack.Count;
